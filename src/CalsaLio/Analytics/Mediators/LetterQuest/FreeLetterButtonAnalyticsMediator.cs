@@ -1,0 +1,15 @@
+using CalsaLio.LetterCollection.Implementation.View.Buttons;
+
+namespace CalsaLio.Analytics.Mediators.LetterQuest
+{
+    /// <summary>
+    /// Reports clicks on the free letter button through the letter quest model.
+    /// </summary>
+    public class FreeLetterButtonAnalyticsMediator : LetterButtonAnalyticsMediatorBase<FreeLetterButton>
+    {
+        protected override string OnClickEventName
+        {
+            get { return "free_letter_clicked"; }
+        }
+    }
+}

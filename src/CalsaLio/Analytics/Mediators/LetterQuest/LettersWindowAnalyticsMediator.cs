@@ -1,0 +1,24 @@
+using CalsaLio.Analytics.Mediators.Base;
+using CalsaLio.Analytics.Models;
+using CalsaLio.LetterCollection.Implementation.View;
+using UnityEngine;
+
+namespace CalsaLio.Analytics.Mediators.LetterQuest
+{
+    /// <summary>
+    /// The close event name depends on the state the window is in when it closes: collect or timer.
+    /// </summary>
+    public class LettersWindowAnalyticsMediator : WindowAnalyticsMediatorBase<LettersWindow>
+    {
+        [Inject]
+        private LetterQuestAnalyticsModel lettersAnalyticsModel = null;
+
+        protected override void LogCloseEvent()
+        {
+            var eventName = View.State == LettersWindow.StateType.Collect
+                ? "letters_screen_closed"
+                : "letters_timer_closed";
+            lettersAnalyticsModel.LogAnalytics(eventName);
+        }
+    }
+}

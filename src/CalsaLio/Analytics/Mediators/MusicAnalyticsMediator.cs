@@ -1,0 +1,29 @@
+using CalsaLio.Settings;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Mediators
+{
+    /// <summary>
+    /// The toggle's new value picks the event: true logs turned on, false logs turned off.
+    /// </summary>
+    public class MusicAnalyticsMediator : HToggleMediator<MusicToggle>
+    {
+        [Inject]
+        private IAnalyticsService analytics = null;
+
+        [Inject]
+        private AnalyticsEventFactory factory = null;
+
+        protected override void OnClick(bool value)
+        {
+            LogEvent(value ? "music_turned_on" : "music_turned_off");
+        }
+
+        private void LogEvent(string eventName)
+        {
+            analytics.LogEvent(factory.CreateEvent(eventName)
+                .ST1("menu")
+                .ST2("options"));
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using CalsaLio.Analytics.Models;
+using CalsaLio.GameplayUI.BottomMenu;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Mediators
+{
+    /// <summary>
+    /// Logs options button clicks, tagged with the current game state.
+    /// </summary>
+    public class SettingsButtonAnalyticsMediator : HButtonMediator<SettingsButton>
+    {
+        [Inject]
+        private IAnalyticsService analytics = null;
+
+        [Inject]
+        private AnalyticsEventFactory factory = null;
+
+        [Inject]
+        private GameStateAnalyticsModel gameStateAnalytics = null;
+
+        protected override void OnClick()
+        {
+            analytics.LogEvent(factory.CreateEvent("options_clicked")
+                .ST1("menu")
+                .ST2("button")
+                .ST3(gameStateAnalytics.State));
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using CalsaLio.Analytics.Models;
+using CalsaLio.GameplayUI.Continue;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Mediators
+{
+    /// <summary>
+    /// Logs no-thanks clicks, and logs shows only after a game has started.
+    /// </summary>
+    public class SkipContinueAnalyticsMediator : HButtonMediator<SkipContinueButton>
+    {
+        [Inject]
+        private IAnalyticsService analytics = null;
+
+        [Inject]
+        private AnalyticsEventFactory factory = null;
+
+        [Inject]
+        private ContinueAnalyticsModel continueAnalytics = null;
+
+        protected override void OnClick()
+        {
+            analytics.LogEvent(factory.CreateEvent("no_thanks_button_click")
+                .ST1("gameplay")
+                .ST2("continue"));
+        }
+
+        /// <summary>
+        /// Unity calls OnEnable each time the object is enabled, so one show is logged per enable
+        /// once a game has started.
+        /// </summary>
+        private void OnEnable()
+        {
+            if (continueAnalytics.CanLogContinue)
+            {
+                analytics.LogEvent(factory.CreateEvent("no_thanks_button_shown")
+                    .ST1("gameplay")
+                    .ST2("continue"));
+            }
+        }
+    }
+}

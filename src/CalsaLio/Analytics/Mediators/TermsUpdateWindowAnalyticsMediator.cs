@@ -1,0 +1,28 @@
+using CalsaLio.GDPR.API.Windows;
+using CalsaLio.Strange;
+using UnityEngine;
+
+namespace CalsaLio.Analytics.Mediators
+{
+    /// <summary>
+    /// Logs the terms update window when it is displayed.
+    /// </summary>
+    public class TermsUpdateWindowAnalyticsMediator : HMediator<TermsUpdateWindow>
+    {
+        [Inject]
+        private IAnalyticsService analytics = null;
+
+        [Inject]
+        private AnalyticsEventFactory factory = null;
+        
+        /// <summary>
+        /// Unity calls Start once per instance, so this logs once per window instance.
+        /// </summary>
+        private void Start()
+        {
+            analytics.LogEvent(factory.CreateEvent("gdpr_displayed")
+                .ST1("menu")
+                .ST2("options"));
+        }
+    }
+}

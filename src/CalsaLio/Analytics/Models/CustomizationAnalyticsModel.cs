@@ -1,0 +1,84 @@
+using CalsaLio.API;
+using CalsaLio.Analytics.Extensions;
+using CalsaLio.Config;
+using CalsaLio.Economy;
+using CalsaLio.Economy.Customization;
+using JetBrains.Annotations;
+
+namespace CalsaLio.Analytics.Models
+{
+    /// <summary>
+    /// Logs preset choices, unlocks and failed unlocks; unlock and lock events carry the preset
+    /// price from the economy config as their value.
+    /// </summary>
+    [UsedImplicitly]
+    public class CustomizationAnalyticsModel
+    {
+        [Inject]
+        private IAnalyticsService analytics = null;
+
+        [Inject]
+        private AnalyticsEventFactory factory = null;
+
+        [Inject]
+        private IConfigService config = null;
+
+        [Inject]
+        private OnCustomizationActivatedSignal onCustomizationActivated = null;
+
+        [Inject]
+        private OnCustomizationUnlockedSignal onCustomizationUnlocked = null;
+
+        [Inject]
+        private OnCustomizationUnlockFailedSignal onCustomizationUnlockFailed = null;
+
+        public void Init()
+        {
+            onCustomizationActivated.AddListener(LogPresetChosen);
+            onCustomizationUnlocked.AddListener(OnCustomizationUnlockedHandler);
+            onCustomizationUnlockFailed.AddListener(LogPresetLocked);
+        }
+
+        /// <summary>
+        /// Public so other callers can log an unlock with their own ST1 and ST2; the signal handler
+        /// passes "menu" and "custom".
+        /// </summary>
+        public void LogPresetUnlocked(CustomizationID customizationID, string st1, string st2)
+        {
+            analytics.LogEvent(factory.CreateEvent("preset_unlocked")
+                .ST1(st1)
+                .ST2(st2)
+                .Value(config.GetConfig<EconomyConfig>().GetItemData(customizationID).price)
+                .Parameter("preset_id", customizationID.ToAnalytics()));
+        }
+
+        private void OnCustomizationUnlockedHandler(CustomizationID customizationID)
+        {
+            LogPresetUnlocked(customizationID, "menu", "custom");
+        }
+
+        /// <summary>
+        /// Choosing a preset always logs a value of 1, not the price.
+        /// </summary>
+        private void LogPresetChosen(CustomizationID customizationID)
+        {
+            analytics.LogEvent(factory.CreateEvent("preset_chosen")
+                .ST1("menu")
+                .ST2("custom")
+                .Value(1)
+                .Parameter("preset_id", customizationID.ToAnalytics()));
+        }
+
+        /// <summary>
+        /// Logs a failed unlock, with the price the player could not pay as the value.
+        /// </summary>
+        private void LogPresetLocked(CustomizationID customizationID)
+        {
+            analytics.LogEvent(factory.CreateEvent("preset_locked")
+                .ST1("menu")
+                .ST2("custom")
+                .Value(config.GetConfig<EconomyConfig>().GetItemData(customizationID).price)
+                .Parameter("preset_id", customizationID.ToAnalytics()));
+        }
+    }
+}

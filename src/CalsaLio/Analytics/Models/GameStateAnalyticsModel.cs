@@ -1,0 +1,54 @@
+using CalsaLio.Core.Signals;
+using JetBrains.Annotations;
+
+namespace CalsaLio.Analytics.Models
+{
+    /// <summary>
+    /// Holds the game state label that other events use as context: "menu", "pause" or "game_end".
+    /// </summary>
+    [UsedImplicitly]
+    public class GameStateAnalyticsModel
+    {
+        [Inject]
+        protected GamePauseSignal gamePause = null;
+
+        [Inject]
+        protected GameEndSignal gameEnd = null;
+        
+        [Inject]
+        protected GameRestartSignal gameRestart = null;
+        
+        /// <summary>
+        /// Starts as "menu"; a restart returns it to "menu". No listener here sets a playing state.
+        /// </summary>
+        private string state = "menu";
+
+        public string State
+        {
+            get { return state; }
+            protected set { state = value; }
+        }
+
+        public virtual void Init()
+        {
+            gamePause.AddListener(OnGamePause);
+            gameEnd.AddListener(OnGameEnd);
+            gameRestart.AddListener(OnGameRestart);
+        }
+
+        private void OnGamePause()
+        {
+            State = "pause";
+        }
+
+        private void OnGameEnd()
+        {
+            State = "game_end";
+        }
+
+        private void OnGameRestart()
+        {
+            State = "menu";
+        }
+    }
+}

@@ -1,0 +1,16 @@
+#region Usings
+
+using CalsaLio.Ads.API.Signals;
+
+#endregion
+
+namespace CalsaLio.Audio.Commands
+{
+    public class RestoreMusicAfterAdCommand : HAdSoundCommand
+    {
+        public override void Execute()
+        {
+            RestoreMusic();
+        }
+    }
+}

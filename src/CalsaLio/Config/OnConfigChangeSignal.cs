@@ -1,0 +1,6 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Config
+{
+    public class OnConfigChangeSignal : HSignal { }
+}

@@ -1,0 +1,8 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.Feedback.API
+{
+    public class FeedbackWindow : Window
+    {
+    }
+}

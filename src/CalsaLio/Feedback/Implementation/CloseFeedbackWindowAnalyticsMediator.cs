@@ -1,0 +1,10 @@
+namespace CalsaLio.Feedback.Implementation
+{
+    public class CloseFeedbackWindowAnalyticsMediator : FeedbackWindowButtonAnalyticsMediatorBase
+    {
+        protected override void OnClick()
+        {
+            LogEvent("later");
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Strange;
+
+namespace CalsaLio.GameplayUI.Continue.Commands
+{
+    /// <summary>
+    /// Acts only on results for the continue placement. Any other result, such as a failure, is
+    /// ignored.
+    /// </summary>
+    public class TryContinueGameplayOnAdCommand : HCommand
+    {
+        [Inject] private AdResultData resultData { get; set; }
+        [Inject] private IContinueTimerModel continueTimerModel { get; set; }
+        
+        public override void Execute()
+        {
+            if (resultData.placement == AdPlacement.Continue)
+            {
+                if (resultData.result == AdResult.Completed)
+                {
+                    continueTimerModel.Continue();
+                }
+                else if (resultData.result == AdResult.Skipped)
+                {
+                    continueTimerModel.Skip();
+                }
+            }
+        }
+    }
+}

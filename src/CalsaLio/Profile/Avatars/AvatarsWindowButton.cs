@@ -1,0 +1,6 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Profile.Avatars
+{
+	public class AvatarsWindowButton : HButton {}
+}

@@ -1,0 +1,6 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Profile.Nicknames
+{
+	public class NicknameChangedSignal : HSignal<string> {}
+}

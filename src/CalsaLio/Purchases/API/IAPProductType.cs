@@ -1,0 +1,10 @@
+/*
+ * Product kinds: consumable, non-consumable or subscription.
+ */
+namespace CalsaLio.Purchases.API {
+    public enum IAPProductType {
+        Consumable,
+        NonConsumable,
+        Subscription
+    }
+}

@@ -1,0 +1,9 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Score
+{
+    public class OnBestScoreChangeSignal : HSignal<int>
+    {
+        
+    }
+}

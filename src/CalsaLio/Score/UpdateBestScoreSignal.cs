@@ -1,0 +1,7 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Score
+{
+    public class UpdateBestScoreSignal : HSignal
+    {}
+}

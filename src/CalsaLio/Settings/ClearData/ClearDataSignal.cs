@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Settings.ClearData
+{
+    public class ClearDataSignal : HSignal
+    {
+    }
+}

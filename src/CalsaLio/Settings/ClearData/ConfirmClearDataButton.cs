@@ -1,0 +1,11 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Settings.ClearData
+{
+    /// <summary>
+    /// Button to confirm ClearData
+    /// </summary>
+    public class ConfirmClearDataButton : HButton
+    {
+    }
+}

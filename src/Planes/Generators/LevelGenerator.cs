@@ -1,0 +1,13 @@
+using Planes.Utilities;
+using UnityEngine;
+
+namespace Planes.Generators
+{
+    /// <summary>
+    /// Holds no code.
+    /// </summary>
+    public class LevelGenerator : MonoBehaviour
+    {
+
+    }
+}
