@@ -21,7 +21,7 @@ namespace CalsaLio.Strange
         {
             // T must have a constructor taking a single MonoBehaviour, or CreateInstance throws at
             // runtime.
-            context = (T) System.Activator.CreateInstance(typeof(T), this);
+            context = (T) System.Activator.CreateInstance(typeof(T), new object[] { this });
         }
 
         private void Start()

@@ -1,0 +1,34 @@
+// The start: plays the engine's part. It registers what each scene holds, loads Splash, runs the
+// frame loop and obeys the typed commands read from standard input, one a line.
+using System;
+using CalsaLio.Loader;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Host
+{
+	public static class Program
+	{
+		/// <summary>Seconds of frames run after the start, before the first command is read.</summary>
+		public const float BOOT_SECONDS = 3f;
+
+		public static void Main()
+		{
+			Boot();
+			var commands = new Commands(Console.Out);
+			string line;
+			while (!Application.QuitRequested && (line = Console.ReadLine()) != null)
+			{
+				if (!commands.Execute(line)) break;
+			}
+		}
+
+		/// <summary>Registers the scenes, loads Splash and runs the first seconds.</summary>
+		public static void Boot()
+		{
+			Scenes.Register();
+			SceneManager.LoadScene(SceneName.SPLASH);
+			EngineLoop.Run(BOOT_SECONDS);
+		}
+	}
+}

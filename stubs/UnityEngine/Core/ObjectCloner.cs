@@ -1,0 +1,119 @@
+// Stand-in for the Unity engine: what Object.Instantiate copies. A GameObject is cloned with its
+// components and children; serialized fields (public or [SerializeField], not [NonSerialized])
+// are copied deep, and references to objects inside the original point into the clone.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	internal static class ObjectCloner
+	{
+		internal static bool IsSerialized(FieldInfo field)
+		{
+			if (field.IsStatic || field.IsInitOnly || field.IsLiteral || field.IsNotSerialized) return false;
+			if (field.Name.Contains("k__BackingField")) return false;
+			return field.IsPublic || field.IsDefined(typeof(SerializeField), true);
+		}
+
+		internal static ScriptableObject CloneScriptableObject(ScriptableObject original)
+		{
+			ScriptableObject copy = ScriptableObject.CreateInstance(original.GetType(), false);
+			copy.name = original.name + "(Clone)";
+			CopyFields(original, copy, new Dictionary<Object, Object>());
+			EngineLoop.Call(copy, "Awake", null);
+			EngineLoop.Call(copy, "OnEnable", null);
+			return copy;
+		}
+
+		internal static GameObject CloneGameObject(GameObject original, Transform parent, bool worldPositionStays, Tuple<Vector3, Quaternion> pose)
+		{
+			var map = new Dictionary<Object, Object>();
+			GameObject copy = SceneManagement.SceneManager.BuildAsset(() => Structure(original, map));
+			copy.name = original.name + "(Clone)";
+			foreach (var pair in map.ToArray())
+			{
+				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, pair.Value, map);
+			}
+			var rootTransform = copy.transform;
+			if (parent != null) rootTransform.SetParent(parent, worldPositionStays);
+			else copy.MoveToScene(SceneManagement.SceneManager.CreationScene);
+			if (pose != null) rootTransform.SetPositionAndRotation(pose.Item1, pose.Item2);
+			if (original.activeSelf) copy.SetActive(true);
+			return copy;
+		}
+
+		/// <summary>Makes the hierarchy and empty components; the root starts inactive.</summary>
+		private static GameObject Structure(GameObject original, Dictionary<Object, Object> map)
+		{
+			GameObject copy = new GameObject(original.name, original.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
+			if (!map.Any()) copy.SetActive(false);
+			else if (!original.activeSelf) copy.SetActive(false);
+			copy.layer = original.layer;
+			copy.tag = original.tag;
+			map[original] = copy;
+			Transform from = original.transform, to = copy.transform;
+			map[from] = to;
+			to.localPosition = from.localPosition;
+			to.localRotation = from.localRotation;
+			to.localScale = from.localScale;
+			if (from is RectTransform rf && to is RectTransform rt)
+			{
+				rt.anchorMin = rf.anchorMin;
+				rt.anchorMax = rf.anchorMax;
+				rt.sizeDelta = rf.sizeDelta;
+				rt.pivot = rf.pivot;
+			}
+			foreach (Component component in original.components.Skip(1))
+			{
+				var clone = (Component)Activator.CreateInstance(component.GetType(), true);
+				clone.gameObject = copy;
+				copy.components.Add(clone);
+				map[component] = clone;
+				if (component is Behaviour b) ((Behaviour)clone).enabled = b.enabled;
+			}
+			foreach (Transform child in from.children)
+			{
+				GameObject childCopy = Structure(child.gameObject, map);
+				childCopy.transform.SetParent(to, false);
+			}
+			return copy;
+		}
+
+		private static void CopyFields(object from, object to, Dictionary<Object, Object> map)
+		{
+			for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+			{
+				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (IsSerialized(field)) field.SetValue(to, Copy(field.GetValue(from), map));
+				}
+			}
+		}
+
+		private static object Copy(object value, Dictionary<Object, Object> map)
+		{
+			switch (value)
+			{
+				case null: return null;
+				case Object o: return map.TryGetValue(o, out Object mapped) ? mapped : o;
+				case string _: return value;
+				case Array array:
+					Array newArray = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
+					for (int i = 0; i < array.Length; i++) newArray.SetValue(Copy(array.GetValue(i), map), i);
+					return newArray;
+				case IList list when value.GetType().IsGenericType:
+					var newList = (IList)Activator.CreateInstance(value.GetType());
+					foreach (object item in list) newList.Add(Copy(item, map));
+					return newList;
+			}
+			Type type = value.GetType();
+			if (type.IsPrimitive || type.IsEnum || !type.IsSerializable || typeof(Delegate).IsAssignableFrom(type)) return value;
+			object copy = type.IsValueType ? value : Activator.CreateInstance(type, true);
+			CopyFields(value, copy, map);
+			return copy;
+		}
+	}
+}
