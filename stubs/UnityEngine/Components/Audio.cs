@@ -1,6 +1,7 @@
 // Stand-in for the UnityEngine audio types (AudioSource, AudioClip, UnityEngine.Audio mixer assets):
 // nothing is heard. A source plays its clip on unscaled time, at its pitch, until the clip's
-// length runs out (forever when looping); Pause freezes the play position.
+// length runs out (forever when looping or when the clip has no length); Pause freezes the play
+// position.
 using System;
 
 namespace UnityEngine
@@ -46,7 +47,12 @@ namespace UnityEngine
 		public float pitch
 		{
 			get { return sourcePitch; }
-			set { position = Position; resumedAt = Time.unscaledTime; sourcePitch = value; }
+			set
+			{
+				position = Position;
+				resumedAt = Time.unscaledTime;
+				sourcePitch = value;
+			}
 		}
 
 		public bool loop
@@ -69,7 +75,8 @@ namespace UnityEngine
 				{
 					return false;
 				}
-				return playing && !paused && audioClip != null && (looping || Position < audioClip.length);
+				bool endless = looping || audioClip == null || audioClip.length <= 0f;
+				return playing && !paused && audioClip != null && (endless || Position < audioClip.length);
 			}
 		}
 

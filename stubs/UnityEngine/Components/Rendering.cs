@@ -15,7 +15,8 @@ namespace UnityEngine
 
 		private bool materialInstanced;
 
-		// Like Unity, the first read gives this renderer its own copy of the shared material.
+		// Like Unity, the first read gives this renderer its own copy of the shared material (an empty
+		// material when it has none).
 		public Material material
 		{
 			get

@@ -80,6 +80,7 @@ namespace UnityEngine
 				return rect;
 			}
 			var component = (Component)Activator.CreateInstance(type, true);
+			if (component is MonoBehaviour) ObjectCloner.FillSerializedDefaults(component);
 			component.gameObject = this;
 			components.Add(component);
 			EngineLoop.Reconcile(component);

@@ -18,6 +18,27 @@ namespace UnityEngine
 			return field.IsPublic || field.IsDefined(typeof(SerializeField), true);
 		}
 
+		/// <summary>Fills what Unity's serializer never leaves null in a new script: strings,
+		/// lists, arrays and [Serializable] classes.</summary>
+		internal static void FillSerializedDefaults(object target)
+		{
+			for (Type t = target.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+			{
+				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!IsSerialized(field) || field.GetValue(target) != null) continue;
+					Type type = field.FieldType;
+					if (type == typeof(string)) field.SetValue(target, "");
+					else if (type.IsArray) field.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
+					else if (type.IsClass && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
+						&& !type.IsAbstract && (type.IsSerializable || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
+					{
+						field.SetValue(target, Activator.CreateInstance(type, true));
+					}
+				}
+			}
+		}
+
 		internal static ScriptableObject CloneScriptableObject(ScriptableObject original)
 		{
 			ScriptableObject copy = ScriptableObject.CreateInstance(original.GetType(), false);

@@ -13,6 +13,7 @@ namespace UnityEngine
 		{
 			var instance = (ScriptableObject)Activator.CreateInstance(type, true);
 			instance.name = "";
+			ObjectCloner.FillSerializedDefaults(instance);
 			if (wake)
 			{
 				EngineLoop.Call(instance, "Awake", null);

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Screen, SleepTimeout and Handheld: a portrait phone screen the host can resize.
+// Stand-in for UnityEngine.Screen, SleepTimeout, Handheld and Gizmos: a portrait phone screen the host
+// can resize (Screen.SetResolution); vibration and gizmos do nothing.
 namespace UnityEngine
 {
 	public static class Screen
@@ -29,7 +30,6 @@ namespace UnityEngine
 		}
 	}
 
-	// Editor drawing: nothing is drawn.
 	public static class Gizmos
 	{
 		public static Color color { get; set; } = Color.white;

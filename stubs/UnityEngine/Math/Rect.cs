@@ -27,8 +27,6 @@ namespace UnityEngine
 
 		public static Rect zero => new Rect(0f, 0f, 0f, 0f);
 
-		public static Rect MinMaxRect(float xmin, float ymin, float xmax, float ymax) => new Rect(xmin, ymin, xmax - xmin, ymax - ymin);
-
 		public Vector2 position
 		{
 			get => new Vector2(x, y);
@@ -58,7 +56,6 @@ namespace UnityEngine
 		public float yMax => Math.Max(y, y + height);
 
 		public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-		public bool Overlaps(Rect o) => o.xMax > xMin && o.xMin < xMax && o.yMax > yMin && o.yMin < yMax;
 
 		public static bool operator ==(Rect a, Rect b) => a.Equals(b);
 		public static bool operator !=(Rect a, Rect b) => !a.Equals(b);

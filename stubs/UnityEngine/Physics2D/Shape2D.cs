@@ -1,4 +1,4 @@
-// Stand-in geometry for UnityEngine's 2D physics: oriented boxes and circles in world space, their
+// Stand-in for UnityEngine's 2D physics internals: oriented boxes and circles in world space, their
 // overlap with a contact manifold, point tests and ray casts.
 using System;
 using System.Collections.Generic;

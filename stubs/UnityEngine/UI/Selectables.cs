@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-	// Transition colours: kept as data only, since nothing is drawn.
+	// Transition colours are not modelled: nothing is drawn.
 	[Serializable]
 	public struct ColorBlock
 	{
