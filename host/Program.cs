@@ -2,6 +2,8 @@
 // frame loop and obeys the typed commands read from standard input, one a line.
 using System;
 using CalsaLio.Loader;
+using CalsaLio.Settings.ClearData;
+using ErasureEndpoint;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -23,9 +25,11 @@ namespace Host
 			}
 		}
 
-		/// <summary>Registers the scenes, loads Splash and runs the first seconds.</summary>
+		/// <summary>Starts the erasure endpoint stand-in, registers the scenes, loads Splash and runs the first seconds.</summary>
 		public static void Boot()
 		{
+			var clearData = Resources.Load<ClearDataConfig>("ClearDataConfig");
+			ErasureServer.Start(clearData.EndpointUrl, clearData.XApiKey);
 			Scenes.Register();
 			SceneManager.LoadScene(SceneName.SPLASH);
 			EngineLoop.Run(BOOT_SECONDS);

@@ -1,6 +1,14 @@
 // What each scene holds, built in code in place of the engine's scene files (art is left out:
 // nothing is rendered). Scene names come from SceneName.
 using System;
+using System.Linq;
+using CalsaLio.Core;
+using CalsaLio.Development.Context;
+using CalsaLio.Profile.Avatars;
+using CalsaLio.Windows;
+using CalsaLio.Windows.Context;
+using CalsaLio.Windows.Factory;
+using UnityEngine.EventSystems;
 using CalsaLio.Loader;
 using CalsaLio.Utils.Animators;
 using UnityEngine;
@@ -14,9 +22,25 @@ namespace Host
 		{
 			SceneManager.RegisterBuilder(SceneName.SPLASH, BuildSplash);
 			SceneManager.RegisterBuilder(SceneName.GDPR_SCENE, () => { });
-			SceneManager.RegisterBuilder(SceneName.CORE, () => { });
+			SceneManager.RegisterBuilder(SceneName.CORE, BuildCore);
+			Prefabs.RegisterWindows();
 			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, () => { });
 			SceneManager.RegisterBuilder(SceneName.GAMEPLAY, () => { });
+		}
+
+		/// <summary>The Core context, and under the Window context the window factory and the
+		/// canvas the windows open on, with its backdrop; the Development context; avatars.</summary>
+		private static void BuildCore()
+		{
+			Prefabs.Make<EventSystem>("EventSystem");
+			var core = Prefabs.Make<CoreContextView>("CoreContext");
+			Prefabs.Make<AvatarsFactory>("AvatarsFactory", core.transform)
+				.Set("avatars", Enumerable.Range(0, 8).Select(i => new Sprite { name = "Avatar" + i }).ToArray());
+			var windows = Prefabs.Make<WindowContextView>("WindowContext").Set("autoStartContext", false);
+			Prefabs.Make<WindowFactory>("WindowFactory", windows.transform).Set("windowsList", ScriptableObject.CreateInstance<WindowsList>());
+			var canvas = Prefabs.Make<WindowCanvas>("WindowCanvas", windows.transform);
+			Prefabs.Make<WindowFade>("WindowFade", canvas.transform);
+			Prefabs.Make<DevelopmentContextView>("DevelopmentContext").Set("autoStartContext", false);
 		}
 
 		private static void BuildSplash()

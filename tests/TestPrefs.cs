@@ -6,13 +6,14 @@ using Xunit;
 
 namespace Planes.Tests
 {
-	/// <summary>Gives each test its own, empty PlayerPrefs file.</summary>
+	/// <summary>Gives each test a fresh world (EngineLoop.Reset) and its own, empty PlayerPrefs file.</summary>
 	public abstract class TestPrefs : IDisposable
 	{
 		private readonly string file = Path.Combine(Path.GetTempPath(), "planes-prefs-" + Guid.NewGuid() + ".json");
 
 		protected TestPrefs()
 		{
+			UnityEngine.EngineLoop.Reset();
 			UnityEngine.PlayerPrefs.FilePath = file;
 		}
 

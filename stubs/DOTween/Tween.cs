@@ -311,6 +311,11 @@ namespace DG.Tweening
 		internal static readonly List<Tween> live = new List<Tween>();
 		private static DOTweenDriver driver;
 
+		static TweenManager()
+		{
+			EngineLoop.Resetting += live.Clear;
+		}
+
 		internal static void Add(Tween t)
 		{
 			live.Add(t);

@@ -19,6 +19,11 @@ namespace Firebase
 	{
 		private static readonly Dictionary<string, FirebaseApp> apps = new Dictionary<string, FirebaseApp>();
 
+		static FirebaseApp()
+		{
+			UnityEngine.EngineLoop.Resetting += apps.Clear;
+		}
+
 		internal string Name { get; }
 		internal AppOptions Options { get; }
 

@@ -20,6 +20,11 @@ namespace Firebase.Auth
 	{
 		private static readonly Dictionary<FirebaseApp, FirebaseAuth> auths = new Dictionary<FirebaseApp, FirebaseAuth>();
 
+		static FirebaseAuth()
+		{
+			UnityEngine.EngineLoop.Resetting += auths.Clear;
+		}
+
 		private readonly FirebaseApp app;
 		private readonly string prefsKey;
 

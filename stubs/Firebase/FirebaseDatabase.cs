@@ -11,6 +11,11 @@ namespace Firebase.Database
 	{
 		private static readonly Dictionary<string, FirebaseDatabase> databases = new Dictionary<string, FirebaseDatabase>();
 
+		static FirebaseDatabase()
+		{
+			UnityEngine.EngineLoop.Resetting += databases.Clear;
+		}
+
 		// Null, a string, bool, long, double, or a Dictionary<string, object> of non-null nodes.
 		internal object root;
 

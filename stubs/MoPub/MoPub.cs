@@ -28,6 +28,18 @@ public class MoPubManager : MonoBehaviour
 	private static readonly Queue<Action> pending = new Queue<Action>();
 	private static MoPubManager instance;
 
+	static MoPubManager()
+	{
+		EngineLoop.Resetting += () =>
+		{
+			pending.Clear();
+			foreach (var field in typeof(MoPubManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+			{
+				if (typeof(Delegate).IsAssignableFrom(field.FieldType)) field.SetValue(null, null);
+			}
+		};
+	}
+
 	// Runs the callback on the next frame, from a hidden object that lives as long as the app.
 	private static void Post(Action callback)
 	{

@@ -44,4 +44,16 @@ namespace UnityEngine.Purchasing.Security
 			public string transactionID { get; }
 		}
 	}
+
+	// Stand-ins for the store key classes the Unity IAP obfuscator generates into a project: no key is held here, since
+	// the stand-in validator reads none.
+	public static class GooglePlayTangle
+	{
+		public static byte[] Data() => Array.Empty<byte>();
+	}
+
+	public static class AppleTangle
+	{
+		public static byte[] Data() => Array.Empty<byte>();
+	}
 }

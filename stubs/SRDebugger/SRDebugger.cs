@@ -11,6 +11,11 @@ namespace SRF.Service
 	{
 		private static readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 
+		static SRServiceManager()
+		{
+			UnityEngine.EngineLoop.Resetting += services.Clear;
+		}
+
 		public static void RegisterService<T>(object service) where T : class
 		{
 			if (!(service is T))

@@ -36,6 +36,11 @@ namespace strange.extensions.context.impl
 	{
 		/// <summary>Living contexts in creation order.</summary>
 		private static readonly List<MVCSContext> contexts = new List<MVCSContext>();
+
+		static MVCSContext()
+		{
+			EngineLoop.Resetting += contexts.Clear;
+		}
 		private readonly List<View> pendingViews = new List<View>();
 		private readonly bool autoStartup;
 		private bool mediating;

@@ -49,6 +49,11 @@ namespace strange.extensions.injector.impl
 	{
 		/// <summary>CrossContext bindings, seen by the binders of every context.</summary>
 		private static readonly Dictionary<Type, List<InjectionBinding>> shared = new Dictionary<Type, List<InjectionBinding>>();
+
+		static InjectionBinder()
+		{
+			UnityEngine.EngineLoop.Resetting += shared.Clear;
+		}
 		private readonly Dictionary<Type, List<InjectionBinding>> bindings = new Dictionary<Type, List<InjectionBinding>>();
 		internal readonly Injector core;
 

@@ -1,6 +1,7 @@
 // Stand-in for StrangeIoC's mediation (strange.extensions.mediation): a View registers with its
 // context when it wakes; once the context's bindings are in place the view is injected and the
-// mediators mapped to its type are added beside it, injected and registered; removed on destroy.
+// mediators mapped to its type are added beside it, injected before they wake, and registered;
+// removed on destroy.
 using System;
 using System.Collections.Generic;
 using strange.extensions.context.impl;
@@ -105,9 +106,14 @@ namespace strange.extensions.mediation.impl
 			mediated[view] = mediators;
 			foreach (Type type in binding.mediators.ToArray())
 			{
-				var mediator = (Mediator)view.gameObject.AddComponent(type);
+				// Attached before it wakes, so it is injected before its Awake and first OnEnable.
+				var mediator = (Mediator)Activator.CreateInstance(type, true);
+				ObjectCloner.FillSerializedDefaults(mediator);
+				mediator.gameObject = view.gameObject;
+				view.gameObject.components.Add(mediator);
 				mediators.Add(mediator);
 				injector.Inject(mediator, null);
+				EngineLoop.Reconcile(mediator);
 				mediator.OnRegister();
 			}
 		}

@@ -12,7 +12,7 @@ namespace CalsaLio.API
 {
     /// <summary>
     /// Facade that re-raises purchase signals as events keyed by product id. Only products with the
-    /// Generic id type reach the events.
+    /// Custom id type reach the events.
     /// </summary>
     public class HPurchases : IDisposable
     {
@@ -85,7 +85,7 @@ namespace CalsaLio.API
         {
             try
             {
-                if (productInfo.idType == ProductInfo.IdType.Generic)
+                if (productInfo.idType == ProductIdType.Custom)
                     OnPurchaseProceed.Dispatch(productInfo.ProductId);
             }
             catch (Exception e)
@@ -98,7 +98,7 @@ namespace CalsaLio.API
         {
             try
             {
-                if (productInfo.idType == ProductInfo.IdType.Generic)
+                if (productInfo.idType == ProductIdType.Custom)
                     OnPurchaseCanceled.Dispatch(productInfo.ProductId);
             }
             catch (Exception e)
@@ -114,7 +114,7 @@ namespace CalsaLio.API
         {
             try
             {
-                if (productInfo.idType == ProductInfo.IdType.Generic)
+                if (productInfo.idType == ProductIdType.Custom)
                     OnPurchaseFailed.Dispatch(productInfo.ProductId, failureMessage);
             }
             catch (Exception e)

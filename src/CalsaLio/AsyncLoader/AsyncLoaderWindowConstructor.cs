@@ -14,9 +14,8 @@ namespace CalsaLio.AsyncLoader
         
         public void Construct(AsyncLoaderWindow window)
         {
-            // fullFade selects the full-screen fade mode. Otherwise the sub-window fade mode is
-            // used.
-            window.fadeMode = fullFade ? WindowFadeMode.FullFade : WindowFadeMode.SubWindowFade;
+            // fullFade selects the opaque backdrop. Otherwise the usual half fade is used.
+            window.fadeMode = fullFade ? WindowFadeMode.Full : WindowFadeMode.Fade;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Config;
 using CalsaLio.Economy.Customization;
-using CalsaLio.Features.Economy.Shop;
 using UnityEngine;
 
 namespace CalsaLio.Economy

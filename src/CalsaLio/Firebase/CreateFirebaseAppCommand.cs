@@ -1,6 +1,5 @@
 using CalsaLio.Config;
 using CalsaLio.Economy;
-using CalsaLio.Leaderboards.RemoteService;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
 

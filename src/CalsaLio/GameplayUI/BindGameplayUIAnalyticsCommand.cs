@@ -10,7 +10,6 @@ using CalsaLio.GameplayUI.Leaderboards;
 using CalsaLio.GameplayUI.RedirectLinks;
 using CalsaLio.GameplayUI.Rater.API;
 using CalsaLio.LetterCollection.Implementation.View.Buttons;
-using CalsaLio.Model;
 using CalsaLio.Strange;
 using CalsaLio.Utils.Extensions;
 

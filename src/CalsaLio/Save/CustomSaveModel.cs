@@ -1,4 +1,3 @@
-using CalsaLio.DI;
 using CalsaLio.Utils.PlayerPrefs;
 using JetBrains.Annotations;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using CalsaLio.Analytics;
-using CalsaLio.DI;
 using CalsaLio.Utils.PlayerPrefs;
 using JetBrains.Annotations;
 using UnityEngine;

@@ -38,20 +38,20 @@ namespace Planes.Generators
         }
 
         /// <summary>
-        /// Steps through the shuffled list from the shared cursor; returns null near the end of the
-        /// list.
+        /// Steps through the shuffled list from the shared cursor; returns null once the list is used
+        /// up.
         /// </summary>
         private Collider2D DrawRandomObject(params List<Collider2D>[] avoids)
         {
             Collider2D r;
             do
             {
+                if (iters >= objects.Count) return null;
                 r = objects[iters];
                 iters++;
-                if (iters >= objects.Count - 1) return null;
             }
             while (avoids.Any(x => x.Contains(r) || avoids.Any(y => y.Any(z => z.IsTouching(r)))));
-            if (iters >= objects.Count - 1) Debug.LogError("max iters " + name);
+            if (iters >= objects.Count) Debug.LogError("max iters " + name);
             return r;
         }
 

@@ -111,7 +111,7 @@ namespace Planes.Map
             end.SetAsActivePin();
             DrawLineBetweenPoints(firstUserExperiencePoint.anchoredPosition, end.GetComponent<RectTransform>().anchoredPosition);
             SnapTo(firstUserExperiencePoint);
-            airplane.anchoredPosition = firstUserExperiencePoint.position;
+            airplane.anchoredPosition = firstUserExperiencePoint.anchoredPosition;
             StartCoroutine(MoveAirplane());
             return end.Idx;
         }

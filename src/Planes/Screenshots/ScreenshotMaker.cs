@@ -1,7 +1,12 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using CalsaLio.Loader;
+using CalsaLio.Windows;
 using Planes.Utilities;
+using Planes.Utilities.ScreenBounds;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace Planes.Screenshots
@@ -49,8 +54,15 @@ namespace Planes.Screenshots
             GetFrameworkUI();
         }
 
+        /// <summary>
+        /// The windows canvas is the framework's WindowCanvas; the gameplay one is the canvas of
+        /// the gameplay UI scene.
+        /// </summary>
         private void GetFrameworkUI()
         {
+            windowsCanvas = FindObjectOfType<WindowCanvas>().GetComponent<Canvas>();
+            gameplayCanvas = SceneManager.GetSceneByName(SceneName.GAMEPLAY_UI).GetRootGameObjects()
+                .Select(x => x.GetComponentInChildren<Canvas>()).First(x => x != null);
         }
 
         private void Update()
@@ -108,8 +120,12 @@ namespace Planes.Screenshots
 
         }
 
+        /// <summary>
+        /// Keeps the world width of the play area in view at the capture's aspect.
+        /// </summary>
         private void AdjustCameraSize(Vector2 resolution)
         {
+            Camera.main.orthographicSize = ScreenWorldPoints.ScreenSize.x / 2f * resolution.y / resolution.x;
         }
 
         private void AdjustFrameworkGUI(Vector2 resolution)

@@ -27,12 +27,12 @@ namespace Planes.Sound {
         }
 
         /// <summary>
-        /// Steps forward by 1 to Count-2 (Random.Range int max is exclusive), so with three or more
+        /// Steps forward by 1 to Count-1 (Random.Range int max is exclusive), so with two or more
         /// clips the same clip never plays twice in a row.
         /// </summary>
         private AudioClip GetNextRandomClip() {
             if (clips.Count <= 0) return null;
-            currentClipIndex += Random.Range(1, clips.Count - 1);
+            currentClipIndex += Random.Range(1, clips.Count);
             currentClipIndex %= clips.Count;
             return clips[ currentClipIndex ];
         }

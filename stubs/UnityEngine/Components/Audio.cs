@@ -94,6 +94,13 @@ namespace UnityEngine
 			resumedAt = Time.unscaledTime;
 		}
 
+		// Starts the clip from the beginning once the delay (in seconds) has passed.
+		public void PlayDelayed(float delay)
+		{
+			Play();
+			position = -delay * Math.Abs(sourcePitch);
+		}
+
 		public void Pause()
 		{
 			position = Position;

@@ -53,6 +53,21 @@ namespace UnityEngine
 			RunDestroys();
 		}
 
+		/// <summary>Raised by Reset: the stand-ins drop the state they keep in statics.</summary>
+		public static event Action Resetting;
+
+		/// <summary>Starts the world anew, as a fresh start of the program would: every scene and
+		/// every kept object destroyed, pending work dropped, assets to be loaded again.</summary>
+		public static void Reset()
+		{
+			Resetting?.Invoke();
+			SceneManager.Reset();
+			pendingDestroys.Clear();
+			MainThread.RunQueued();
+			Resources.UnloadAll();
+			Time.timeScale = 1f;
+		}
+
 		/// <summary>Runs frames for the given number of game seconds (unscaled).</summary>
 		public static void Run(float seconds)
 		{

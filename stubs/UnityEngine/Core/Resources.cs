@@ -81,7 +81,7 @@ namespace UnityEngine
 			{
 				JObject data = JObject.Parse(File.ReadAllText(file));
 				Type type = FindType((string)data["type"]);
-				asset = ScriptableObject.CreateInstance(type, false);
+				asset = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type, false) : (Object)Activator.CreateInstance(type, true);
 				asset.name = Path.GetFileName(path);
 				loaded[path] = asset;
 				JsonUtility.FromJsonOverwrite(data["data"]?.ToString() ?? "{}", asset);

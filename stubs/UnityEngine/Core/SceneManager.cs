@@ -45,9 +45,9 @@ namespace UnityEngine.SceneManagement
 	public static class SceneManager
 	{
 		private static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
-		private static readonly List<SceneData> scenes = new List<SceneData>();
+		private static SceneData activeScene = new SceneData { name = "", loaded = true };
+		private static readonly List<SceneData> scenes = new List<SceneData> { activeScene };
 		private static readonly List<Action> pending = new List<Action>();
-		private static SceneData activeScene;
 		private static SceneData building;
 		private static bool buildingAsset;
 
@@ -116,6 +116,15 @@ namespace UnityEngine.SceneManagement
 				operation.Complete();
 			});
 			return operation;
+		}
+
+		internal static void Reset()
+		{
+			pending.Clear();
+			foreach (SceneData scene in scenes.ToArray()) Unload(scene);
+			foreach (GameObject kept in DontDestroyScene.roots.ToArray()) kept.DestroyHierarchy();
+			activeScene = new SceneData { name = "", loaded = true };
+			scenes.Add(activeScene);
 		}
 
 		internal static IEnumerable<SceneData> LoadedScenes()

@@ -89,7 +89,7 @@ namespace CalsaLio.Analytics.Models
                     .CreateEvent(StandardEventName)
                     .ST1(st1);
             if (!string.IsNullOrEmpty(st2)) analyticsEvent.ST2(st2);
-            if (!string.IsNullOrEmpty(st3)) analyticsEvent.ST2(st3);
+            if (!string.IsNullOrEmpty(st3)) analyticsEvent.ST3(st3);
             if (value > 0) analyticsEvent.Value(value);
 
             analytics.LogEvent(analyticsEvent);

@@ -30,13 +30,13 @@ namespace CalsaLio.GDPR.Implementation
         {
             if (!PlayerConsents.HasGDPRConsent())
             {
-                windowFactory.CreateWindow<TermsUpdateWindow>();
+                windowFactory.CreateWindow<TermsUpdateWindow>().Show();
                 return true;
             }
 
             if (!PlayerConsents.HasAdsConsent())
             {
-                windowFactory.CreateWindow<AdsPolicyWindow>();
+                windowFactory.CreateWindow<AdsPolicyWindow>().Show();
 
                 return true;
             }

@@ -1,5 +1,6 @@
 using CalsaLio.Core.Signals;
-using CalsaLio.GameplayUI.Rater.Signals;
+using CalsaLio.GameplayUI.Rater.API;
+using CalsaLio.GameplayUI.Rater.Implementation;
 using CalsaLio.Rate.API;
 using CalsaLio.Rate.Implementation;
 using CalsaLio.Strange;
@@ -16,6 +17,7 @@ namespace CalsaLio.Rate.ContextBinding
     {
         public override void Execute()
         {
+            injectionBinder.Bind<IRaterModel>().To<RaterModel>().ToSingleton().CrossContext();
             commandBinder.Bind<GameEndSignal>().To<ShowRateWindowCommand>();
             mediationBinder.BindView<UpVoteButton>()
                 .ToMediator<UpVoteButtonMediator>()

@@ -1,5 +1,4 @@
 using CalsaLio.Core;
-using CalsaLio.DI;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
 

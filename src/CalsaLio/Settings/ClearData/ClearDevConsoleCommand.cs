@@ -2,6 +2,7 @@ using CalsaLio.Development.API.Models;
 using CalsaLio.Strange;
 using SRF.Service;
 using SRDebugger.Services;
+using UnityEngine;
 
 namespace CalsaLio.Settings.ClearData
 {
@@ -10,11 +11,15 @@ namespace CalsaLio.Settings.ClearData
     /// </summary>
     public class ClearDevConsoleCommand : HCommand
     {
-        [Inject]
-        private IHOptionsService optionsService;
         public override void Execute()
         {
-            optionsService.RemoveAllOptions();
+            // The options service is bound by the development context, which exists only in debug
+            // builds.
+            if (!Debug.isDebugBuild)
+            {
+                return;
+            }
+            injectionBinder.GetInstance<IHOptionsService>().RemoveAllOptions();
             SRServiceManager.UnRegisterService<IOptionsService>();
         }
     }

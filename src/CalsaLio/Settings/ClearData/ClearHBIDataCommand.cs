@@ -97,7 +97,7 @@ namespace CalsaLio.Settings.ClearData
             var endpointJson = new EndpointJson
             {
                 subject_request_type = "erasure",
-                submitted_time = DateTime.Now,
+                submitted_time = DateTime.Now.ToString("o"),
                 hbi_user_id = userID,
                 hbi_project = "hb",
                 hbi_bundle_name = Application.identifier

@@ -10,7 +10,7 @@ namespace CalsaLio.Settings.ClearData
     public class EndpointJson
     {
         public string subject_request_type;
-        public DateTime submitted_time;
+        public string submitted_time;
         public string hbi_user_id;
         public string hbi_project;
         public string callback_url;

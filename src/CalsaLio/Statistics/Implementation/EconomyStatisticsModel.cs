@@ -52,8 +52,11 @@ namespace CalsaLio.Statistics.Implementation
         {
             // Reassigning through the property is what stores the updated balance.
             var balance = SoftCurrencyBalance;
-            // The absolute value is used, so a delta of -20 or +20 both add 20 to spent.
-            balance.spent += Mathf.Abs(data.delta);
+            // Income adds to added and spending to spent, each by the delta's size.
+            if (data.delta > 0)
+                balance.added += data.delta;
+            else
+                balance.spent += Mathf.Abs(data.delta);
             SoftCurrencyBalance = balance;
         }
     }

@@ -38,18 +38,18 @@ namespace CalsaLio.Utils.Effects
         }
 
         /// <summary>
-        /// In Unity, OnEnable comes before Start, so at that point the sequence has not been built
-        /// yet.
+        /// In Unity, OnEnable comes before Start, so on first activation there is no sequence yet
+        /// and Start's new one plays by itself.
         /// </summary>
         private void OnEnable()
         {
-            sequence.Play();
+            sequence?.Play();
         }
 
         private void OnDisable()
         {
-            // Kills the sequence for good; Play on a later re-enable has nothing to resume.
-            sequence.Kill(false);
+            // Paused, not killed, so a later re-enable resumes the loop.
+            sequence?.Pause();
         }
     }
 }

@@ -26,8 +26,6 @@ namespace Planes.Game.Aircrafts
         
         public void SpawnOnRandomPosition()
         {
-            // Picks a side other than the previous one before choosing the prefab.
-            currentSpawnSide = RandomizeNexSpawn();
             var _prefab = PlanesSingleton<CustomisationController>.Instance.GetRandom();
 
             // Retries until the random prefab's strip type exists on the level; if no prefab
@@ -37,7 +35,10 @@ namespace Planes.Game.Aircrafts
                 SpawnOnRandomPosition();
                 return;
             }
-            
+
+            // The side is picked only for the spawn that happens, so a retry cannot bring back the
+            // previous side.
+            currentSpawnSide = RandomizeNexSpawn();
             var _position = GetRandomPoint(_prefab.TargetStripType);
 
             SpawnOnPosition(_position, _prefab);

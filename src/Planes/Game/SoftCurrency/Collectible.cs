@@ -3,7 +3,7 @@ using Planes.CoreModules;
 using Planes.ObjectPool;
 using Planes.Sound;
 using Planes.Utilities;
-using Planes.Utilities.ScreenBounds.ScreenWorldPoints;
+using static Planes.Utilities.ScreenBounds.ScreenWorldPoints;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

@@ -4,7 +4,7 @@ using Planes.CoreModules;
 using Planes.Game.Aircrafts;
 using Planes.ObjectPool;
 using Planes.Utilities;
-using Planes.Utilities.ScreenBounds.ScreenWorldPoints;
+using static Planes.Utilities.ScreenBounds.ScreenWorldPoints;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

@@ -23,7 +23,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
 
         protected override void OnClick()
         {
-            lettersAnalytics.LogAnalytics(OnClickEventName, St3);
+            lettersAnalytics.LogAnalytics(OnClickEventName, null, St3);
         }
 
         protected abstract string OnClickEventName { get; }

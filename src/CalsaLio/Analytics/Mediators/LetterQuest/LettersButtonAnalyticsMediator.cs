@@ -38,7 +38,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
         /// </summary>
         private void OnButtonShown()
         {
-            lettersAnalytics.LogAnalytics("letters_button_show", gameStateAnalytics.State);
+            lettersAnalytics.LogAnalytics("letters_button_show", null, gameStateAnalytics.State);
         }
     }
 }

@@ -1,12 +1,13 @@
 using CalsaLio.Analytics.Mediators.Base;
 using CalsaLio.Analytics.Models;
+using CalsaLio.LetterCollection.API;
 using CalsaLio.LetterCollection.Implementation.View;
 using UnityEngine;
 
 namespace CalsaLio.Analytics.Mediators.LetterQuest
 {
     /// <summary>
-    /// The close event name depends on the state the window is in when it closes: collect or timer.
+    /// The close event name depends on the state the window is in when it closes: letters or timer.
     /// </summary>
     public class LettersWindowAnalyticsMediator : WindowAnalyticsMediatorBase<LettersWindow>
     {
@@ -15,7 +16,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
 
         protected override void LogCloseEvent()
         {
-            var eventName = View.State == LettersWindow.StateType.Collect
+            var eventName = View.State == LettersWindowState.Letters
                 ? "letters_screen_closed"
                 : "letters_timer_closed";
             lettersAnalyticsModel.LogAnalytics(eventName);

@@ -2,7 +2,6 @@
  * Adds two debug menu actions that create and destroy the ad banner through the injected banner
  * model.
  */
-using hbi;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Strange;
 using strange.extensions.mediation.api;

@@ -39,12 +39,12 @@ namespace CalsaLio.Development.Implementation.FPS
 		{
 			timeLeft -= Time.deltaTime;
 
-			// Dividing timeScale by the scaled deltaTime gives the real rate, capped at
-			// targetFrameRate when one is set. With a timeScale of 1 and a deltaTime of 0.02 the
-			// rate is 50, or 30 with a target of 30.
+			// The unscaled deltaTime gives the real rate, also while the time scale is 0, capped at
+			// targetFrameRate when one is set. A deltaTime of 0.02 gives 50, or 30 with a target
+			// of 30.
 			var fps = Application.targetFrameRate > 0
-				? Mathf.Min(Application.targetFrameRate, Time.timeScale / Time.deltaTime)
-				: Time.timeScale / Time.deltaTime;
+				? Mathf.Min(Application.targetFrameRate, 1f / Time.unscaledDeltaTime)
+				: 1f / Time.unscaledDeltaTime;
 			accum += fps;
 			++frames;
 			

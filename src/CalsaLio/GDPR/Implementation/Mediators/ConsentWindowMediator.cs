@@ -21,7 +21,7 @@ namespace CalsaLio.GDPR.Implementation.Mediators
 
         private void Hide()
         {
-            windowFactory.CreateWindow<TermsUpdateWindow>();
+            windowFactory.CreateWindow<TermsUpdateWindow>().Show();
             
             HideWindow();
         }

@@ -26,11 +26,11 @@ namespace CalsaLio.GDPR.Implementation.Mediators
         {
             if (updateState)
             {
-                windowFactory.CreateWindow<AdsPolicyWindow>();
+                windowFactory.CreateWindow<AdsPolicyWindow>().Show();
             }
             else
             {
-                windowFactory.CreateWindow<ConsentWindow>();
+                windowFactory.CreateWindow<ConsentWindow>().Show();
             }
         }
 

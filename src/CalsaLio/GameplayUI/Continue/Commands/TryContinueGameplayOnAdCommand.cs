@@ -16,7 +16,7 @@ namespace CalsaLio.GameplayUI.Continue.Commands
         {
             if (resultData.placement == AdPlacement.Continue)
             {
-                if (resultData.result == AdResult.Completed)
+                if (resultData.result == AdResult.Finished)
                 {
                     continueTimerModel.Continue();
                 }

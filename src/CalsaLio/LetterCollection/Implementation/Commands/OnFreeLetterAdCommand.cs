@@ -22,7 +22,7 @@ namespace CalsaLio.LetterCollection.Implementation.Commands
         {
             // The order of checks matters: TryGetLetter runs only for a completed FreeLetter ad.
             if (resultData.placement != AdPlacement.FreeLetter
-             || resultData.result != AdResult.Complete
+             || resultData.result != AdResult.Finished
              || !lettersModel.TryGetLetter(out char letter, true))
             {
                 return;

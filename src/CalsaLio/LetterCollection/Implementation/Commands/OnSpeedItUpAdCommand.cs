@@ -23,7 +23,7 @@ namespace CalsaLio.LetterCollection.Implementation.Commands
             // Does nothing while the quest is disabled, even if the ad finished.
             if (!lettersModel.IsEnabled 
                 || resultData.placement != AdPlacement.SpeedUpWordTimer 
-                || resultData.result != AdResult.Complete)
+                || resultData.result != AdResult.Finished)
             {
                 return;
             }

@@ -8,7 +8,6 @@ using UnityEngine.Purchasing.Security;
 using CalsaLio.Config;
 using CalsaLio.Purchases.Implementation.Configs;
 using CalsaLio.Purchases.Implementation.Signals.IOS;
-using CalsaLio.Utils.Environment;
 
 namespace CalsaLio.Purchases.Implementation.Models
 {

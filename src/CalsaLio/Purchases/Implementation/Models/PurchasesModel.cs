@@ -14,7 +14,6 @@ using CalsaLio.Purchases.Implementation.Configs;
 using CalsaLio.Purchases.Implementation.Signals.IOS;
 using CalsaLio.Utils;
 using CalsaLio.Utils.Extensions;
-using CalsaLio.Utils.Environment;
 
 namespace CalsaLio.Purchases.Implementation.Models
 {

@@ -5,7 +5,6 @@ using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.Implementation.Signals;
-using CalsaLio.Purchases.PurchaseProducts.Implementation.AnalyticsData;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
 using CalsaLio.Windows;

@@ -30,10 +30,17 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         public override void AttachCallbacks()
         {
+            // Removed first: the implementation is shared, so each service built later attaches
+            // it again.
+            MoPubManager.OnInterstitialShownEvent -= OnInterstitialShown;
             MoPubManager.OnInterstitialShownEvent   += OnInterstitialShown;
+            MoPubManager.OnInterstitialLoadedEvent -= OnAdLoaded;
             MoPubManager.OnInterstitialLoadedEvent  += OnAdLoaded;
+            MoPubManager.OnInterstitialFailedEvent -= OnInterstitialFailed;
             MoPubManager.OnInterstitialFailedEvent  += OnInterstitialFailed;
+            MoPubManager.OnInterstitialDismissedEvent -= OnInterstitialDismissed;
             MoPubManager.OnInterstitialDismissedEvent += OnInterstitialDismissed;
+            MoPubManager.OnInterstitialClickedEvent -= OnInterstitialClicked;
             MoPubManager.OnInterstitialClickedEvent += OnInterstitialClicked;
         }
 

@@ -41,12 +41,21 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         public override void AttachCallbacks()
         {
+            // Removed first: the implementation is shared, so each service built later attaches
+            // it again.
+            MoPubManager.OnRewardedVideoShownEvent -= OnRewardedVideoShown;
             MoPubManager.OnRewardedVideoShownEvent += OnRewardedVideoShown;
+            MoPubManager.OnRewardedVideoLoadedEvent -= OnAdLoaded;
             MoPubManager.OnRewardedVideoLoadedEvent += OnAdLoaded;
+            MoPubManager.OnRewardedVideoFailedEvent -= OnRewardedVideoFailed;
             MoPubManager.OnRewardedVideoFailedEvent += OnRewardedVideoFailed;
+            MoPubManager.OnRewardedVideoFailedToPlayEvent -= OnRewardedVideoFailedToPlay;
             MoPubManager.OnRewardedVideoFailedToPlayEvent += OnRewardedVideoFailedToPlay;
+            MoPubManager.OnRewardedVideoReceivedRewardEvent -= OnRewardedVideoReceived;
             MoPubManager.OnRewardedVideoReceivedRewardEvent += OnRewardedVideoReceived;
+            MoPubManager.OnRewardedVideoClosedEvent -= OnRewardedVideoClosed;
             MoPubManager.OnRewardedVideoClosedEvent += OnRewardedVideoClosed;
+            MoPubManager.OnRewardedVideoClickedEvent -= OnRewardedVideoClicked;
             MoPubManager.OnRewardedVideoClickedEvent += OnRewardedVideoClicked;
         }
 

@@ -1,0 +1,26 @@
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Analytics.Extensions;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs a fullscreen ad click with its ad type.
+    /// </summary>
+    public class AdClickAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        [Inject]
+        private AdShowData showData;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent("AdClick").Parameter("ad_type", showData.placement.ToAdType()));
+        }
+    }
+}

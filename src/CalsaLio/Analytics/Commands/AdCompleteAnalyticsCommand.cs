@@ -1,0 +1,28 @@
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs a rewarded video watched to the end or skipped; failures and interstitials log nothing.
+    /// </summary>
+    public class AdCompleteAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        [Inject]
+        private AdResultData resultData;
+
+        public override void Execute()
+        {
+            if (!resultData.placement.IsRewarded() || resultData.result == AdResult.Failed)
+                return;
+            var eventName = resultData.result == AdResult.Finished ? "video_finished" : "video_skipped";
+            analytics.LogEvent(factory.CreateEvent(eventName).ST1("monetization").ST2(resultData.placement.ToString()));
+        }
+    }
+}

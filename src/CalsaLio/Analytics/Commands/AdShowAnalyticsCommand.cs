@@ -1,0 +1,28 @@
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Analytics.Extensions;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs a fullscreen ad impression with its ad type, and a rewarded video start.
+    /// </summary>
+    public class AdShowAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        [Inject]
+        private AdShowData showData;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent("AdImpression").Parameter("ad_type", showData.placement.ToAdType()));
+            if (showData.placement.IsRewarded())
+                analytics.LogEvent(factory.CreateEvent("video_started").ST1("monetization").ST2(showData.placement.ToString()));
+        }
+    }
+}

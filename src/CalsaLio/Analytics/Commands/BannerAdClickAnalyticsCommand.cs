@@ -1,0 +1,21 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs a banner click.
+    /// </summary>
+    public class BannerAdClickAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent("ad_clicked").ST1("monetization").ST2("banner"));
+        }
+    }
+}

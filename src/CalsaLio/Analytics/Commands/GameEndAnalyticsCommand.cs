@@ -1,0 +1,25 @@
+using CalsaLio.Score;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs the end of a game, with its score as the value.
+    /// </summary>
+    public class GameEndAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        [Inject]
+        private IScoreModel score;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent("game_finished").ST1("gameplay").Value(score.CurrentScore));
+        }
+    }
+}

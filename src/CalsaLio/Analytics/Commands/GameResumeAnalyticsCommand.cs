@@ -1,0 +1,21 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs the game resuming after a pause.
+    /// </summary>
+    public class GameResumeAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent("game_resumed").ST1("gameplay"));
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using CalsaLio.Statistics.API;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs how many games the player has played, e.g. played_5_times; runs after the count is updated.
+    /// </summary>
+    public class GamesCountingAnalyticsCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        [Inject]
+        private ILifetimeStatistics lifetimeStatistics;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent(string.Format("played_{0}_times", lifetimeStatistics.GamesPlayed)).ST1("gameplay"));
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using CalsaLio.Statistics.API;
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Commands
+{
+    /// <summary>
+    /// Logs the app launch, with the sessions count just updated.
+    /// </summary>
+    public class OnAppStartAnalyticsEventCommand : HCommand
+    {
+        [Inject]
+        private IAnalyticsService analytics;
+
+        [Inject]
+        private AnalyticsEventFactory factory;
+
+        [Inject]
+        private ILifetimeStatistics lifetimeStatistics;
+
+        public override void Execute()
+        {
+            analytics.LogEvent(factory.CreateEvent("launch_opened")
+                .ST1("launch")
+                .Value(1)
+                .Parameter("sessions", lifetimeStatistics.SessionsCount));
+        }
+    }
+}

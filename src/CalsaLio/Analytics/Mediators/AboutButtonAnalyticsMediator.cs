@@ -1,0 +1,18 @@
+using CalsaLio.Analytics.Mediators.Base;
+using CalsaLio.Settings;
+
+namespace CalsaLio.Analytics.Mediators
+{
+    /// <summary>
+    /// Logs about button clicks from the options menu.
+    /// </summary>
+    public class AboutButtonAnalyticsMediator : ButtonAnalyticsMediatorBase<AboutButton>
+    {
+        protected override void OnClick()
+        {
+            analytics.LogEvent(factory.CreateEvent("about_clicked")
+                .ST1("menu")
+                .ST2("options"));
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using CalsaLio.Analytics.Mediators.Base;
+using CalsaLio.Challenges.Implementation.View;
+
+namespace CalsaLio.Analytics.Mediators.Challenges
+{
+    /// <summary>
+    /// Logs the challenges button being shown and clicked.
+    /// </summary>
+    public class ChallengesButtonAnalyticsMediator : ButtonAnalyticsMediatorBase<ChallengesButton>
+    {
+        public override void OnRegister()
+        {
+            base.OnRegister();
+            View.OnShow += OnButtonShown;
+        }
+
+        public override void OnRemove()
+        {
+            base.OnRemove();
+            View.OnShow -= OnButtonShown;
+        }
+
+        private void OnButtonShown()
+        {
+            analytics.LogEvent(factory.CreateEvent("challenge_button_show").ST1("bonus"));
+        }
+
+        protected override void OnClick()
+        {
+            analytics.LogEvent(factory.CreateEvent("challenge_button_clicked").ST1("bonus"));
+        }
+    }
+}

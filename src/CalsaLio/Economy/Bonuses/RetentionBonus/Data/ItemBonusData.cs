@@ -1,0 +1,28 @@
+using System;
+using CalsaLio.API;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Strategies;
+using UnityEngine;
+
+namespace CalsaLio.Economy.Bonuses.RetentionBonus.Data
+{
+    /// <summary>
+    /// A bonus that unlocks one customization item.
+    /// </summary>
+    [Serializable]
+    public class ItemBonusData : IBonusData
+    {
+        public CustomizationID customizationID;
+
+        [SerializeField] private int secondsToClaim;
+
+        public string ID => customizationID.ToString();
+        public int SecondsToClaim => secondsToClaim;
+        public int Amount => 1;
+        public ICollectBonus CollectingStrategy => new CollectItemBonus();
+
+        public Sprite GetIcon(IEconomyModel economy)
+        {
+            return economy.GetCustomizationIcon(customizationID);
+        }
+    }
+}

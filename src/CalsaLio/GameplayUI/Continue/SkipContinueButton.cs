@@ -1,0 +1,11 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.GameplayUI.Continue
+{
+    /// <summary>
+    /// The "no thanks" button of the continue offer.
+    /// </summary>
+    public class SkipContinueButton : HButton
+    {
+    }
+}

@@ -1,0 +1,29 @@
+namespace CalsaLio.Utils
+{
+    public static class OrdinalExtensions
+    {
+        /// <summary>
+        /// 1 gives "1st", 2 "2nd", 3 "3rd", 11 to 13 and the rest "th".
+        /// </summary>
+        public static string AddOrdinal(this int number)
+        {
+            int lastTwo = number % 100;
+            if (lastTwo >= 11 && lastTwo <= 13)
+            {
+                return number + "th";
+            }
+
+            switch (number % 10)
+            {
+                case 1:
+                    return number + "st";
+                case 2:
+                    return number + "nd";
+                case 3:
+                    return number + "rd";
+                default:
+                    return number + "th";
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Planes.Game.Landing
+{
+	public enum LandStripType
+	{
+		PlaneBig,
+		PlaneSmall,
+		Helicopter
+	}
+}

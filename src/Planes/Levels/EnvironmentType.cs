@@ -1,0 +1,8 @@
+namespace Planes.Levels
+{
+	public enum EnvironmentType
+	{
+		Countryside,
+		Seaside
+	}
+}

@@ -1,0 +1,15 @@
+namespace Planes.Sound
+{
+	public enum SoundType
+	{
+		Crash,
+		Alarm,
+		CoinCollected
+	}
+
+	public enum PoolType
+	{
+		Ordered,
+		Random
+	}
+}

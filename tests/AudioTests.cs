@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Ads.API.Signals;
+using CalsaLio.Audio.API;
+using CalsaLio.Audio.Implementation;
+using CalsaLio.Core;
+using CalsaLio.Strange;
+using CalsaLio.Windows;
+using CalsaLio.Windows.Context;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Planes.Tests
+{
+	/// <summary>Job 9: sound through the audio models the Core context binds and inits, the window context's sound buttons and the ad signals.</summary>
+	public class AudioTests : TestPrefs, IDisposable
+	{
+		public AudioTests()
+		{
+			Host.Program.Boot();
+			// A test that played sounds with no Core scene loaded leaves the factory's shared parent
+			// outside every scene; it is dropped so that a new one is made in Core.
+			Object.Destroy(AudioSourceFactory.CreateSfxAudioSource().transform.parent.gameObject);
+			EngineLoop.Step();
+		}
+
+		public new void Dispose()
+		{
+			GameplayUIScenes.Unload();
+			base.Dispose();
+		}
+
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		[Fact]
+		public void TapPlaysItsClipUnderCoreAudioAndSwitchesPersist()
+		{
+			var button = new GameObject("SoundButton");
+			button.transform.SetParent(Object.FindObjectOfType<WindowContextView>().transform);
+			button.AddComponent<Button>();
+			button.AddComponent<CloseWindowButton>();
+			EngineLoop.Step();
+
+			new Host.Commands(TextWriter.Null).Tap("SoundButton");
+
+			AudioSource tap = SceneManager.GetSceneByName("Core").GetRootGameObjects()
+				.SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Single(s => s.clip != null && s.clip.name == "Tap");
+			Assert.Equal("Audio", tap.transform.parent.name);
+			Assert.Equal("SfxGroup", tap.outputAudioMixerGroup.name);
+			Assert.True(tap.isPlaying);
+
+			var settings = Get<IAudioSettingsModel>();
+			settings.SwitchMusic(false);
+			settings.SwitchSfx(false, false);
+			IAudioSettingsModel next = new AudioSettingsModel();
+			next.Init();
+			Assert.False(next.MusicEnabled);
+			Assert.True(next.SfxEnabled);
+		}
+
+		[Fact]
+		public void SfxSourcesAreReusedOnlyOnceStoppedAndMusicKeepsOneLoopingSource()
+		{
+			var player = Get<IAudioPlayerModel>();
+
+			AudioSource first = player.PlaySfx(SfxType.Tap);
+			first.pitch = 1.5f;
+			AudioSource second = player.PlaySfx(SfxType.ToggleOn);
+			Assert.NotSame(first, second);
+			EngineLoop.Run(0.5f);
+			AudioSource third = player.PlaySfx(SfxType.CloseWindow);
+			Assert.Same(first, third);
+			Assert.Equal(1f, third.pitch);
+			Assert.Equal("CloseWindow", third.clip.name);
+
+			Assert.Null(player.PlaySfx(SfxType.Locked));
+
+			var clip = Resources.Load<AudioClip>("Audio/Sfx/Tap");
+			AudioSource music = player.PlayMusic(clip);
+			Assert.Same(music, player.PlayMusic(clip));
+			Assert.True(music.loop);
+			Assert.Equal("MusicGroup", music.outputAudioMixerGroup.name);
+		}
+
+		[Fact]
+		public void MusicIsMutedUnsavedWhileAnAdShowsThenRestoredToItsSetting()
+		{
+			var settings = Get<IAudioSettingsModel>();
+			var show = new AdShowData(AdPlacement.Restart, "test");
+			var complete = new AdResultData(AdPlacement.Restart, AdResult.Finished, "test");
+
+			Get<OnAdShowSignal>().Dispatch(show);
+			Assert.False(settings.MusicEnabled);
+			IAudioSettingsModel saved = new AudioSettingsModel();
+			saved.Init();
+			Assert.True(saved.MusicEnabled);
+			Get<OnAdCompleteSignal>().Dispatch(complete);
+			Assert.True(settings.MusicEnabled);
+
+			settings.SwitchMusic(false);
+			Get<OnAdShowSignal>().Dispatch(show);
+			Get<OnAdCompleteSignal>().Dispatch(complete);
+			Assert.False(settings.MusicEnabled);
+		}
+	}
+}

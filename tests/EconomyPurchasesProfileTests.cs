@@ -1,0 +1,453 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using CalsaLio.AsyncLoader.Commands;
+using CalsaLio.Audio.Commands;
+using CalsaLio.Ads.API.Models;
+using CalsaLio.Ads.ContextBinding;
+using CalsaLio.Analytics;
+using CalsaLio.Analytics.Services;
+using CalsaLio.API;
+using CalsaLio.Config;
+using CalsaLio.Core.Commands;
+using CalsaLio.Core.Signals;
+using CalsaLio.Database;
+using CalsaLio.Economy;
+using CalsaLio.Economy.BlockedItems.Api;
+using CalsaLio.Economy.BlockedItems.ContextBinding;
+using CalsaLio.Economy.Customization;
+using CalsaLio.Economy.Bonuses.Api;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Bonuses.Currency.Commands;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Commands;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+using CalsaLio.Firebase;
+using CalsaLio.Leaderboards;
+using CalsaLio.LetterCollection.ContextBinding;
+using CalsaLio.Profile;
+using CalsaLio.Profile.Avatars;
+using CalsaLio.Purchases.API;
+using CalsaLio.Purchases.Commands;
+using CalsaLio.Purchases.Implementation.Models;
+using CalsaLio.Purchases.Implementation.RemoveAds;
+using CalsaLio.Purchases.Implementation.Signals;
+using CalsaLio.Score;
+using CalsaLio.Statistics.API;
+using CalsaLio.Statistics.Commands;
+using CalsaLio.Strange;
+using CalsaLio.Utils;
+using CalsaLio.Windows;
+using CalsaLio.Windows.Commands;
+using CalsaLio.Windows.Factory;
+using strange.extensions.injector.api;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Planes.Tests
+{
+	/// <summary>
+	/// The economy, score, purchases, profile and statistics parts of CoreContext (with the window
+	/// layer they open windows through), bound, initialised and launched by the project's own
+	/// commands in CoreContext's order.
+	/// </summary>
+	public class EconomyTestContext : HContext
+	{
+		public EconomyTestContext(MonoBehaviour view) : base(view) { }
+
+		protected override void mapBindings()
+		{
+			injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<AvatarsFactory>().ToValue(Object.FindObjectOfType<AvatarsFactory>()).CrossContext();
+			injectionBinder.Bind<IWindowModel>().To<WindowModel>().ToSingleton().CrossContext();
+			injectionBinder.Bind<WindowFactory>().ToValue(Object.FindObjectOfType<WindowFactory>()).CrossContext();
+			injectionBinder.Bind<IAnalyticsService>().Bind<IAnalyticsUserID>().To<MainAnalyticsService>().ToSingleton().CrossContext();
+			injectionBinder.Bind<AnalyticsEventFactory>().ToSingleton().CrossContext();
+
+			commandBinder.Bind<HMapContextBindingsSignal>()
+			             .To<BindAudioCommand>()
+			             .To<BindStatisticsCommand>()
+			             .To<BindConfigCommand>()
+			             .To<BindCoreLeaderboardsCommand>()
+			             .To<BindScoreCommand>()
+			             .To<BindAdsCommand>()
+			             .To<BindGameSignalsCommand>()
+			             .To<BindCoreEconomyCommand>()
+			             .To<BindPurchasesCommand>()
+			             .To<BindLettersCommand>()
+			             .To<BindBlockedItemsCommand>()
+			             .To<BindCustomizationWindowCommand>()
+			             .To<BindAsyncLoaderCommand>()
+			             .To<BindRemoveAdsWindowButtonCommand>()
+			             .InSequence();
+			commandBinder.Bind<HPostContextBindingsSignal>()
+			             .To<InitWindowModelCommand>()
+			             .To<InitConfigCommand>()
+			             .To<CreateFirebaseAppCommand>()
+			             .To<InitEconomyCommand>()
+			             .To<InitCurrencyBonusCommand>()
+			             .To<InitRetentionBonusCommand>()
+			             .To<InitProfileCommand>()
+			             .To<InitAudioCommand>()
+			             .To<InitLettersCommand>()
+			             .InSequence();
+			commandBinder.Bind<HLaunchContextSignal>()
+			             .To<UpdateSessionsCountCommand>()
+			             .To<InitPurchasesCommand>()
+			             .To<ResetCurrentScoreCommand>()
+			             .InSequence();
+		}
+	}
+
+	public class EconomyTestContextView : HContextView<EconomyTestContext>
+	{
+	}
+
+	public class EconomyPurchasesProfileTests : TestPrefs, IDisposable
+	{
+		private const string UID = "p7-tests";
+
+		private readonly HContext context;
+
+		/// <summary>
+		/// Loads a scene holding what CoreContext and WindowContext find in theirs: an AvatarsFactory
+		/// with three avatars, the window canvas and factory, and the context view.
+		/// </summary>
+		public EconomyPurchasesProfileTests()
+		{
+			ResetStore();
+			Resources.Register("P7Tests/CustomizationWindow", BuildCustomizationWindow);
+			SceneManager.RegisterBuilder("P7Tests", () =>
+			{
+				var core = new GameObject("Core");
+				FeatureScaffold.Set(core.AddComponent<AvatarsFactory>(), "avatars", new Sprite[3]);
+				FeatureScaffold.BuildWindows(core);
+				core.AddComponent<EconomyTestContextView>();
+			});
+			SceneManager.LoadScene("P7Tests");
+			EngineLoop.Step();
+			EngineLoop.Step();
+			context = HContext.GetContext<EconomyTestContext>();
+		}
+
+		public new void Dispose()
+		{
+			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).Child(UID).SetValueAsync(null);
+			CoroutineManager.StopAllCoroutines();
+			FeatureScaffold.Unshare(context);
+			SceneManager.UnloadSceneAsync("P7Tests");
+			EngineLoop.Step();
+			UnityPurchasing.PaidForTests = false;
+			ResetStore();
+			base.Dispose();
+		}
+
+		/// <summary>The store controller is kept in a static, so each test starts the store anew.</summary>
+		internal static void ResetStore()
+		{
+			foreach (string field in new[] { "storeController", "storeExtensionProvider" })
+			{
+				typeof(PurchasesModel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			}
+		}
+
+		/// <summary>The window with its category and item prefabs, as the prefab files hold them.</summary>
+		private static GameObject BuildCustomizationWindow()
+		{
+			var item = new GameObject("CustomizationItem", typeof(RectTransform), typeof(Button), typeof(CustomizationItemButton));
+			var button = item.GetComponent<CustomizationItemButton>();
+			FeatureScaffold.Set(button, "iconImage", FeatureScaffold.Make<Image>("Icon", item.transform));
+			FeatureScaffold.Set(button, "priceText", FeatureScaffold.Make<Text>("Price", item.transform));
+			FeatureScaffold.Set(button, "lockObject", FeatureScaffold.Make<Image>("Lock", item.transform).gameObject);
+			FeatureScaffold.Set(button, "activeFrame", FeatureScaffold.Make<Image>("Frame", item.transform).gameObject);
+			var category = new GameObject("Category", typeof(RectTransform), typeof(CustomizationCategoryView));
+			var categoryView = category.GetComponent<CustomizationCategoryView>();
+			FeatureScaffold.Set(categoryView, "titleText", FeatureScaffold.Make<Text>("Title", category.transform));
+			FeatureScaffold.Set(categoryView, "itemButtonPrefab", button);
+			FeatureScaffold.Set(categoryView, "itemsContainer", FeatureScaffold.Make<CanvasGroup>("Items", category.transform).transform);
+			var window = new GameObject("CustomizationWindow", typeof(RectTransform), typeof(CanvasGroup), typeof(CustomizationWindow));
+			var customization = window.GetComponent<CustomizationWindow>();
+			customization.breakingLinePrefab = new GameObject("Line");
+			customization.itemsCategoryPrefab = categoryView;
+			customization.listTransform = FeatureScaffold.Make<CanvasGroup>("List", window.transform).transform;
+			return window;
+		}
+
+		private IInjectionBinder binder => context.injectionBinder;
+
+		private T Get<T>() => binder.GetInstance<T>();
+
+		[Fact]
+		public void BestScoreIsKeptOnlyWhenBeatenSentToTheLeaderboardAndCurrentScoreResets()
+		{
+			var score = Get<IScoreModel>();
+			Get<ILeaderboardModel>().Init(UID);
+			score.CurrentScore = 120;
+
+			Get<GameEndSignal>().Dispatch();
+			score.CurrentScore = 80;
+			Get<UpdateBestScoreSignal>().Dispatch();
+			EngineLoop.Step();
+
+			Assert.Equal(120, score.BestScore);
+			Assert.Equal(120, UnityEngine.PlayerPrefs.GetInt("CalsaLio.Game.BestScore"));
+			LeaderboardNodeData mine = Get<ILeaderboardModel>().LeaderboardData.Single(n => n.IsMyNode);
+			Assert.Equal(120, mine.Score);
+			Assert.Equal(Get<IProfileModel>().Nickname, mine.Nickname);
+
+			Get<HLaunchContextSignal>().Dispatch();
+			Assert.Equal(0, score.CurrentScore);
+		}
+
+		[Fact]
+		public void SoftCurrencyIsPersistedSpendingBeyondTheBalanceIsRefusedAndTotalsAreCounted()
+		{
+			var economy = new HEconomy(binder);
+
+			economy.AddSoftCurrency(150);
+			Assert.False(economy.TryRemoveSoftCurrency(200));
+			Assert.True(economy.TryRemoveSoftCurrency(100));
+
+			Assert.Equal(50, economy.GetSoftCurrency());
+			Assert.Equal(50, UnityEngine.PlayerPrefs.GetInt("CalsaLio.Economy.SoftCurrency"));
+			var balance = Get<IEconomyStatistics>().SoftCurrencyBalance;
+			Assert.Equal(150, balance.added);
+			Assert.Equal(100, balance.spent);
+		}
+
+		[Fact]
+		public void GameplayCurrencyIsCountedOnlyBetweenGameStartAndEnd()
+		{
+			var economy = Get<IEconomyModel>();
+			economy.SoftCurrency += 5;
+			Get<GameStartSignal>().Dispatch();
+			economy.SoftCurrency += 3;
+			Get<GameEndSignal>().Dispatch();
+			economy.SoftCurrency += 4;
+
+			Assert.Equal(3, Get<IGameplayStatistics>().SoftCurrency);
+		}
+
+		[Fact]
+		public void CustomizationItemsUnlockOnceAndOnlyUnlockedOnesBecomeActive()
+		{
+			var economy = new HEconomy(binder);
+			var activated = new System.Collections.Generic.List<CustomizationID>();
+			var unlocks = 0;
+			economy.OnCustomizationItemActivated += activated.Add;
+			Get<IEconomyModel>().OnCustomizationUnlocked.AddListener(id => unlocks++);
+			var hearts = new CustomizationID("Preset", "Hearts");
+
+			Assert.Equal("Classic", economy.GetActiveCustomizationItemID("Preset"));
+			Assert.True(economy.IsCustomizationItemUnlocked(new CustomizationID("Preset", "Classic")));
+			Assert.False(economy.TrySetActiveCustomizationItem(hearts));
+			economy.UnlockCustomizationItem(hearts);
+			economy.UnlockCustomizationItem(hearts);
+			Assert.True(economy.TrySetActiveCustomizationItem(hearts));
+
+			Assert.Equal(1, unlocks);
+			Assert.True(Assert.Single(activated).Equals(hearts));
+			Assert.Equal("Hearts", new HEconomy(binder).GetActiveCustomizationItemID("Preset"));
+			((IDisposable)economy).Dispose();
+		}
+
+		[Fact]
+		public void CustomizationWindowBuysAnAffordableItemOnceSelectsItAndKeepsBonusItemsUnsold()
+		{
+			var economy = Get<IEconomyModel>();
+			var hearts = new CustomizationID("Preset", "Hearts");
+			CustomizationItemButton[] items = Get<WindowFactory>()
+				.CreateWindow<CustomizationWindow, CustomizationWindowConstructor>().Instance
+				.GetComponentsInChildren<CustomizationItemButton>();
+			var failed = 0;
+			economy.OnCustomizationUnlockFailed.AddListener(id => failed++);
+			Assert.Equal(new[] { "", "100", "200" }, items.Select(i => i.GetComponentInChildren<Text>().text));
+
+			items[1].TriggerClick();
+			economy.SoftCurrency = 150;
+			items[1].TriggerClick();
+			items[1].TriggerClick();
+
+			Assert.Equal(1, failed);
+			Assert.Equal(50, economy.SoftCurrency);
+			Assert.True(economy.IsCustomizationItemUnlocked(hearts));
+			Assert.Equal("Hearts", economy.GetActiveCustomizationItemID("Preset"));
+			Assert.Equal("", items[1].GetComponentInChildren<Text>().text);
+			Assert.False(items[2].MyButton.interactable);
+		}
+
+		[Fact]
+		public void RetentionBonusIsCollectedWhenDueUnlockingItsItemCountingItAndStartingTheNextWait()
+		{
+			var retention = Get<IRetentionBonusModel>();
+			var hexagon = new CustomizationID("Preset", "Hexagon");
+			int? secondsShown = null;
+			retention.OnTimerUpdate.AddListener(s => secondsShown = s);
+
+			Assert.True(((ItemBonusData)retention.GetBonusData()).customizationID.Equals(hexagon));
+			Assert.True(Get<IBlockedItemsModel>().IsItemBlocked(hexagon));
+			Assert.InRange(retention.SecondsToCollect, 14399, 14400);
+			retention.CollectItem();
+			Assert.False(Get<IEconomyModel>().IsCustomizationItemUnlocked(hexagon));
+
+			UnityEngine.PlayerPrefs.SetString("CalsaLio.Economy.RetentionBonus.Start",
+				(DateTime.UtcNow.ToTimestamp() - 14400).ToString());
+			EngineLoop.Run(1.1f);
+			Assert.Equal(0, secondsShown);
+			retention.CollectItem();
+
+			var economy = Get<IEconomyModel>();
+			Assert.True(economy.IsCustomizationItemUnlocked(hexagon));
+			Assert.Equal("Hexagon", economy.GetActiveCustomizationItemID("Preset"));
+			Assert.Equal(1, Get<IEconomyStatistics>().RetentionBonusesClaimed);
+			Assert.Equal(SoftCurrencyBonusData.CURRENCY_BONUS_ID, retention.GetBonusData().ID);
+			Assert.InRange(retention.SecondsToCollect, 14399, 14400);
+		}
+
+		[Fact]
+		public void CurrencyBonusIsOfferedAfterEnoughGamesAndCollectedOnce()
+		{
+			var bonus = Get<ICurrencyBonusModel>();
+			var gameEnd = Get<GameEndSignal>();
+			for (var i = 0; i < 4; i++)
+			{
+				gameEnd.Dispatch();
+			}
+			Assert.Equal(0, bonus.AmountToCollect);
+
+			gameEnd.Dispatch();
+			Assert.Equal(25, bonus.AmountToCollect);
+			bonus.Collect();
+			bonus.Collect();
+
+			Assert.Equal(25, Get<IEconomyModel>().SoftCurrency);
+			Assert.Equal(0, bonus.AmountToCollect);
+		}
+
+		[Fact]
+		public void RemoveAdsButtonPurchaseAnsweredUnpaidLeavesAdsOnAndAPaidOneTurnsThemOffForGood()
+		{
+			Transform core = Object.FindObjectOfType<EconomyTestContextView>().transform;
+			RemoveAdsButton button = FeatureScaffold.Button<RemoveAdsButton>("RemoveAdsButton", core);
+			string failure = null;
+			Get<OnPurchaseFailureSignal>().AddListener((product, message) => failure = message);
+			EngineLoop.Step();
+			Assert.True(button.MyButton.interactable);
+
+			button.TriggerClick();
+			Assert.Equal("PaymentDeclined", failure);
+			Assert.True(button.MyButton.interactable);
+			Assert.True(Get<IAdsEnabledModel>().AreAdsEnabled);
+			Assert.False(Get<IRestorablePurchasesStateModel>().AreAllRestorablesApplied());
+
+			UnityPurchasing.PaidForTests = true;
+			button.TriggerClick();
+
+			Assert.False(button.MyButton.interactable);
+			Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
+			Assert.True(Get<IRestorablePurchasesStateModel>().AreAllRestorablesApplied());
+			RemoveAdsButton later = FeatureScaffold.Button<RemoveAdsButton>("LaterRemoveAdsButton", core);
+			EngineLoop.Step();
+			Assert.False(later.MyButton.interactable);
+		}
+
+		[Fact]
+		public void GamePurchaseEventsReachHApiOnlyForTheGamesOwnProducts()
+		{
+			var api = new HPurchases(binder);
+			var canceled = new System.Collections.Generic.List<string>();
+			api.OnPurchaseCanceled += canceled.Add;
+			var custom = new CalsaLio.Purchases.Implementation.ProductInfo();
+			JsonUtility.FromJsonOverwrite("{\"productId\": \"coins\", \"idType\": 0}", custom);
+			var removeAds = new CalsaLio.Purchases.Implementation.ProductInfo();
+			JsonUtility.FromJsonOverwrite("{\"productId\": \"remove_ads\", \"idType\": 1}", removeAds);
+
+			Get<OnPurchaseCancelSignal>().Dispatch(custom);
+			Get<OnPurchaseCancelSignal>().Dispatch(removeAds);
+
+			Assert.Equal(new[] { "coins" }, canceled);
+		}
+
+		[Fact]
+		public void NewPlayerGetsANicknameAndAvatarAndEditsAreTrimmedSavedAndSent()
+		{
+			var profile = Get<IProfileModel>();
+			Get<ILeaderboardModel>().Init(UID);
+			Get<ILeaderboardModel>().SetMyBestScore(10, profile.Nickname, profile.Avatar);
+
+			Assert.Contains(profile.Nickname, Resources.Load<CalsaLio.Profile.Nicknames.NicknamesConfig>("NicknamesConfig").nicknames);
+			Assert.InRange(profile.Avatar, 0, 2);
+
+			profile.Nickname = "  Ace  ";
+			profile.Nickname = "   ";
+			profile.Avatar = 2;
+			EngineLoop.Step();
+
+			Assert.Equal("Ace", UnityEngine.PlayerPrefs.GetString("CalsaLio.Profile.Nickname"));
+			Assert.Equal(2, UnityEngine.PlayerPrefs.GetInt("CalsaLio.Profile.Avatar"));
+			LeaderboardNodeData mine = Get<ILeaderboardModel>().LeaderboardData.Single(n => n.IsMyNode);
+			Assert.Equal("Ace", mine.Nickname);
+			Assert.Equal(2, mine.Avatar);
+		}
+
+		[Fact]
+		public void LifetimeCountersArePersisted()
+		{
+			Get<GameEndSignal>().Dispatch();
+			Get<CurrentLevelChangeSignal>().Dispatch(7);
+
+			var stored = new CalsaLio.Statistics.Implementation.LifetimeStatisticsModel();
+			Assert.Equal(1, stored.SessionsCount);
+			Assert.Equal(1, stored.GamesPlayed);
+			Assert.Equal(7, stored.CurrentLevel);
+			Assert.Equal(1, Get<ISessionStatistics>().GamesPlayed);
+		}
+	}
+}
+
+namespace Planes.Tests
+{
+	/// <summary>Job 14: the HApi facades as the booted program initialises them.</summary>
+	public class HApiTests : TestPrefs, IDisposable
+	{
+		public HApiTests()
+		{
+			EconomyPurchasesProfileTests.ResetStore();
+			Host.Program.Boot();
+		}
+
+		/// <summary>The best score went to the in-memory leaderboard, which outlives the test.</summary>
+		public new void Dispose()
+		{
+			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).SetValueAsync(null);
+			GameplayUIScenes.Unload();
+			EconomyPurchasesProfileTests.ResetStore();
+			base.Dispose();
+		}
+
+		[Fact]
+		public void ApiCallsReachTheirModelsAndFrameworkEventsAreReRaised()
+		{
+			var paused = new System.Collections.Generic.List<bool>();
+			HApi.Gameplay.OnGamePause += paused.Add;
+			var core = HContext.GetContext<CalsaLio.Core.CoreContext>().injectionBinder;
+
+			HApi.Economy.AddSoftCurrency(30);
+			HApi.Gameplay.SetCurrentScore(40);
+			HApi.Gameplay.UpdateBestScore();
+			HApi.Gameplay.SetCustomSave(new CustomizationID("Preset", "Hearts"));
+			core.GetInstance<GamePauseSignal>().Dispatch();
+			core.GetInstance<GameResumeSignal>().Dispatch();
+
+			Assert.Equal(30, core.GetInstance<IEconomyModel>().SoftCurrency);
+			Assert.Equal(40, HApi.Gameplay.GetBestScore());
+			Assert.Equal("Hearts", HApi.Gameplay.GetCustomSave<CustomizationID>().itemID);
+			Assert.True(HApi.Purchases.IsProductAvailable("remove_ads"));
+			Assert.Equal(new[] { true, false }, paused);
+		}
+	}
+}

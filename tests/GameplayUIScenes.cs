@@ -1,0 +1,366 @@
+// This area's scenes and window prefabs built in code, for the host's Scenes.Register: the
+// GameplayUI HUD, the GDPRScene, the settings and GDPR windows, and the Core scene's debug tools.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using CalsaLio.Challenges.Implementation.View;
+using CalsaLio.Core;
+using CalsaLio.Development.Context;
+using CalsaLio.Development.Implementation.ConfigTabs;
+using CalsaLio.Development.Implementation.FPS;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
+using CalsaLio.GameplayUI;
+using CalsaLio.GameplayUI.BottomMenu;
+using CalsaLio.GameplayUI.Context;
+using CalsaLio.GameplayUI.Continue;
+using CalsaLio.GameplayUI.Leaderboards;
+using CalsaLio.GameplayUI.Rater.API;
+using CalsaLio.GameplayUI.RedirectLinks;
+using CalsaLio.GameplayUI.Score;
+using CalsaLio.GameplayUI.TopBar;
+using CalsaLio.GDPR.API;
+using CalsaLio.GDPR.API.Windows;
+using CalsaLio.GDPR.Implementation.Context;
+using CalsaLio.LetterCollection.Implementation.View.Buttons;
+using CalsaLio.Loader;
+using CalsaLio.Profile.Avatars;
+using CalsaLio.Settings;
+using CalsaLio.Settings.About;
+using CalsaLio.Settings.ClearData;
+using CalsaLio.Strange;
+using CalsaLio.Windows;
+using CalsaLio.Windows.Context;
+using CalsaLio.Windows.Factory;
+using CalsaLio.Windows.Windows;
+using ErasureEndpoint;
+using RoboRyanTron.Unite2017.Variables;
+using strange.extensions.injector.impl;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using ColorType = CalsaLio.GameplayUI.Config.GameplayUIColorType;
+
+namespace Planes.Tests
+{
+	public static class GameplayUIScenes
+	{
+		private const string EMPTY_SCENE = "Empty";
+
+		/// <summary>Boots as Host.Program.Boot does, with this area's scenes and windows in place.</summary>
+		public static void Boot()
+		{
+			Time.timeScale = 1;
+			var clearData = Resources.Load<ClearDataConfig>("ClearDataConfig");
+			ErasureServer.Start(clearData.EndpointUrl, clearData.XApiKey);
+			Host.Scenes.Register();
+			SceneManager.RegisterBuilder(SceneName.GDPR_SCENE, BuildGDPR);
+			SceneManager.RegisterBuilder(SceneName.CORE, BuildCore);
+			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, BuildGameplayUI);
+			RegisterWindows();
+			SceneManager.LoadScene(SceneName.SPLASH);
+			EngineLoop.Run(Host.Program.BOOT_SECONDS);
+		}
+
+		/// <summary>
+		/// Leaves an empty scene alone and drops what the booted contexts shared with the others, so
+		/// the next test starts from nothing.
+		/// </summary>
+		public static void Unload()
+		{
+			HContext[] contexts = { HContext.GetContext<CoreContext>(), HContext.GetContext<WindowContext>(),
+				HContext.GetContext<GameplayUIContext>(), HContext.GetContext<DevelopmentContext>(), HContext.GetContext<GDPRContext>() };
+			SceneManager.RegisterBuilder(EMPTY_SCENE, () => { });
+			SceneManager.LoadScene(EMPTY_SCENE);
+			EngineLoop.Run(1f);
+			Time.timeScale = 1;
+			Resources.UnloadAll();
+			var shared = (IDictionary)typeof(InjectionBinder).GetField("shared", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			foreach (IList bindings in shared.Values)
+			{
+				foreach (object binding in bindings.Cast<object>().ToArray())
+				{
+					object owner = binding.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(binding);
+					if (contexts.Any(c => c != null && c.injectionBinder == owner))
+					{
+						bindings.Remove(binding);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// The Core scene as far as this area needs it: the core context, the window context that
+		/// Core starts with the window canvas, backdrop and factory, and the debug tools.
+		/// </summary>
+		public static void BuildCore()
+		{
+			var core = new GameObject("CoreContext", typeof(RectTransform), typeof(CoreContextView));
+			var windows = new GameObject("WindowContext", typeof(RectTransform), typeof(WindowContextView));
+			Set(windows.GetComponent<WindowContextView>(), "autoStartContext", false);
+			GameObject canvas = Child(windows, "WindowCanvas", typeof(Canvas), typeof(WindowCanvas));
+			Child(canvas, "WindowFade", typeof(Image), typeof(WindowFade));
+			GameObject factory = Child(windows, "WindowFactory", typeof(WindowFactory));
+			Set(factory.GetComponent<WindowFactory>(), "windowsList", ScriptableObject.CreateInstance<WindowsList>());
+			GameObject avatars = Child(core, "AvatarsFactory", typeof(AvatarsFactory));
+			Set(avatars.GetComponent<AvatarsFactory>(), "avatars", new Sprite[4]);
+			BuildDevelopment(core);
+		}
+
+		/// <summary>The GameplayUI scene: the HUD under its context view, each bottom menu button alone under its anchor.</summary>
+		public static void BuildGameplayUI()
+		{
+			GameObject root = new GameObject("GameplayUIContext", typeof(RectTransform), typeof(GameplayUIContextView));
+
+			GameObject topBar = Child(root, "TopBar", typeof(Image), typeof(UIColor), typeof(TopBarView));
+			Set(topBar.GetComponent<UIColor>(), "type", ColorType.TopBar);
+			Child(topBar, "CurrentScore", typeof(CurrentScoreView), typeof(UIFont));
+			Child(topBar, "BestScore", typeof(GameplayBestScoreView), typeof(UIFont));
+			Child(topBar, "LettersButton", typeof(LettersButton));
+			Child(topBar, "ChallengesButton", typeof(ChallengesButton));
+			GameObject currencyBonus = Child(topBar, "CurrencyBonusButton", typeof(CurrencyBonusButton));
+			Set(currencyBonus.GetComponent<CurrencyBonusButton>(), "amountText", Child(currencyBonus, "Amount", typeof(Text)).GetComponent<Text>());
+
+			GameObject menu = Child(root, "BottomMenu", typeof(BottomMenuView));
+			var settings = MenuButton<SettingsButton>(menu, "SettingsButton");
+			var customization = MenuButton<CustomizationButton>(menu, "CustomizationButton");
+			Child(customization.gameObject, "RetentionBonusTimer", typeof(RetentionBonusTimerView));
+			var removeAds = MenuButton<RemoveAdsBottomButton>(menu, "RemoveAdsButton");
+			var leaderboard = MenuButton<LeaderboardButton>(menu, "LeaderboardButton");
+			var rater = MenuButton<RaterButton>(menu, "RaterButton");
+			var pause = MenuButton<PauseButton>(menu, "PauseButton");
+			var restart = MenuButton<RestartButton>(menu, "RestartButton");
+			var replay = MenuButton<ReplayButton>(menu, "ReplayButton");
+			var quit = MenuButton<QuitButton>(menu, "QuitButton");
+			var bottomMenu = menu.GetComponent<BottomMenuView>();
+			BottomMenuButton[] start = { settings, customization, removeAds, leaderboard, rater };
+			Set(bottomMenu, "startButtons", start);
+			Set(bottomMenu, "gameplayButtons", new BottomMenuButton[] { pause });
+			Set(bottomMenu, "pauseButtons", new BottomMenuButton[] { restart, settings, quit });
+			Set(bottomMenu, "resultButtons", new BottomMenuButton[] { replay, settings, customization, leaderboard, rater });
+			Set(bottomMenu, "restartButtons", start);
+			Set(bottomMenu, "continueButtons", new BottomMenuButton[0]);
+
+			Child(root, "ResumeButton", typeof(Image), typeof(UIColor), typeof(ResumeButton));
+			Set(root.transform.Find("ResumeButton").GetComponent<UIColor>(), "type", ColorType.ResumeButton);
+			Child(root, "ContinueButton", typeof(ContinueButton));
+			Child(root, "SkipContinueButton", typeof(SkipContinueButton));
+
+			GameObject links = Child(root, "RedirectLinks", typeof(RedirectLinksView));
+			Set(links.GetComponent<RedirectLinksView>(), "buttonPrefab", SceneManager.BuildAsset(() =>
+			{
+				var button = new GameObject("RedirectLinkButton", typeof(RectTransform), typeof(RedirectLinkButton));
+				Set(button.GetComponent<RedirectLinkButton>(), "iconImage", Child(button, "Icon", typeof(Image)).GetComponent<Image>());
+				return button.GetComponent<RedirectLinkButton>();
+			}));
+		}
+
+		private static T MenuButton<T>(GameObject menu, string name) where T : BottomMenuButton
+		{
+			GameObject button = Child(Child(menu, name + "Anchor"), name, typeof(Image), typeof(T));
+			if (typeof(T) == typeof(CustomizationButton))
+			{
+				Set(button.GetComponent<T>(), "customizationIcon", Child(button, "Icon", typeof(Image)).GetComponent<Image>());
+			}
+			return button.GetComponent<T>();
+		}
+
+		/// <summary>The GDPRScene: its context view over the window canvas, backdrop and factory.</summary>
+		public static void BuildGDPR()
+		{
+			GameObject root = new GameObject("GDPRContext", typeof(RectTransform), typeof(GDPRContextView));
+			GameObject canvas = Child(root, "WindowCanvas", typeof(Canvas), typeof(WindowCanvas));
+			Child(canvas, "WindowFade", typeof(Image), typeof(WindowFade));
+			GameObject factory = Child(root, "WindowFactory", typeof(WindowFactory));
+			Set(factory.GetComponent<WindowFactory>(), "windowsList", ScriptableObject.CreateInstance<WindowsList>());
+		}
+
+		/// <summary>The window prefabs of settings and GDPR, found by WindowFactory in Resources.</summary>
+		public static void RegisterWindows()
+		{
+			Resources.Register("Windows/TermsUpdateWindow", () => ScrollWindow<TermsUpdateWindow>("GDPR/TermsText"));
+			Resources.Register("Windows/AdsPolicyWindow", () => ScrollWindow<AdsPolicyWindow>("GDPR/AdsPolicyText"));
+			Resources.Register("Windows/ConsentWindow", () =>
+			{
+				GameObject window = GDPRWindow<ConsentWindow>();
+				Child(window, "Text", typeof(Text)).GetComponent<Text>().text = "You need to agree to the Terms of Use and Privacy Policy to play.";
+				return window;
+			});
+			Resources.Register("Windows/AboutWindow", () => Window<AboutWindow>());
+			Resources.Register("Windows/InfoWindow", () =>
+			{
+				GameObject window = Window<InfoWindow>();
+				var info = window.GetComponent<InfoWindow>();
+				Set(info, "titleText", Text(window, "Title", ""));
+				Set(info, "messageText", Text(window, "Message", ""));
+				Set(info, "closingButtonText", Text(Child(window, "Close", typeof(CloseWindowButton)), "Label", ""));
+				return window;
+			});
+			Resources.Register("Windows/ClearDataWindow", () =>
+			{
+				GameObject window = Window<ClearDataWindow>();
+				var clearData = window.GetComponent<ClearDataWindow>();
+				Set(clearData, "topTextReplacement", "You are offline.");
+				Set(clearData, "bottomTextReplacement", "Connect to the internet to clear your data.");
+				Set(clearData, "topText", Text(window, "TopText", "All your progress and data will be erased."));
+				Set(clearData, "bottomText", Text(window, "BottomText", "This can't be undone."));
+				Set(clearData, "confirmButton", Child(window, "ConfirmClearDataButton", typeof(ConfirmClearDataButton)));
+				Set(clearData, "closeButtonText", Text(Child(window, "CloseButton", typeof(Button)), "Label", "Cancel"));
+				return window;
+			});
+			Resources.Register("Windows/SettingsWindow", () =>
+			{
+				GameObject window = Window<SettingsWindow>();
+				GameObject options = Child(window, "Options", typeof(SettingsOptionsContentSpawner));
+				var spawner = options.GetComponent<SettingsOptionsContentSpawner>();
+				Set(spawner, "toggleOptionPrefab", SceneManager.BuildAsset(ToggleOption));
+				Set(spawner, "separator", SceneManager.BuildAsset(() => new GameObject("Separator", typeof(RectTransform), typeof(SettingOptionBase)).GetComponent<SettingOptionBase>()));
+				GameObject buttons = Child(window, "Buttons", typeof(SettingsButtonsCreator));
+				Set(buttons.GetComponent<SettingsButtonsCreator>(), "buttonsPrefabs", new List<Transform>
+				{
+					ButtonPrefab<AboutButton>("AboutButton"),
+					ButtonPrefab<PrivacyPolicyButton>("PrivacyPolicyButton"),
+					ButtonPrefab<ContactButton>("ContactButton"),
+					ButtonPrefab<ClearDataButton>("ClearDataButton")
+				});
+				return window;
+			});
+		}
+
+		private static ToggleOption ToggleOption()
+		{
+			var option = new GameObject("ToggleOption", typeof(RectTransform), typeof(ToggleOption));
+			GameObject toggle = Child(option, "Toggle", typeof(Toggle));
+			GameObject handle = Child(toggle, "Handle");
+			Child(handle, "On");
+			Child(handle, "Off");
+			var view = option.GetComponent<ToggleOption>();
+			Set(view, "toggleTransform", toggle.transform);
+			Set(view, "image", Child(option, "Icon", typeof(Image)).GetComponent<Image>());
+			Set(view, "text", Text(option, "Label", ""));
+			return view;
+		}
+
+		private static Transform ButtonPrefab<T>(string name) where T : Component
+		{
+			return SceneManager.BuildAsset(() =>
+			{
+				var button = new GameObject(name, typeof(RectTransform), typeof(T));
+				Text(button, "Label", name);
+				return button.transform;
+			});
+		}
+
+		private static GameObject Window<T>() where T : Window
+		{
+			return new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T));
+		}
+
+		private static GameObject GDPRWindow<T>() where T : GDPRWindow
+		{
+			GameObject window = Window<T>();
+			GameObject buttons = Child(window, "Buttons", typeof(GDPRButtonsSpawner));
+			var spawner = buttons.GetComponent<GDPRButtonsSpawner>();
+			Set(spawner, "prefab", SceneManager.BuildAsset(() =>
+			{
+				var button = new GameObject("GDPRButton", typeof(RectTransform), typeof(GDPRButton));
+				Set(button.GetComponent<GDPRButton>(), "label", Text(button, "Label", ""));
+				return button.GetComponent<GDPRButton>();
+			}));
+			Set(spawner, "container", buttons.transform);
+			Set(window.GetComponent<T>(), "buttonsSpawner", spawner);
+			return window;
+		}
+
+		private static GameObject ScrollWindow<T>(string textAsset) where T : ScrollGDPRWindow
+		{
+			GameObject window = GDPRWindow<T>();
+			var view = window.GetComponent<T>();
+			Set(view, "textField", Child(window, "Text", typeof(TextMeshPro)).GetComponent<TextMeshPro>());
+			Set(view, "text", Resources.Load<StringVariable>(textAsset));
+			return window;
+		}
+
+		private static Text Text(GameObject parent, string name, string text)
+		{
+			Text label = Child(parent, name, typeof(Text)).GetComponent<Text>();
+			label.text = text;
+			return label;
+		}
+		/// <summary>
+		/// The debug tools of the Core scene: a DevelopmentContextView that Core starts, spawning
+		/// the FPS text and the configs window under itself.
+		/// </summary>
+		public static GameObject BuildDevelopment(GameObject parent)
+		{
+			GameObject root = Child(parent, "DevelopmentContext", typeof(DevelopmentContextView));
+			var view = root.GetComponent<DevelopmentContextView>();
+			Set(view, "autoStartContext", false);
+			SetSpawner(view, "fpsTextSpawner", root.transform, SceneManager.BuildAsset(() =>
+			{
+				var fps = new GameObject("FPSCounter", typeof(RectTransform), typeof(FPSCounterText));
+				Set(fps.GetComponent<FPSCounterText>(), "uiText", Child(fps, "Text", typeof(Text)).GetComponent<Text>());
+				return fps.GetComponent<FPSCounterText>();
+			}));
+			SetSpawner(view, "configsWindowSpawner", root.transform, SceneManager.BuildAsset(() =>
+			{
+				var window = new GameObject("ConfigsWindow", typeof(RectTransform), typeof(ConfigsWindow));
+				window.SetActive(false);
+				var configs = window.GetComponent<ConfigsWindow>();
+				Set(configs, "lastFetchText", Child(window, "LastFetch", typeof(Text)).GetComponent<Text>());
+				GameObject content = Child(window, "Content", typeof(ConfigButtonsPool), typeof(UITextsPool));
+				var buttons = content.GetComponent<ConfigButtonsPool>();
+				Set(buttons, "prefab", SceneManager.BuildAsset(() =>
+				{
+					var button = new GameObject("ConfigButton", typeof(RectTransform), typeof(ConfigButton));
+					Child(button, "Label", typeof(Text));
+					return button.GetComponent<ConfigButton>();
+				}));
+				Set(buttons, "container", content.transform);
+				var texts = content.GetComponent<UITextsPool>();
+				Set(texts, "prefab", SceneManager.BuildAsset(() => new GameObject("ConfigText", typeof(RectTransform), typeof(Text)).GetComponent<Text>()));
+				Set(texts, "container", content.transform);
+				Set(configs, "buttonsPool", buttons);
+				Set(configs, "textsPool", texts);
+				return configs;
+			}));
+			return root;
+		}
+
+		private static void SetSpawner(object view, string field, Transform parent, object prefab)
+		{
+			object spawner = view.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+			Set(spawner, "prefab", prefab);
+			Set(spawner, "parent", parent);
+		}
+
+		public static GameObject Child(GameObject parent, string name, params Type[] components)
+		{
+			var child = new GameObject(name, typeof(RectTransform));
+			child.transform.SetParent(parent.transform, false);
+			foreach (Type type in components)
+			{
+				child.AddComponent(type);
+			}
+			return child;
+		}
+
+		/// <summary>Sets a serialized field, as the scene file would.</summary>
+		public static void Set(object target, string field, object value)
+		{
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (info != null)
+				{
+					info.SetValue(target, value);
+					return;
+				}
+			}
+			throw new MissingFieldException(target.GetType().Name, field);
+		}
+	}
+}

@@ -1,0 +1,428 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using CalsaLio.API;
+using CalsaLio.Core.Signals;
+using CalsaLio.Core;
+using CalsaLio.Loader;
+using CalsaLio.Strange;
+using CalsaLio.Windows;
+using Planes.CoreModules;
+using Planes.Game.Aircrafts;
+using Planes.Game.Landing;
+using Planes.Game.Score;
+using Planes.Game.SoftCurrency;
+using Planes.Game;
+using Planes.GameInput;
+using Planes.Levels;
+using Planes.Save;
+using Planes.Screenshots;
+using Planes.Sound;
+using Planes.Trajectory;
+using Planes.UI;
+using Planes.Utilities.ScreenBounds;
+using Planes.Utilities;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine;
+using Vectrosity;
+using Xunit;
+
+namespace Planes.Tests
+{
+	/// <summary>The game's jobs played through its Gameplay scene, frames and touches.</summary>
+	public class PlanesTests : TestPrefs
+	{
+		public PlanesTests()
+		{
+			Host.Program.Boot();
+			PlanesScene.Register();
+		}
+
+		private static T Signal<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		private static void StartGameplay(int levelIndex = 0, bool tutorialDone = false)
+		{
+			HApi.Gameplay.SetCustomSave(new PlanesSave { CurrentLevelIndex = levelIndex, IsTutorialCompleted = tutorialDone, IsFirstGameStart = false });
+			GameMaster.GamesLostInrow = 0;
+			if (SceneManager.GetSceneByName(SceneName.GAMEPLAY).isLoaded)
+			{
+				SceneManager.UnloadSceneAsync(SceneName.GAMEPLAY);
+				EngineLoop.Step();
+			}
+			SceneManager.LoadScene(SceneName.GAMEPLAY, LoadSceneMode.Additive);
+			EngineLoop.Run(0.5f);
+			Core.Score.Reset();
+		}
+
+		private static void FailLevel() => Signal<GameEndSignal>().Dispatch();
+
+		private static void ContinueGame() => Signal<GameContinueSignal>().Dispatch();
+
+		private static int SoftCurrency => HApi.Economy.GetSoftCurrency();
+
+		private static void Tap(string name)
+		{
+			Object.FindObjectsOfType<UnityEngine.UI.Button>().First(b => b.name == name).onClick.Invoke();
+			EngineLoop.Step();
+		}
+
+		private static Vector2 ToScreen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
+
+		/// <summary>One touch through the world points, a point a frame, as the event system
+		/// hands it to the input element.</summary>
+		private static void Drag(params Vector3[] points)
+		{
+			var input = Core.GameInput;
+			var data = new PointerEventData(EventSystem.current);
+			InputFeed.Touch(ToScreen(points[0]), TouchPhase.Began);
+			EngineLoop.Step();
+			input.OnPointerDown(data);
+			foreach (var point in points.Skip(1))
+			{
+				InputFeed.Touch(ToScreen(point), TouchPhase.Moved);
+				EngineLoop.Step();
+			}
+			input.OnPointerUp(data);
+			InputFeed.ClearTouches();
+			EngineLoop.Step();
+		}
+
+		/// <summary>Points from the aircraft to the target, a tenth of a unit apart.</summary>
+		private static Vector3[] Line(Vector3 from, Vector3 to)
+		{
+			int n = Mathf.CeilToInt(Vector3.Distance(from, to) / 0.1f);
+			return Enumerable.Range(0, n + 1).Select(i => Vector3.Lerp(from, to, (float)i / n)).ToArray();
+		}
+
+		private static LandingStrip Strip(LandStripType type) => Object.FindObjectsOfType<LandingStrip>().First(s => s.Type == type);
+
+		private static void DragTo(Aircraft aircraft, Vector3 target) => Drag(Line(aircraft.transform.position, target));
+
+		private static void LandTutorial()
+		{
+			var strip = Strip(LandStripType.PlaneBig).transform.position;
+			foreach (var aircraft in Core.Game.ATC.AircraftsInAir.ToArray())
+				DragTo(aircraft, strip);
+			EngineLoop.Run(12f);
+		}
+
+		private static bool IsOffScreen(Vector3 p)
+		{
+			var b = ScreenWorldPoints.ScreenBounds;
+			return p.x < b.LeftBottom.x || p.x > b.RightUpper.x || p.y < b.LeftBottom.y || p.y > b.RightUpper.y;
+		}
+
+		[Fact]
+		public void SavedLevelLoadsItsSettingsAndLayout()
+		{
+			StartGameplay(2, true);
+
+			Assert.Equal(3, Core.Game.LevelController.LvlData.LevelNumber);
+			Assert.Equal(EnvironmentType.Seaside, Core.Game.LevelController.LvlData.EnvironmentType);
+			Assert.Equal(3, Object.FindObjectsOfType<LandingStrip>().Length);
+		}
+
+		[Fact]
+		public void StartSpawnsAircraftOffScreenUpToTheLevelLimit()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+
+			Assert.True(Core.Instance.IsInGameplay);
+			Assert.Equal(1, Core.Game.ATC.AircraftsInAirCount);
+			Assert.True(IsOffScreen(Core.Game.ATC.AircraftsInAir[0].transform.position));
+			EngineLoop.Run(6f);
+			Assert.Equal(2, Core.Game.ATC.AircraftsInAirCount);
+		}
+
+		[Fact]
+		public void DraggedPathIsFollowedThenFlownStraightOn()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			var aircraft = Core.Game.ATC.AircraftsInAir[0];
+			var end = new Vector3(-1.5f, 0.5f, 0f);
+
+			DragTo(aircraft, end);
+			float nearest = float.MaxValue;
+			for (int i = 0; i < 300; i++)
+			{
+				EngineLoop.Step();
+				nearest = Mathf.Min(nearest, Vector3.Distance(aircraft.transform.position, end));
+			}
+
+			Assert.True(nearest < 0.1f, "nearest " + nearest);
+			Assert.True(Vector3.Distance(aircraft.transform.position, end) > 1f);
+		}
+
+		[Fact]
+		public void PathOntoItsStripLandsAndScores()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			var aircraft = Core.Game.ATC.AircraftsInAir[0];
+
+			DragTo(aircraft, Strip(LandStripType.PlaneBig).transform.position);
+			Assert.True(aircraft.IsLanding);
+			EngineLoop.Run(8f);
+
+			Assert.Equal(1, ScoreController.LevelScore);
+			Assert.Equal("1/2", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
+			Assert.DoesNotContain(aircraft, Core.Game.ATC.AircraftsInAir);
+		}
+
+		[Fact]
+		public void PathOntoAStripOfAnotherTypeDoesNotLand()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			var aircraft = Core.Game.ATC.AircraftsInAir[0];
+			var other = aircraft.TargetStripType == LandStripType.PlaneBig ? LandStripType.Helicopter : LandStripType.PlaneBig;
+			EngineLoop.Run(1f);
+
+			DragTo(aircraft, Strip(other).transform.position);
+
+			Assert.False(aircraft.IsLanding);
+			Assert.Equal(0, ScoreController.LevelScore);
+		}
+
+		[Fact]
+		public void LastLandingFinishesTheLevelAndTheNextOneLoads()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+
+			LandTutorial();
+
+			Assert.Equal(2, ScoreController.LevelScore);
+			Assert.True(GameObject.Find("LevelFinishedView").activeSelf);
+			Assert.Equal(1, HApi.Gameplay.GetCustomSave<PlanesSave>().CurrentLevelIndex);
+			Tap("NextLevelButton");
+			Assert.Equal(2, Core.Game.LevelController.LvlData.LevelNumber);
+			Assert.Equal(0, ScoreController.LevelScore);
+			Assert.True(Core.Instance.IsInGameplay);
+		}
+
+		[Fact]
+		public void NextLevelInAnotherEnvironmentTravelsTheMapThenLoadsIt()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			LevelController.IncrementLevel();
+
+			Core.Game.MoveToNextLevel();
+
+			Assert.Equal(1, HApi.Gameplay.GetCustomSave<PlanesSave>().CurrentMapPinIndex);
+			EngineLoop.Run(16f);
+			Assert.Equal(EnvironmentType.Seaside, Core.Game.LevelController.LvlData.EnvironmentType);
+			Assert.Equal(3, Object.FindObjectsOfType<LandingStrip>().Length);
+			Assert.True(Core.Instance.IsInGameplay);
+		}
+
+		[Fact]
+		public void FirstStartFliesTheMapPlaneFromTheFirstRunPointOnce()
+		{
+			HApi.Gameplay.SetCustomSave(new PlanesSave());
+			SceneManager.LoadScene(SceneName.GAMEPLAY, LoadSceneMode.Additive);
+			EngineLoop.Run(1f);
+
+			Assert.Equal(new Vector2(100f, 150f), GameObject.Find("Airplane").GetComponent<RectTransform>().anchoredPosition);
+			Assert.False(HApi.Gameplay.GetCustomSave<PlanesSave>().IsFirstGameStart);
+		}
+
+		[Fact]
+		public void CollisionLosesTheGameAndContinueResumesIt()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			var planes = Core.Game.ATC.AircraftsInAir;
+			planes[1].transform.position = planes[0].transform.position;
+			EngineLoop.Run(0.1f);
+
+			Assert.False(Core.Instance.IsInGameplay);
+			FailLevel();
+			EngineLoop.Step();
+			Assert.True(GameObject.Find("LevelFailedView").activeSelf);
+
+			ContinueGame();
+			EngineLoop.Run(1f);
+			Assert.True(Core.Instance.IsInGameplay);
+			Assert.Equal(2, Core.Game.ATC.AircraftsInAirCount);
+		}
+
+		[Fact]
+		public void TutorialShowsHintsAndItsCompletionIsSaved()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			Assert.Single(Object.FindObjectsOfType<LandingStrip>());
+			Assert.NotNull(Object.FindObjectOfType<Planes.Tutorial.TutorialBehaviour>());
+
+			LandTutorial();
+
+			Assert.True(HApi.Gameplay.GetCustomSave<PlanesSave>().IsTutorialCompleted);
+			Assert.Null(Object.FindObjectOfType<Planes.Tutorial.TutorialBehaviour>());
+		}
+
+		[Fact]
+		public void CoinTouchedFliesAwayAndAddsSoftCurrency()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			int coins = SoftCurrency;
+			Collectible coin = null;
+			for (int i = 0; i < 600 && coin == null; i++)
+			{
+				EngineLoop.Step();
+				coin = Object.FindObjectOfType<Collectible>();
+			}
+
+			Finger.Instance.SetPosition(coin.transform.position);
+			EngineLoop.Run(2f);
+
+			Assert.Equal(coins + 1, SoftCurrency);
+			Assert.Null(Object.FindObjectOfType<Collectible>());
+		}
+
+		[Fact]
+		public void ConsecutiveSpawnsNeverComeFromTheSameSide()
+		{
+			StartGameplay(1, true);
+			var spawner = Object.FindObjectOfType<PlanesSpawner>();
+			var b = ScreenWorldPoints.ScreenBounds;
+			var sides = new List<int>();
+			for (int i = 0; i < 40; i++)
+			{
+				spawner.SpawnOnRandomPosition();
+				var p = Core.Game.ATC.AircraftsInAir.Last().transform.position;
+				sides.Add(p.y > b.RightUpper.y ? 0 : p.y < b.LeftBottom.y ? 1 : p.x < b.LeftBottom.x ? 2 : 3);
+			}
+
+			Assert.All(sides.Zip(sides.Skip(1)), pair => Assert.NotEqual(pair.First, pair.Second));
+		}
+	}
+
+	/// <summary>The rules the game's jobs rest on, and the drawing and screenshot tools.</summary>
+	public class PlanesRulesTests : TestPrefs
+	{
+		private static object Field(object target, string name)
+			=> target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+		[Fact]
+		public void LevelSettingsPastTheTableReuseTheLastRowButKeepTheirNumber()
+		{
+			var asset = Resources.Load<LevelDataAsset>("Planes/LevelDataAsset");
+
+			var beyond = asset.GetDataByIdx(10);
+			var last = asset.GetDataByIdx(3);
+
+			Assert.Equal(11, beyond.LevelNumber);
+			Assert.Equal(last.AircraftsToLandCount, beyond.AircraftsToLandCount);
+			Assert.Equal(last.EnvironmentType, beyond.EnvironmentType);
+			Assert.True(beyond.LevelBonus > last.LevelBonus);
+		}
+
+		[Fact]
+		public void LevelLayoutsWrapAroundAndANegativeIndexGivesTheFirst()
+		{
+			var asset = Resources.Load<LevelsAsset>("Planes/LevelsAsset");
+
+			Assert.Same(asset.GetLevel(1), asset.GetLevel(4));
+			Assert.Same(asset.GetLevel(0), asset.GetLevel(-2));
+		}
+
+		[Fact]
+		public void SmoothingThinsOnlyFullChunksFromItsStartIndex()
+		{
+			var smoother = new LineSmoother(2, 10);
+			var line = new ControllLine(false);
+			for (int i = 0; i < 10; i++) line.Add(new Vector3(i, 0, 0));
+
+			smoother.Smooth(line);
+			Assert.Equal(10, line.Length);
+
+			line.Add(new Vector3(10, 0, 0));
+			smoother.Smooth(line);
+			Assert.Equal(new[] { 0f, 2f, 4f, 6f, 8f, 10f }, line.Array.Select(p => p.x));
+			Assert.Equal(5, smoother.SmoothStartIdx);
+
+			for (int i = 11; i < 21; i++) line.Add(new Vector3(i, 0, 0));
+			smoother.Smooth(line);
+			Assert.Equal(new[] { 0f, 2f, 4f, 6f, 8f, 10f, 12f, 14f, 16f, 18f, 20f }, line.Array.Select(p => p.x));
+		}
+
+		[Fact]
+		public void RandomClipsNeverRepeatAndAnyOtherClipCanFollow()
+		{
+			var data = new SoundData();
+			var clips = new List<AudioClip> { new AudioClip(), new AudioClip(), new AudioClip() };
+			typeof(SoundData).GetField("clips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(data, clips);
+			typeof(SoundData).GetField("poolType", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(data, PoolType.Random);
+
+			var picks = Enumerable.Range(0, 60).Select(_ => clips.IndexOf(data.GetNextClip())).ToList();
+			var steps = picks.Zip(picks.Skip(1), (a, b) => (b - a + 3) % 3).ToList();
+
+			Assert.DoesNotContain(0, steps);
+			Assert.Contains(1, steps);
+			Assert.Contains(2, steps);
+		}
+
+		[Fact]
+		public void DrawCurveTurnsADragIntoASplineThroughItsSamples()
+		{
+			var camera = new GameObject("Main Camera", typeof(Camera));
+			camera.tag = "MainCamera";
+			camera.transform.position = new Vector3(0, 0, -10);
+			var drawer = new GameObject("Drawer", typeof(DrawCurve)).GetComponent<DrawCurve>();
+			drawer.minPixelMove = 0.5f;
+			EngineLoop.Step();
+
+			var screen = new[] { new Vector2(100, 100), new Vector2(300, 400), new Vector2(600, 500), new Vector2(800, 900), new Vector2(800, 902) };
+			foreach (var point in screen)
+			{
+				InputFeed.Mouse(point, true);
+				EngineLoop.Step();
+			}
+			InputFeed.Mouse(screen[4], false);
+			EngineLoop.Step();
+
+			var line = (VectorLine)Field(drawer, "line");
+			var control = (VectorLine)Field(drawer, "controlLine");
+			Assert.Equal(4, control.points3.Count);
+			Assert.Equal(4 * drawer.segments + 1, line.points3.Count);
+			Assert.True(Vector3.Distance(Camera.main.ScreenToWorldPoint(new Vector3(800, 902, 10)), line.points3.Last()) < 1e-4f);
+
+			Object.DestroyImmediate(drawer.gameObject);
+			Object.DestroyImmediate(camera);
+			Object.DestroyImmediate(GameObject.Find("Curve"));
+			Object.DestroyImmediate(GameObject.Find("Control Line"));
+		}
+
+		[Fact]
+		public void KeyKWritesOneScreenshotPerStoreSize()
+		{
+			var camera = new GameObject("Main Camera", typeof(Camera));
+			var windows = new GameObject("Windows", typeof(RectTransform), typeof(Canvas), typeof(WindowCanvas));
+			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, () => new GameObject("GameplayCanvas", typeof(RectTransform), typeof(Canvas)));
+			SceneManager.LoadScene(SceneName.GAMEPLAY_UI, LoadSceneMode.Additive);
+			EngineLoop.Step();
+			var maker = new GameObject("Screenshots", typeof(ScreenshotMaker));
+			string folder = Directory.GetParent(Application.dataPath) + "/Screenshots";
+			var names = new[] { "iPhone", "iPad", "iPhoneX", "GP" }.Select(t => $"{folder}/Screen_{t}_01.png").ToArray();
+			foreach (var name in names) File.Delete(name);
+
+			InputFeed.PressKey(KeyCode.K);
+			EngineLoop.Step();
+
+			Assert.All(names, name => Assert.True(File.Exists(name), name));
+			foreach (var name in names) File.Delete(name);
+			SceneManager.UnloadSceneAsync(SceneName.GAMEPLAY_UI);
+			EngineLoop.Step();
+			Object.DestroyImmediate(maker);
+			Object.DestroyImmediate(windows);
+			Object.DestroyImmediate(camera);
+		}
+	}
+}
