@@ -22,7 +22,6 @@ using CalsaLio.Utils;
 using CalsaLio.Utils.UI;
 using CalsaLio.Windows.Commands;
 using CalsaLio.Windows.Factory;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -111,25 +110,12 @@ namespace Planes.Tests
 			base.Dispose();
 		}
 
-		/// <summary>The prefabs LetterQuestAssetsConfig names, registered as the host registers them.</summary>
+		/// <summary>The prefabs LetterQuestAssetsConfig names, registered as the host registers prefabs.</summary>
 		internal static void RegisterAssets()
 		{
-			Resources.Register("LetterQuest/UIDot", () => new GameObject("Dot", typeof(RectTransform)));
-			Resources.Register("LetterQuest/UILetter", () =>
-			{
-				var letter = FeatureScaffold.Make<UILetter>("UILetter", null);
-				FeatureScaffold.Set(letter, "image", letter.gameObject.AddComponent<Image>());
-				FeatureScaffold.Set(letter, "letterText", FeatureScaffold.Make<Text>("Letter", letter.transform));
-				FeatureScaffold.Set(letter, "letterShadowText", FeatureScaffold.Make<Text>("Shadow", letter.transform));
-				return letter.gameObject;
-			});
-			Resources.Register("LetterQuest/LetterGame2DAsset", () =>
-			{
-				var asset = new GameObject("LetterGame2DAsset", typeof(BoxCollider2D)).AddComponent<LetterGame2DAsset>();
-				FeatureScaffold.Set(asset, "text", new GameObject("Text").AddComponent<TextMeshPro>());
-				FeatureScaffold.Set(asset, "background", asset.gameObject.AddComponent<SpriteRenderer>());
-				return asset.gameObject;
-			});
+			Host.Prefabs.Register<UILetter>("LetterQuest/UILetter");
+			Host.Prefabs.Register<RectTransform>("LetterQuest/UIDot");
+			Host.Prefabs.Register<LetterGame2DAsset>("LetterQuest/LetterGame2DAsset");
 		}
 
 		private static LettersWindow BuildLettersWindow()
@@ -165,7 +151,7 @@ namespace Planes.Tests
 		private static string Label(string name) => Window().GetComponentsInChildren<Text>(true).First(t => t.name == name).text;
 
 		private static string Tiles() => string.Concat(Window().GetComponentsInChildren<UILetter>()
-			.Select(l => l.GetComponentsInChildren<Text>(true).First(t => t.name == "Letter").text));
+			.Select(l => l.GetComponentsInChildren<Text>(true).First(t => t.name == "letterText").text));
 
 		private void AdFinished(AdPlacement placement, AdResult result = AdResult.Finished)
 		{
@@ -251,7 +237,7 @@ namespace Planes.Tests
 				Assert.True(widget.gameObject.activeSelf);
 				UILetter[] tiles = widget.GetComponentsInChildren<UILetter>();
 				Assert.Equal(quest.WordData.CurrentWord.Length, tiles.Length);
-				Assert.Equal(quest.WordData.CurrentWord.Substring(0, 1), tiles[0].GetComponentsInChildren<Text>().First(t => t.name == "Letter").text);
+				Assert.Equal(quest.WordData.CurrentWord.Substring(0, 1), tiles[0].GetComponentsInChildren<Text>().First(t => t.name == "letterText").text);
 				EngineLoop.Run(2.5f);
 				Assert.False(widget.gameObject.activeSelf);
 
