@@ -3,7 +3,6 @@
 using System;
 using System.Linq;
 using CalsaLio.Core;
-using CalsaLio.Development.Context;
 using CalsaLio.Profile.Avatars;
 using CalsaLio.Windows;
 using CalsaLio.Windows.Context;
@@ -21,11 +20,12 @@ namespace Host
 		public static void Register()
 		{
 			SceneManager.RegisterBuilder(SceneName.SPLASH, BuildSplash);
-			SceneManager.RegisterBuilder(SceneName.GDPR_SCENE, () => { });
+			SceneManager.RegisterBuilder(SceneName.GDPR_SCENE, GameplayUIScenes.BuildGDPR);
 			SceneManager.RegisterBuilder(SceneName.CORE, BuildCore);
+			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, GameplayUIScenes.BuildGameplayUI);
+			PlanesScene.Register();
 			Prefabs.RegisterWindows();
-			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, () => { });
-			SceneManager.RegisterBuilder(SceneName.GAMEPLAY, () => { });
+			GameplayUIScenes.RegisterWindows();
 		}
 
 		/// <summary>The Core context, and under the Window context the window factory and the
@@ -40,7 +40,7 @@ namespace Host
 			Prefabs.Make<WindowFactory>("WindowFactory", windows.transform).Set("windowsList", ScriptableObject.CreateInstance<WindowsList>());
 			var canvas = Prefabs.Make<WindowCanvas>("WindowCanvas", windows.transform);
 			Prefabs.Make<WindowFade>("WindowFade", canvas.transform);
-			Prefabs.Make<DevelopmentContextView>("DevelopmentContext").Set("autoStartContext", false);
+			GameplayUIScenes.BuildDevelopment(core.gameObject);
 		}
 
 		private static void BuildSplash()

@@ -31,7 +31,7 @@ namespace Planes.Tests
 
 		public new void Dispose()
 		{
-			GameplayUIScenes.Unload();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 

@@ -23,14 +23,14 @@ namespace Planes.Tests
 	{
 		public DevelopmentTests()
 		{
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 		}
 
 		public new void Dispose()
 		{
 			Debug.isDebugBuild = true;
 			Time.timeScale = 1;
-			GameplayUIScenes.Unload();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 

@@ -424,7 +424,7 @@ namespace Planes.Tests
 		public new void Dispose()
 		{
 			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).SetValueAsync(null);
-			GameplayUIScenes.Unload();
+			EngineLoop.Reset();
 			EconomyPurchasesProfileTests.ResetStore();
 			base.Dispose();
 		}

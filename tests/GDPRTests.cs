@@ -23,7 +23,7 @@ namespace Planes.Tests
 
 		public new void Dispose()
 		{
-			GameplayUIScenes.Unload();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 
@@ -43,7 +43,7 @@ namespace Planes.Tests
 		[Fact]
 		public void AgreeingToTermsAndAdsStoresBothConsentsAndLoadsCore()
 		{
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 			Assert.True(Loaded(SceneName.GDPR_SCENE));
 			Assert.Single(Open<TermsUpdateWindow>());
 			Assert.Equal(Resources.Load<RoboRyanTron.Unite2017.Variables.StringVariable>("GDPR/TermsText").Value,
@@ -65,7 +65,7 @@ namespace Planes.Tests
 		public void DecliningPersonalisedAdsStillLoadsCore()
 		{
 			PlayerConsents.SetGDPRConsent();
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 			Assert.Empty(Open<TermsUpdateWindow>());
 
 			Click<AdsPolicyWindow>("Disagree");
@@ -79,7 +79,7 @@ namespace Planes.Tests
 		{
 			PlayerConsents.SetGDPRConsent();
 			PlayerConsents.SetAdsConsent(false);
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 
 			Assert.True(Loaded(SceneName.CORE));
 			Assert.False(Loaded(SceneName.GDPR_SCENE));
@@ -89,7 +89,7 @@ namespace Planes.Tests
 		[Fact]
 		public void DecliningTermsLoopsBackToThemOneWindowAtATime()
 		{
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 
 			Click<TermsUpdateWindow>("Disagree");
 			Assert.Empty(Open<TermsUpdateWindow>());

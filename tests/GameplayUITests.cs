@@ -33,12 +33,12 @@ namespace Planes.Tests
 
 		public GameplayUITests()
 		{
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 		}
 
 		public new void Dispose()
 		{
-			GameplayUIScenes.Unload();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 

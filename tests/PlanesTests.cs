@@ -37,7 +37,7 @@ namespace Planes.Tests
 		public PlanesTests()
 		{
 			Host.Program.Boot();
-			PlanesScene.Register();
+			Host.PlanesScene.Register();
 		}
 
 		private static T Signal<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();

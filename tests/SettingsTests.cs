@@ -28,12 +28,12 @@ namespace Planes.Tests
 
 		public SettingsTests()
 		{
-			GameplayUIScenes.Boot();
+			Host.Program.Boot();
 		}
 
 		public new void Dispose()
 		{
-			GameplayUIScenes.Unload();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 
@@ -79,8 +79,8 @@ namespace Planes.Tests
 			Assert.True(Get<IAudioSettingsModel>().MusicEnabled);
 			Assert.False(PlayerConsents.GetAdsConsent());
 
-			GameplayUIScenes.Unload();
-			GameplayUIScenes.Boot();
+			EngineLoop.Reset();
+			Host.Program.Boot();
 			OpenSettings();
 			Assert.False(Shown<SfxToggle>().GetComponent<Toggle>().isOn);
 			Assert.True(Shown<MusicToggle>().GetComponent<Toggle>().isOn);

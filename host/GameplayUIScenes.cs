@@ -1,5 +1,5 @@
-// This area's scenes and window prefabs built in code, for the host's Scenes.Register: the
-// GameplayUI HUD, the GDPRScene, the settings and GDPR windows, and the Core scene's debug tools.
+// The GameplayUI HUD, the GDPRScene, the settings and GDPR windows and the Core scene's debug
+// tools, built in code for Scenes.Register.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,72 +44,10 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using ColorType = CalsaLio.GameplayUI.Config.GameplayUIColorType;
 
-namespace Planes.Tests
+namespace Host
 {
 	public static class GameplayUIScenes
 	{
-		private const string EMPTY_SCENE = "Empty";
-
-		/// <summary>Boots as Host.Program.Boot does, with this area's scenes and windows in place.</summary>
-		public static void Boot()
-		{
-			Time.timeScale = 1;
-			var clearData = Resources.Load<ClearDataConfig>("ClearDataConfig");
-			ErasureServer.Start(clearData.EndpointUrl, clearData.XApiKey);
-			Host.Scenes.Register();
-			SceneManager.RegisterBuilder(SceneName.GDPR_SCENE, BuildGDPR);
-			SceneManager.RegisterBuilder(SceneName.CORE, BuildCore);
-			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, BuildGameplayUI);
-			RegisterWindows();
-			SceneManager.LoadScene(SceneName.SPLASH);
-			EngineLoop.Run(Host.Program.BOOT_SECONDS);
-		}
-
-		/// <summary>
-		/// Leaves an empty scene alone and drops what the booted contexts shared with the others, so
-		/// the next test starts from nothing.
-		/// </summary>
-		public static void Unload()
-		{
-			HContext[] contexts = { HContext.GetContext<CoreContext>(), HContext.GetContext<WindowContext>(),
-				HContext.GetContext<GameplayUIContext>(), HContext.GetContext<DevelopmentContext>(), HContext.GetContext<GDPRContext>() };
-			SceneManager.RegisterBuilder(EMPTY_SCENE, () => { });
-			SceneManager.LoadScene(EMPTY_SCENE);
-			EngineLoop.Run(1f);
-			Time.timeScale = 1;
-			Resources.UnloadAll();
-			var shared = (IDictionary)typeof(InjectionBinder).GetField("shared", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			foreach (IList bindings in shared.Values)
-			{
-				foreach (object binding in bindings.Cast<object>().ToArray())
-				{
-					object owner = binding.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(binding);
-					if (contexts.Any(c => c != null && c.injectionBinder == owner))
-					{
-						bindings.Remove(binding);
-					}
-				}
-			}
-		}
-
-		/// <summary>
-		/// The Core scene as far as this area needs it: the core context, the window context that
-		/// Core starts with the window canvas, backdrop and factory, and the debug tools.
-		/// </summary>
-		public static void BuildCore()
-		{
-			var core = new GameObject("CoreContext", typeof(RectTransform), typeof(CoreContextView));
-			var windows = new GameObject("WindowContext", typeof(RectTransform), typeof(WindowContextView));
-			Set(windows.GetComponent<WindowContextView>(), "autoStartContext", false);
-			GameObject canvas = Child(windows, "WindowCanvas", typeof(Canvas), typeof(WindowCanvas));
-			Child(canvas, "WindowFade", typeof(Image), typeof(WindowFade));
-			GameObject factory = Child(windows, "WindowFactory", typeof(WindowFactory));
-			Set(factory.GetComponent<WindowFactory>(), "windowsList", ScriptableObject.CreateInstance<WindowsList>());
-			GameObject avatars = Child(core, "AvatarsFactory", typeof(AvatarsFactory));
-			Set(avatars.GetComponent<AvatarsFactory>(), "avatars", new Sprite[4]);
-			BuildDevelopment(core);
-		}
-
 		/// <summary>The GameplayUI scene: the HUD under its context view, each bottom menu button alone under its anchor.</summary>
 		public static void BuildGameplayUI()
 		{

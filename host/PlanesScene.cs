@@ -1,5 +1,4 @@
-// The Gameplay scene and the game's prefabs, built in code with blank art (for the host; kept
-// here until the host registers it): PlanesScene.Register() then load SceneName.GAMEPLAY.
+// The Gameplay scene and the game's prefabs, built in code with blank art, for Scenes.Register.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -27,7 +26,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Vectrosity;
 
-namespace Planes.Tests
+namespace Host
 {
 	public static class PlanesScene
 	{
