@@ -27,7 +27,7 @@ namespace Host
 			switch (words[0])
 			{
 				case "tap": Tap(string.Join(" ", words.Skip(1))); break;
-				case "drag": Drag(words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray()); break;
+				case "drag": Drag(Points(words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray())); break;
 				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
 				case "wait": EngineLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
 				case "screen": Screen(); break;
@@ -54,19 +54,61 @@ namespace Host
 			EngineLoop.Step();
 		}
 
-		/// <summary>One touch along the given screen points, a point a frame.</summary>
-		public void Drag(float[] coordinates)
+		/// <summary>One touch along the given screen points, a point a frame, with a pointer down
+		/// on the first point and a pointer up on the last to the handler under the first, as the
+		/// event system delivers them.</summary>
+		public void Drag(params Vector2[] points)
 		{
-			int count = coordinates.Length / 2;
-			for (int i = 0; i < count; i++)
+			var data = new PointerEventData(EventSystem.current);
+			GameObject target = null;
+			for (int i = 0; i < points.Length; i++)
 			{
-				var point = new Vector2(coordinates[2 * i], coordinates[2 * i + 1]);
-				InputFeed.Touch(point, i == 0 ? TouchPhase.Began : i == count - 1 ? TouchPhase.Ended : TouchPhase.Moved);
+				InputFeed.Touch(points[i], i == 0 ? TouchPhase.Began : i == points.Length - 1 ? TouchPhase.Ended : TouchPhase.Moved);
 				EngineLoop.Step();
+				if (i == 0) target = PointerTarget(points[0]);
+				if (target == null) continue;
+				if (i == 0) foreach (var handler in target.GetComponents<IPointerDownHandler>()) handler.OnPointerDown(data);
+				if (i == points.Length - 1) foreach (var handler in target.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(data);
 			}
 			InputFeed.ClearTouches();
 			EngineLoop.Step();
 		}
+
+		/// <summary>The topmost active pointer-down handler whose rect holds the screen point: the
+		/// last in the canvas drawn last, canvases taken by draw order, their elements by hierarchy.</summary>
+		private static GameObject PointerTarget(Vector2 point)
+		{
+			GameObject target = null;
+			foreach (Canvas canvas in UnityEngine.Object.FindObjectsOfType<Canvas>().Where(c => c.isActiveAndEnabled).OrderBy(c => c.renderOrder))
+			{
+				target = PointerTarget(canvas.transform, point) ?? target;
+			}
+			return target;
+		}
+
+		private static GameObject PointerTarget(Transform node, Vector2 point)
+		{
+			if (!node.gameObject.activeInHierarchy) return null;
+			GameObject target = null;
+			if (node is RectTransform rect && ScreenRect(rect).Contains(point)
+				&& node.GetComponents<IPointerDownHandler>().Any(h => h is Behaviour b && b.isActiveAndEnabled))
+			{
+				target = node.gameObject;
+			}
+			foreach (Transform child in node) target = PointerTarget(child, point) ?? target;
+			return target;
+		}
+
+		/// <summary>The rect in screen pixels, as a screen space canvas places it (rotation ignored).</summary>
+		private static Rect ScreenRect(RectTransform rect)
+		{
+			Vector3 scale = rect.lossyScale;
+			Rect local = rect.rect;
+			return new Rect(rect.position.x + local.xMin * scale.x, rect.position.y + local.yMin * scale.y, local.width * scale.x, local.height * scale.y);
+		}
+
+		private static Vector2[] Points(float[] coordinates)
+			=> Enumerable.Range(0, coordinates.Length / 2).Select(i => new Vector2(coordinates[2 * i], coordinates[2 * i + 1])).ToArray();
 
 		public void Key(KeyCode key)
 		{
@@ -75,7 +117,8 @@ namespace Host
 			EngineLoop.Step();
 		}
 
-		/// <summary>Prints the active objects of every loaded scene, with the texts they show.</summary>
+		/// <summary>Prints the active objects of every loaded scene, with the texts they show and,
+		/// for objects of the game world, the screen point they are at.</summary>
 		public void Screen()
 		{
 			foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null).Select(t => t.gameObject))
@@ -88,7 +131,8 @@ namespace Host
 		{
 			if (!transform.gameObject.activeInHierarchy) return;
 			string text = transform.GetComponent<Text>()?.text ?? transform.GetComponent<TMP_Text>()?.text;
-			output.WriteLine(new string(' ', depth * 2) + transform.name + (text == null ? "" : ": \"" + text + "\""));
+			string at = transform is RectTransform || Camera.main == null ? "" : " @" + (Vector2)Camera.main.WorldToScreenPoint(transform.position);
+			output.WriteLine(new string(' ', depth * 2) + transform.name + at + (text == null ? "" : ": \"" + text + "\""));
 			foreach (Transform child in transform) Print(child, depth + 1);
 		}
 	}

@@ -71,6 +71,16 @@ namespace Host
 			return go;
 		}
 
+		/// <summary>Anchors the rect to fill its parent (the screen, for a canvas).</summary>
+		private static void Stretch(GameObject go)
+		{
+			var rect = go.GetComponent<RectTransform>();
+			rect.anchorMin = Vector2.zero;
+			rect.anchorMax = Vector2.one;
+			rect.sizeDelta = Vector2.zero;
+			rect.anchoredPosition = Vector2.zero;
+		}
+
 		private static GameObject BuildAircraft(LandStripType type)
 		{
 			var root = new GameObject("Aircraft" + type, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Aircraft), typeof(AutoPilot));
@@ -209,7 +219,10 @@ namespace Host
 
 			new GameObject("EventSystem", typeof(EventSystem));
 			var canvas = new GameObject("GameplayCanvas", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
+			Stretch(canvas);
+			canvas.transform.position = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
 			var input = Child(canvas, "Input", typeof(RectTransform), typeof(Image), typeof(InputController)).GetComponent<InputController>();
+			Stretch(input.gameObject);
 			var finger = new GameObject("Finger", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Finger));
 			finger.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
 			finger.GetComponent<CircleCollider2D>().isTrigger = true;

@@ -31,6 +31,7 @@ namespace Host
 			var clearData = Resources.Load<ClearDataConfig>("ClearDataConfig");
 			ErasureServer.Start(clearData.EndpointUrl, clearData.XApiKey);
 			Scenes.Register();
+			UnityEngine.Random.InitState(int.Parse(Environment.GetEnvironmentVariable("PLANES_SEED") ?? "1"));
 			SceneManager.LoadScene(SceneName.SPLASH);
 			EngineLoop.Run(BOOT_SECONDS);
 		}

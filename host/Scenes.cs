@@ -26,6 +26,9 @@ namespace Host
 			PlanesScene.Register();
 			Prefabs.RegisterWindows();
 			GameplayUIScenes.RegisterWindows();
+			LettersChallengesPrefabs.Register();
+			EconomyWindowsPrefabs.Register();
+			SocialPrefabs.Register();
 		}
 
 		/// <summary>The Core context, and under the Window context the window factory and the

@@ -68,6 +68,7 @@ namespace Planes.Tests
 		/// </summary>
 		public static HContext Start<TView>(out GameObject root, Action<GameObject> build = null) where TView : ContextView
 		{
+			Host.LettersChallengesPrefabs.Register();
 			SceneManager.RegisterBuilder(SCENE, () => { });
 			SceneManager.LoadScene(SCENE);
 			EngineLoop.Step();
@@ -203,12 +204,6 @@ namespace Planes.Tests
 		private readonly HContext context;
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 
-		static ChallengesTests()
-		{
-			Resources.Register("Tests/ChallengesWindow", BuildChallengesWindow);
-			Resources.Register("Tests/ChallengePopup", BuildChallengePopup);
-		}
-
 		public ChallengesTests()
 		{
 			context = FeatureScaffold.Start<ChallengesContextView>(out root);
@@ -218,47 +213,6 @@ namespace Planes.Tests
 		{
 			FeatureScaffold.Stop(context, root);
 			base.Dispose();
-		}
-
-		private static ChallengesWindow BuildChallengesWindow()
-		{
-			var window = FeatureScaffold.Make<ChallengesWindow>("ChallengesWindow", null);
-			FeatureScaffold.Set(window, "counter", FeatureScaffold.Text("Counter", window.transform));
-			window.scrollContentTransform = FeatureScaffold.Make<RectTransform>("Content", window.transform);
-			ChallengeItemButton item = FeatureScaffold.Button<ChallengeItemButton>("ChallengeItem", null);
-			FeatureScaffold.Set(item, "background", item.gameObject.AddComponent<Image>());
-			FeatureScaffold.Set(item, "indexText", FeatureScaffold.Text("Index", item.transform));
-			window.itemButtonPrefab = item;
-			return window;
-		}
-
-		private static ChallengePopup BuildChallengePopup()
-		{
-			var popup = FeatureScaffold.Make<ChallengePopup>("ChallengePopup", null);
-			FeatureScaffold.Set(popup, "title", FeatureScaffold.Text("Title", popup.transform));
-			FeatureScaffold.Set(popup, "closeButton", FeatureScaffold.Button<CloseWindowButton>("PopupClose", popup.transform));
-			FeatureScaffold.Set(popup, "startContentPrefab", Content(typeof(ChallengeStartButton)));
-			FeatureScaffold.Set(popup, "failContentPrefab", Content(typeof(ChallengeFailOkButton), typeof(ChallengeFailRetryButton)));
-			FeatureScaffold.Set(popup, "pauseContentPrefab", Content(typeof(ChallengePauseCancelButton), typeof(ChallengePauseRetryButton)));
-			FeatureScaffold.Set(popup, "completeContentPrefab", Content(typeof(ChallengeCompleteOkButton)));
-			return popup;
-		}
-
-		private static ChallengePopupContentContainer Content(params Type[] buttons)
-		{
-			var content = FeatureScaffold.Make<ChallengePopupContentContainer>("Content", null);
-			FeatureScaffold.Set(content, "description", FeatureScaffold.Text("Description", content.transform));
-			var container = new GameObject("Buttons", typeof(RectTransform));
-			container.transform.SetParent(content.transform);
-			FeatureScaffold.Set(content, "buttonsContainer", container);
-			foreach (Type type in buttons)
-			{
-				var go = new GameObject(type.Name, typeof(RectTransform), typeof(Button));
-				go.transform.SetParent(container.transform);
-				FeatureScaffold.Text("Label", go.transform);
-				go.AddComponent(type);
-			}
-			return content;
 		}
 
 		private static ChallengePopup Popup() => FeatureScaffold.Shown<ChallengePopup>().Single();

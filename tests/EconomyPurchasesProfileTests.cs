@@ -120,7 +120,7 @@ namespace Planes.Tests
 		public EconomyPurchasesProfileTests()
 		{
 			ResetStore();
-			Resources.Register("P7Tests/CustomizationWindow", BuildCustomizationWindow);
+			Host.EconomyWindowsPrefabs.Register();
 			SceneManager.RegisterBuilder("P7Tests", () =>
 			{
 				var core = new GameObject("Core");
@@ -153,28 +153,6 @@ namespace Planes.Tests
 			{
 				typeof(PurchasesModel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			}
-		}
-
-		/// <summary>The window with its category and item prefabs, as the prefab files hold them.</summary>
-		private static GameObject BuildCustomizationWindow()
-		{
-			var item = new GameObject("CustomizationItem", typeof(RectTransform), typeof(Button), typeof(CustomizationItemButton));
-			var button = item.GetComponent<CustomizationItemButton>();
-			FeatureScaffold.Set(button, "iconImage", FeatureScaffold.Make<Image>("Icon", item.transform));
-			FeatureScaffold.Set(button, "priceText", FeatureScaffold.Make<Text>("Price", item.transform));
-			FeatureScaffold.Set(button, "lockObject", FeatureScaffold.Make<Image>("Lock", item.transform).gameObject);
-			FeatureScaffold.Set(button, "activeFrame", FeatureScaffold.Make<Image>("Frame", item.transform).gameObject);
-			var category = new GameObject("Category", typeof(RectTransform), typeof(CustomizationCategoryView));
-			var categoryView = category.GetComponent<CustomizationCategoryView>();
-			FeatureScaffold.Set(categoryView, "titleText", FeatureScaffold.Make<Text>("Title", category.transform));
-			FeatureScaffold.Set(categoryView, "itemButtonPrefab", button);
-			FeatureScaffold.Set(categoryView, "itemsContainer", FeatureScaffold.Make<CanvasGroup>("Items", category.transform).transform);
-			var window = new GameObject("CustomizationWindow", typeof(RectTransform), typeof(CanvasGroup), typeof(CustomizationWindow));
-			var customization = window.GetComponent<CustomizationWindow>();
-			customization.breakingLinePrefab = new GameObject("Line");
-			customization.itemsCategoryPrefab = categoryView;
-			customization.listTransform = FeatureScaffold.Make<CanvasGroup>("List", window.transform).transform;
-			return window;
 		}
 
 		private IInjectionBinder binder => context.injectionBinder;

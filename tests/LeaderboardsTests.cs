@@ -54,13 +54,9 @@ namespace Planes.Tests
 		private GameObject root;
 		private readonly HContext context;
 
-		static LeaderboardsTests()
-		{
-			Resources.Register("Tests/LeaderboardWindow", BuildLeaderboardWindow);
-		}
-
 		public LeaderboardsTests()
 		{
+			Host.SocialPrefabs.Register();
 			context = FeatureScaffold.Start<LeaderboardsContextView>(out root, r =>
 				FeatureScaffold.Set(FeatureScaffold.Make<AvatarsFactory>("AvatarsFactory", r.transform), "avatars",
 					new[] { new Sprite(), new Sprite(), new Sprite() }));
@@ -72,23 +68,6 @@ namespace Planes.Tests
 			DB.Root.Child("Leaderboards").SetValueAsync(null);
 			FeatureScaffold.Stop(context, root);
 			base.Dispose();
-		}
-
-		private static LeaderboardWindow BuildLeaderboardWindow()
-		{
-			var window = FeatureScaffold.Make<LeaderboardWindow>("LeaderboardWindow", null);
-			var list = FeatureScaffold.Make<LeaderboardListView>("List", window.transform);
-			var node = FeatureScaffold.Make<LeaderboardNodeView>("Row", null);
-			FeatureScaffold.Set(node, "trophy", new GameObject("Trophy", typeof(RectTransform)));
-			FeatureScaffold.Set(node, "currentPlayerSign", new GameObject("You", typeof(RectTransform)));
-			FeatureScaffold.Set(node, "avatarImage", FeatureScaffold.Make<Image>("Avatar", node.transform));
-			FeatureScaffold.Set(node, "placeField", FeatureScaffold.Make<Text>("Place", node.transform));
-			FeatureScaffold.Set(node, "nicknameField", FeatureScaffold.Make<Text>("Nickname", node.transform));
-			FeatureScaffold.Set(node, "scoreField", FeatureScaffold.Make<Text>("Score", node.transform));
-			((GameObject)Get(node, "trophy")).transform.SetParent(node.transform);
-			((GameObject)Get(node, "currentPlayerSign")).transform.SetParent(node.transform);
-			FeatureScaffold.Set(list, "nodePrefab", node);
-			return window;
 		}
 
 		private static object Get(object target, string field) =>

@@ -19,20 +19,18 @@ using CalsaLio.LetterCollection.Implementation.View.Buttons;
 using CalsaLio.Statistics.Commands;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
-using CalsaLio.Utils.UI;
 using CalsaLio.Windows.Commands;
 using CalsaLio.Windows.Factory;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
 	internal static class FeatureAssets
 	{
 		[System.Runtime.CompilerServices.ModuleInitializer]
-		internal static void Register() => LetterQuestTests.RegisterAssets();
+		internal static void Register() => Host.LettersChallengesPrefabs.Register();
 	}
 
 	/// <summary>Job 23: the letter quest as the Core and Window contexts bind it, with its window and buttons.</summary>
@@ -83,11 +81,6 @@ namespace Planes.Tests
 		private HContext context;
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 
-		static LetterQuestTests()
-		{
-			Resources.Register("Tests/LettersWindow", BuildLettersWindow);
-		}
-
 		public LetterQuestTests()
 		{
 			Start();
@@ -108,40 +101,6 @@ namespace Planes.Tests
 		{
 			Stop();
 			base.Dispose();
-		}
-
-		/// <summary>The prefabs LetterQuestAssetsConfig names, registered as the host registers prefabs.</summary>
-		internal static void RegisterAssets()
-		{
-			Host.Prefabs.Register<UILetter>("LetterQuest/UILetter");
-			Host.Prefabs.Register<RectTransform>("LetterQuest/UIDot");
-			Host.Prefabs.Register<LetterGame2DAsset>("LetterQuest/LetterGame2DAsset");
-		}
-
-		private static LettersWindow BuildLettersWindow()
-		{
-			var window = FeatureScaffold.Make<LettersWindow>("LettersWindow", null);
-			Transform t = window.transform;
-			var letters = new GameObject("Letters", typeof(RectTransform));
-			letters.transform.SetParent(t);
-			var timer = new GameObject("Timer", typeof(RectTransform));
-			timer.transform.SetParent(t);
-			FeatureScaffold.Set(window, "lettersContainer", letters);
-			FeatureScaffold.Set(window, "timerContainer", timer);
-			FeatureScaffold.Set(window, "lettersCache", FeatureScaffold.Make<LettersWidget>("Widget", letters.transform));
-			FeatureScaffold.Set(window, "timerCache", FeatureScaffold.Make<TimerField>("TimerField", timer.transform));
-			FeatureScaffold.Set(window, "fillImageCache", FeatureScaffold.Make<Image>("Fill", timer.transform));
-			FeatureScaffold.Set(window, "headerTextCache", FeatureScaffold.Make<Text>("Header", t));
-			FeatureScaffold.Set(window, "lettersCountCache", FeatureScaffold.Make<Text>("Count", t));
-			FeatureScaffold.Set(window, "rewardTextCache", FeatureScaffold.Make<Text>("Reward", t));
-			FeatureScaffold.Set(window, "rewardImageCache", FeatureScaffold.Make<Image>("RewardIcon", t));
-			var exit = new GameObject("Exit", typeof(RectTransform));
-			exit.transform.SetParent(t);
-			FeatureScaffold.Set(window, "exitButton", exit);
-			FeatureScaffold.Button<FreeLetterButton>("FreeLetter", letters.transform);
-			FeatureScaffold.Button<ClaimRewardButton>("ClaimReward", letters.transform);
-			FeatureScaffold.Button<SpeedItUpButton>("SpeedItUp", timer.transform);
-			return window;
 		}
 
 		private T Get<T>() => FeatureScaffold.Get<T>(context);

@@ -23,7 +23,6 @@ using Planes.Trajectory;
 using Planes.UI;
 using Planes.Utilities.ScreenBounds;
 using Planes.Utilities;
-using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine;
 using Vectrosity;
@@ -70,24 +69,8 @@ namespace Planes.Tests
 
 		private static Vector2 ToScreen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
 
-		/// <summary>One touch through the world points, a point a frame, as the event system
-		/// hands it to the input element.</summary>
-		private static void Drag(params Vector3[] points)
-		{
-			var input = Core.GameInput;
-			var data = new PointerEventData(EventSystem.current);
-			InputFeed.Touch(ToScreen(points[0]), TouchPhase.Began);
-			EngineLoop.Step();
-			input.OnPointerDown(data);
-			foreach (var point in points.Skip(1))
-			{
-				InputFeed.Touch(ToScreen(point), TouchPhase.Moved);
-				EngineLoop.Step();
-			}
-			input.OnPointerUp(data);
-			InputFeed.ClearTouches();
-			EngineLoop.Step();
-		}
+		/// <summary>One touch through the world points, a point a frame, as the host's drag command.</summary>
+		private static void Drag(params Vector3[] points) => new Host.Commands(TextWriter.Null).Drag(points.Select(ToScreen).ToArray());
 
 		/// <summary>Points from the aircraft to the target, a tenth of a unit apart.</summary>
 		private static Vector3[] Line(Vector3 from, Vector3 to)

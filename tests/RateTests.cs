@@ -11,7 +11,6 @@ using CalsaLio.Feedback.API;
 using CalsaLio.Feedback.ContextBinding;
 using CalsaLio.GameplayUI.Rater.API;
 using CalsaLio.GameplayUI.Rater.Implementation;
-using CalsaLio.Rate.API;
 using CalsaLio.Rate.ContextBinding;
 using CalsaLio.Score;
 using CalsaLio.Statistics.API;
@@ -60,27 +59,9 @@ namespace Planes.Tests
 		private readonly StringWriter log = new StringWriter();
 		private readonly TextWriter console = Console.Out;
 
-		static RateTests()
-		{
-			Resources.Register("Tests/RateWindow", () =>
-			{
-				var window = FeatureScaffold.Make<RateWindow>("RateWindow", null);
-				FeatureScaffold.Button<UpVoteButton>("ThumbsUp", window.transform);
-				FeatureScaffold.Button<DownVoteButton>("ThumbsDown", window.transform);
-				FeatureScaffold.Button<CloseRateWindowButton>("Later", window.transform);
-				return window;
-			});
-			Resources.Register("Tests/FeedbackWindow", () =>
-			{
-				var window = FeatureScaffold.Make<FeedbackWindow>("FeedbackWindow", null);
-				FeatureScaffold.Button<SendFeedbackButton>("SendFeedback", window.transform);
-				FeatureScaffold.Button<CloseFeedbackWindowButton>("CloseFeedback", window.transform);
-				return window;
-			});
-		}
-
 		public RateTests()
 		{
+			Host.SocialPrefabs.Register();
 			context = FeatureScaffold.Start<RateContextView>(out root);
 			Console.SetOut(log);
 		}
