@@ -163,6 +163,8 @@ namespace Planes.Tests
 			Tap("StartGameButton");
 			var aircraft = Core.Game.ATC.AircraftsInAir[0];
 			var other = aircraft.TargetStripType == LandStripType.PlaneBig ? LandStripType.Helicopter : LandStripType.PlaneBig;
+			// Its own strip is moved away, so the path can't cross it on the way.
+			Strip(aircraft.TargetStripType).transform.position = new Vector3(1000f, 1000f);
 			EngineLoop.Run(1f);
 
 			DragTo(aircraft, Strip(other).transform.position);
