@@ -52,11 +52,12 @@ namespace Host
 			return window;
 		}
 
-		/// <summary>An item: its icon, its price (the only text, empty once unlocked), the lock
-		/// and the frame of the active item.</summary>
+		/// <summary>An item (Item0, Item1... by its place): its icon, its price (the only text,
+		/// empty once unlocked), the lock and the frame of the active item.</summary>
 		private static CustomizationItemButton ItemButton()
 		{
-			GameObject item = new GameObject("CustomizationItem", typeof(RectTransform), typeof(Image), typeof(CustomizationItemButton));
+			GameObject item = new GameObject("CustomizationItem", typeof(RectTransform), typeof(Image), typeof(CustomizationItemButton), typeof(NameBySibling));
+			item.GetComponent<NameBySibling>().prefix = "Item";
 			var button = item.GetComponent<CustomizationItemButton>();
 			Set(button, "iconImage", Child(item, "Icon", typeof(Image)).GetComponent<Image>());
 			Set(button, "priceText", Label(item, "Price", ""));
@@ -92,5 +93,14 @@ namespace Host
 			label.text = text;
 			return label;
 		}
+	}
+
+	/// <summary>Names a copy of a prefab after its place among its siblings (prefix and index),
+	/// so that each can be tapped by name.</summary>
+	public class NameBySibling : MonoBehaviour
+	{
+		public string prefix;
+
+		private void Start() => name = prefix + transform.GetSiblingIndex();
 	}
 }

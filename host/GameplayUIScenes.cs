@@ -10,6 +10,7 @@ using CalsaLio.Core;
 using CalsaLio.Development.Context;
 using CalsaLio.Development.Implementation.ConfigTabs;
 using CalsaLio.Development.Implementation.FPS;
+using CalsaLio.Development.Implementation.SRDebugger;
 using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.Economy.Bonuses.RetentionBonus;
 using CalsaLio.GameplayUI;
@@ -37,6 +38,8 @@ using CalsaLio.Windows.Factory;
 using CalsaLio.Windows.Windows;
 using ErasureEndpoint;
 using RoboRyanTron.Unite2017.Variables;
+using SRDebugger.Services;
+using SRF.Service;
 using strange.extensions.injector.impl;
 using TMPro;
 using UnityEngine;
@@ -90,7 +93,7 @@ namespace Host
 			GameObject links = Child(root, "RedirectLinks", typeof(RedirectLinksView));
 			Set(links.GetComponent<RedirectLinksView>(), "buttonPrefab", SceneManager.BuildAsset(() =>
 			{
-				var button = new GameObject("RedirectLinkButton", typeof(RectTransform), typeof(RedirectLinkButton));
+				var button = new GameObject("RedirectLinkButton", typeof(RectTransform), typeof(RedirectLinkButton), typeof(NamedAfterLabel));
 				Set(button.GetComponent<RedirectLinkButton>(), "iconImage", Child(button, "Icon", typeof(Image)).GetComponent<Image>());
 				return button.GetComponent<RedirectLinkButton>();
 			}));
@@ -179,6 +182,7 @@ namespace Host
 			Set(view, "toggleTransform", toggle.transform);
 			Set(view, "image", Child(option, "Icon", typeof(Image)).GetComponent<Image>());
 			Set(view, "text", Text(option, "Label", ""));
+			toggle.AddComponent<NamedAfterLabel>();
 			return view;
 		}
 
@@ -204,7 +208,7 @@ namespace Host
 			var spawner = buttons.GetComponent<GDPRButtonsSpawner>();
 			Set(spawner, "prefab", SceneManager.BuildAsset(() =>
 			{
-				var button = new GameObject("GDPRButton", typeof(RectTransform), typeof(GDPRButton));
+				var button = new GameObject("GDPRButton", typeof(RectTransform), typeof(GDPRButton), typeof(NamedAfterLabel));
 				Set(button.GetComponent<GDPRButton>(), "label", Text(button, "Label", ""));
 				return button.GetComponent<GDPRButton>();
 			}));
@@ -237,6 +241,7 @@ namespace Host
 			GameObject root = Child(parent, "DevelopmentContext", typeof(DevelopmentContextView));
 			var view = root.GetComponent<DevelopmentContextView>();
 			Set(view, "autoStartContext", false);
+			Child(root, "DebugMenu", typeof(DebugMenu));
 			SetSpawner(view, "fpsTextSpawner", root.transform, SceneManager.BuildAsset(() =>
 			{
 				var fps = new GameObject("FPSCounter", typeof(RectTransform), typeof(FPSCounterText));
@@ -266,6 +271,41 @@ namespace Host
 				return configs;
 			}));
 			return root;
+		}
+
+		/// <summary>Puts the label before the name of a spawned toggle or button ("MUSIC Toggle",
+		/// "Agree GDPRButton") or a redirect link before its name ("FacebookEvbeTia RedirectLinkButton"),
+		/// so each can be tapped.</summary>
+		public class NamedAfterLabel : MonoBehaviour
+		{
+			private void Start() => name = (GetComponent<RedirectLinkButton>()?.Type.ToString()
+				?? (transform.Find("Label") ?? transform.parent.Find("Label")).GetComponent<Text>().text) + " " + name.Replace("(Clone)", "");
+		}
+
+		/// <summary>The debug panel, in place of SRDebugger's (not drawn): a button for each action
+		/// option, named after it, and NAME+ / NAME- buttons for each float option of a container.</summary>
+		public class DebugMenu : MonoBehaviour
+		{
+			private void Update()
+			{
+				if (!(SRServiceManager.GetService<IOptionsService>() is HOptionsService options)) return;
+				foreach (var action in options.Actions) Add(action.Key, action.Value.Action);
+				foreach (object container in options.Containers)
+				{
+					foreach (PropertyInfo p in container.GetType().GetProperties().Where(p => p.PropertyType == typeof(float)))
+					{
+						(transform.Find(p.Name) ?? Child(gameObject, p.Name, typeof(Text)).transform).GetComponent<Text>().text = p.GetValue(container).ToString();
+						float step = (float)(p.GetCustomAttribute<SROptions.IncrementAttribute>()?.Increment ?? 1);
+						Add(p.Name + "+", () => p.SetValue(container, (float)p.GetValue(container) + step));
+						Add(p.Name + "-", () => p.SetValue(container, (float)p.GetValue(container) - step));
+					}
+				}
+			}
+
+			private void Add(string name, UnityEngine.Events.UnityAction action)
+			{
+				if (transform.Find(name) == null) Child(gameObject, name, typeof(Button)).GetComponent<Button>().onClick.AddListener(action);
+			}
 		}
 
 		private static void SetSpawner(object view, string field, Transform parent, object prefab)

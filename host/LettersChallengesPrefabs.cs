@@ -55,7 +55,7 @@ namespace Host
 			return window;
 		}
 
-		/// <summary>The challenges list: the completed counter, a close button and one item button a challenge, made from its prefab.</summary>
+		/// <summary>The challenges list: the completed counter, a close button and one item button a challenge (Challenge0, Challenge1...), made from its prefab.</summary>
 		private static GameObject BuildChallengesWindow()
 		{
 			var window = new GameObject("ChallengesWindow", typeof(RectTransform), typeof(ChallengesWindow));
@@ -63,7 +63,8 @@ namespace Host
 			Set(view, "counter", Add<TextMeshPro>(window, "Counter"));
 			view.scrollContentTransform = (RectTransform)Child(window, "Content").transform;
 			Child(window, "Close", typeof(CloseWindowButton));
-			var item = new GameObject("ChallengeItem", typeof(RectTransform), typeof(Image), typeof(ChallengeItemButton));
+			var item = new GameObject("ChallengeItem", typeof(RectTransform), typeof(Image), typeof(ChallengeItemButton), typeof(NameBySibling));
+			item.GetComponent<NameBySibling>().prefix = "Challenge";
 			Set(item.GetComponent<ChallengeItemButton>(), "background", item.GetComponent<Image>());
 			Set(item.GetComponent<ChallengeItemButton>(), "indexText", Add<TextMeshPro>(item, "Index"));
 			view.itemButtonPrefab = item.GetComponent<ChallengeItemButton>();

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using CalsaLio.Loader;
+using Planes.Animations;
 using Planes.CoreModules;
 using Planes.Game;
 using Planes.Game.Aircrafts;
@@ -92,7 +93,7 @@ namespace Host
 			skin.GetComponent<SpriteRenderer>().sprite = new Sprite { name = "Skin" + type };
 			Set(skin.GetComponent<SkinChanger>(), "directPathSkin", new Sprite());
 			Set(skin.GetComponent<SkinChanger>(), "indirectPathSkin", skin.GetComponent<SpriteRenderer>().sprite);
-			Child(root, "Trail", typeof(ParticleSystem), typeof(ParticlesColorChanger), typeof(OnLandParticlesKill));
+			Child(root, "Trail", typeof(ParticleSystem), typeof(ParticlesColorChanger), typeof(OnLandParticlesKill), typeof(ParticlesPauser));
 
 			var warning = Child(root, "CollisionIndicator", typeof(CircleCollider2D), typeof(CollisionIncidator));
 			warning.GetComponent<CircleCollider2D>().isTrigger = true;
@@ -303,6 +304,7 @@ namespace Host
 			var startButton = Button(start, "StartGameButton");
 			startButton.onClick.AddListener(startButton.gameObject.AddComponent<StartGameButton>().OnStartGameClicked);
 			var skip = Button(start, "SkipLevelButton");
+			skip.gameObject.SetActive(false);
 			skip.onClick.AddListener(skip.gameObject.AddComponent<SkipLevelButton>().OnSkipLevelClicked);
 			Set(start.GetComponent<StartView>(), "skipLevelButton", skip.gameObject.AddComponent<PlanesButton>());
 

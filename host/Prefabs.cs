@@ -6,6 +6,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using CalsaLio.AsyncLoader;
+using CalsaLio.Back;
+using CalsaLio.Quit;
 using CalsaLio.Windows;
 using TMPro;
 using UnityEngine;
@@ -50,7 +53,14 @@ namespace Host
 		{
 			foreach (Type type in typeof(Window).Assembly.GetTypes().Where(t => typeof(Window).IsAssignableFrom(t) && !t.IsAbstract))
 			{
-				Resources.Register("Windows/" + type.Name, () => Make(type, type.Name).gameObject);
+				Resources.Register("Windows/" + type.Name, () =>
+				{
+					Component window = Make(type, type.Name);
+					// A close button that the back key clicks (not on the loader); the quit window's quit button.
+					if (!(window is AsyncLoaderWindow)) Make<CloseWindowButton>("CloseButton", window.transform).gameObject.AddComponent<CanvasRenderer>().gameObject.AddComponent<BackHandler>();
+					if (window is QuitWindow) Make<CloseApplicationButton>("QuitGameButton", window.transform);
+					return window.gameObject;
+				});
 			}
 		}
 

@@ -59,14 +59,15 @@ namespace Host
 			return node;
 		}
 
-		/// <summary>A button per avatar, the current one framed; a close button.</summary>
+		/// <summary>A button per avatar (Avatar0, Avatar1...), the current one framed; a close button.</summary>
 		private static GameObject AvatarsWindow()
 		{
 			GameObject window = Window<AvatarsWindow>();
 			Set(window.GetComponent<AvatarsWindow>(), "buttonsContainer", Child(window, "Avatars").transform);
 			Set(window.GetComponent<AvatarsWindow>(), "buttonPrefab", SceneManager.BuildAsset(() =>
 			{
-				GameObject button = new GameObject("Avatar", typeof(RectTransform), typeof(Image), typeof(ChooseAvatarButton));
+				GameObject button = new GameObject("Avatar", typeof(RectTransform), typeof(Image), typeof(ChooseAvatarButton), typeof(NameBySibling));
+				button.GetComponent<NameBySibling>().prefix = "Avatar";
 				Set(button.GetComponent<ChooseAvatarButton>(), "avatarImage", Child(button, "Image", typeof(Image)).GetComponent<Image>());
 				Set(button.GetComponent<ChooseAvatarButton>(), "frameObject", Child(button, "Frame", typeof(Image)));
 				return button.GetComponent<ChooseAvatarButton>();
