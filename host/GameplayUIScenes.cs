@@ -54,7 +54,7 @@ namespace Host
 		/// <summary>The GameplayUI scene: the HUD under its context view, each bottom menu button alone under its anchor.</summary>
 		public static void BuildGameplayUI()
 		{
-			GameObject root = new GameObject("GameplayUIContext", typeof(RectTransform), typeof(GameplayUIContextView));
+			GameObject root = new GameObject("GameplayUIContext", typeof(RectTransform), typeof(Canvas), typeof(GameplayUIContextView));
 
 			GameObject topBar = Child(root, "TopBar", typeof(Image), typeof(UIColor), typeof(TopBarView));
 			Set(topBar.GetComponent<UIColor>(), "type", ColorType.TopBar);

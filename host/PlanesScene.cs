@@ -17,6 +17,7 @@ using Planes.GameInput;
 using Planes.Levels;
 using Planes.Map;
 using Planes.Particles;
+using Planes.Screenshots;
 using Planes.Sound;
 using Planes.Trajectory;
 using Planes.Tutorial;
@@ -167,6 +168,7 @@ namespace Host
 			camera.tag = "MainCamera";
 			camera.transform.position = new Vector3(0f, 0f, -10f);
 
+			new GameObject("ScreenshotMaker", typeof(ScreenshotMaker));
 			var pool = new GameObject("ObjectPool", typeof(Planes.ObjectPool.ObjectPool));
 			var aircrafts = new List<Aircraft>();
 			foreach (LandStripType type in Enum.GetValues(typeof(LandStripType)))

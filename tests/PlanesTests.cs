@@ -157,6 +157,24 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void PauseHoldsTheAircraftUntilResume()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			EngineLoop.Run(0.5f);
+			var aircraft = Core.Game.ATC.AircraftsInAir[0];
+
+			Tap("PauseButton");
+			Vector3 held = aircraft.transform.position;
+			EngineLoop.Run(1f);
+			Assert.Equal(held, aircraft.transform.position);
+
+			Tap("ResumeButton");
+			EngineLoop.Run(0.5f);
+			Assert.NotEqual(held, aircraft.transform.position);
+		}
+
+		[Fact]
 		public void PathOntoAStripOfAnotherTypeDoesNotLand()
 		{
 			StartGameplay(1, true);
@@ -388,12 +406,7 @@ namespace Planes.Tests
 		[Fact]
 		public void KeyKWritesOneScreenshotPerStoreSize()
 		{
-			var camera = new GameObject("Main Camera", typeof(Camera));
-			var windows = new GameObject("Windows", typeof(RectTransform), typeof(Canvas), typeof(WindowCanvas));
-			SceneManager.RegisterBuilder(SceneName.GAMEPLAY_UI, () => new GameObject("GameplayCanvas", typeof(RectTransform), typeof(Canvas)));
-			SceneManager.LoadScene(SceneName.GAMEPLAY_UI, LoadSceneMode.Additive);
-			EngineLoop.Step();
-			var maker = new GameObject("Screenshots", typeof(ScreenshotMaker));
+			Host.Program.Boot();
 			string folder = Directory.GetParent(Application.dataPath) + "/Screenshots";
 			var names = new[] { "iPhone", "iPad", "iPhoneX", "GP" }.Select(t => $"{folder}/Screen_{t}_01.png").ToArray();
 			foreach (var name in names) File.Delete(name);
@@ -403,11 +416,6 @@ namespace Planes.Tests
 
 			Assert.All(names, name => Assert.True(File.Exists(name), name));
 			foreach (var name in names) File.Delete(name);
-			SceneManager.UnloadSceneAsync(SceneName.GAMEPLAY_UI);
-			EngineLoop.Step();
-			Object.DestroyImmediate(maker);
-			Object.DestroyImmediate(windows);
-			Object.DestroyImmediate(camera);
 		}
 	}
 }

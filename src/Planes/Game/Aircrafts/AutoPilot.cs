@@ -24,6 +24,7 @@ namespace Planes.Game.Aircrafts
 		private bool isMoving;
 		private bool isHeadingSet;
 		private bool isPathReady;
+		private bool isPaused;
 
 		public event Action OnFlyingToStrip;
 		public event Action OnFlyingOffStrip;
@@ -32,6 +33,7 @@ namespace Planes.Game.Aircrafts
 		{
 			aircraft = GetComponent<Aircraft>();
 			path = GetComponent<AirPath>();
+			gameObject.GetOrAddComponent<PauseListener>().AddPauseAction(paused => isPaused = paused);
 		}
 
 		private void Start()
@@ -57,7 +59,7 @@ namespace Planes.Game.Aircrafts
 
 		private void Update()
 		{
-			if (!isMoving)
+			if (!isMoving || isPaused)
 				return;
 
 			// The spawner places the aircraft after Refresh, so the heading toward the screen
