@@ -76,23 +76,6 @@ namespace Host
 			Label(Button<CloseWindowButton>(window, "CloseBonus"), "Label", "OK");
 			return window;
 		}
-
-		private static GameObject Window<T>() where T : Window
-		{
-			return new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T));
-		}
-
-		private static GameObject Button<T>(GameObject parent, string name) where T : HButton
-		{
-			return Child(parent, name, typeof(Image), typeof(T));
-		}
-
-		private static Text Label(GameObject parent, string name, string text)
-		{
-			Text label = Child(parent, name, typeof(Text)).GetComponent<Text>();
-			label.text = text;
-			return label;
-		}
 	}
 
 	/// <summary>Names a copy of a prefab after its place among its siblings (prefix and index),

@@ -135,9 +135,9 @@ namespace Host
 			{
 				GameObject window = Window<InfoWindow>();
 				var info = window.GetComponent<InfoWindow>();
-				Set(info, "titleText", Text(window, "Title", ""));
-				Set(info, "messageText", Text(window, "Message", ""));
-				Set(info, "closingButtonText", Text(Child(window, "Close", typeof(CloseWindowButton)), "Label", ""));
+				Set(info, "titleText", Label(window, "Title", ""));
+				Set(info, "messageText", Label(window, "Message", ""));
+				Set(info, "closingButtonText", Label(Child(window, "Close", typeof(CloseWindowButton)), "Label", ""));
 				return window;
 			});
 			Resources.Register("Windows/ClearDataWindow", () =>
@@ -146,10 +146,10 @@ namespace Host
 				var clearData = window.GetComponent<ClearDataWindow>();
 				Set(clearData, "topTextReplacement", "You are offline.");
 				Set(clearData, "bottomTextReplacement", "Connect to the internet to clear your data.");
-				Set(clearData, "topText", Text(window, "TopText", "All your progress and data will be erased."));
-				Set(clearData, "bottomText", Text(window, "BottomText", "This can't be undone."));
+				Set(clearData, "topText", Label(window, "TopText", "All your progress and data will be erased."));
+				Set(clearData, "bottomText", Label(window, "BottomText", "This can't be undone."));
 				Set(clearData, "confirmButton", Child(window, "ConfirmClearDataButton", typeof(ConfirmClearDataButton)));
-				Set(clearData, "closeButtonText", Text(Child(window, "CloseButton", typeof(Button)), "Label", "Cancel"));
+				Set(clearData, "closeButtonText", Label(Child(window, "CloseButton", typeof(Button)), "Label", "Cancel"));
 				return window;
 			});
 			Resources.Register("Windows/SettingsWindow", () =>
@@ -181,7 +181,7 @@ namespace Host
 			var view = option.GetComponent<ToggleOption>();
 			Set(view, "toggleTransform", toggle.transform);
 			Set(view, "image", Child(option, "Icon", typeof(Image)).GetComponent<Image>());
-			Set(view, "text", Text(option, "Label", ""));
+			Set(view, "text", Label(option, "Label", ""));
 			toggle.AddComponent<NamedAfterLabel>();
 			return view;
 		}
@@ -191,12 +191,12 @@ namespace Host
 			return SceneManager.BuildAsset(() =>
 			{
 				var button = new GameObject(name, typeof(RectTransform), typeof(T));
-				Text(button, "Label", name);
+				Label(button, "Label", name);
 				return button.transform;
 			});
 		}
 
-		private static GameObject Window<T>() where T : Window
+		public static GameObject Window<T>() where T : Window
 		{
 			return new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T));
 		}
@@ -209,7 +209,7 @@ namespace Host
 			Set(spawner, "prefab", SceneManager.BuildAsset(() =>
 			{
 				var button = new GameObject("GDPRButton", typeof(RectTransform), typeof(GDPRButton), typeof(NamedAfterLabel));
-				Set(button.GetComponent<GDPRButton>(), "label", Text(button, "Label", ""));
+				Set(button.GetComponent<GDPRButton>(), "label", Label(button, "Label", ""));
 				return button.GetComponent<GDPRButton>();
 			}));
 			Set(spawner, "container", buttons.transform);
@@ -226,11 +226,16 @@ namespace Host
 			return window;
 		}
 
-		private static Text Text(GameObject parent, string name, string text)
+		public static Text Label(GameObject parent, string name, string text)
 		{
 			Text label = Child(parent, name, typeof(Text)).GetComponent<Text>();
 			label.text = text;
 			return label;
+		}
+
+		public static GameObject Button<T>(GameObject parent, string name) where T : HButton
+		{
+			return Child(parent, name, typeof(Image), typeof(T));
 		}
 		/// <summary>
 		/// The debug tools of the Core scene: a DevelopmentContextView that Core starts, spawning
@@ -327,18 +332,6 @@ namespace Host
 		}
 
 		/// <summary>Sets a serialized field, as the scene file would.</summary>
-		public static void Set(object target, string field, object value)
-		{
-			for (Type type = target.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (info != null)
-				{
-					info.SetValue(target, value);
-					return;
-				}
-			}
-			throw new MissingFieldException(target.GetType().Name, field);
-		}
+		public static void Set(object target, string field, object value) => target.Set(field, value);
 	}
 }

@@ -27,6 +27,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Vectrosity;
+using static Host.GameplayUIScenes;
 
 namespace Host
 {
@@ -52,19 +53,6 @@ namespace Host
 		}
 
 		public static T Prefab<T>(string name) where T : Component => Resources.Load<T>(PREFABS + name);
-
-		/// <summary>Sets a serialized field, declared on the type or a base.</summary>
-		public static void Set(object target, string field, object value)
-		{
-			for (Type t = target.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo info = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (info == null) continue;
-				info.SetValue(target, value);
-				return;
-			}
-			throw new ArgumentException(target.GetType().Name + " has no field " + field);
-		}
 
 		private static GameObject Child(GameObject parent, string name, params Type[] types)
 		{

@@ -94,22 +94,5 @@ namespace Host
 			Label(Button<CloseFeedbackWindowButton>(window, "CloseFeedback"), "Label", "Close");
 			return window;
 		}
-
-		private static GameObject Window<T>() where T : Window
-		{
-			return new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T));
-		}
-
-		private static GameObject Button<T>(GameObject parent, string name) where T : HButton
-		{
-			return Child(parent, name, typeof(Image), typeof(T));
-		}
-
-		private static Text Label(GameObject parent, string name, string text)
-		{
-			Text label = Child(parent, name, typeof(Text)).GetComponent<Text>();
-			label.text = text;
-			return label;
-		}
 	}
 }
