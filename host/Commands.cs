@@ -1,4 +1,4 @@
-// The typed commands: tap NAME, drag X Y X Y ..., key NAME, wait SECONDS, screen, quit.
+// The typed commands: tap NAME, type NAME TEXT, drag X Y X Y ..., key NAME, wait SECONDS, load SCENE, screen, quit.
 using System;
 using System.Globalization;
 using System.IO;
@@ -6,7 +6,9 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using Vectrosity;
 
 namespace Host
 {
@@ -27,9 +29,11 @@ namespace Host
 			switch (words[0])
 			{
 				case "tap": Tap(string.Join(" ", words.Skip(1))); break;
+				case "type": Type(words[1], string.Join(" ", words.Skip(2))); break;
 				case "drag": Drag(Points(words.Skip(1).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray())); break;
 				case "key": Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true)); break;
 				case "wait": EngineLoop.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
+				case "load": SceneManager.LoadScene(string.Join(" ", words.Skip(1))); EngineLoop.Step(); break;
 				case "screen": Screen(); break;
 				case "quit": return false;
 				default: output.WriteLine("unknown command: " + words[0]); break;
@@ -51,6 +55,22 @@ namespace Host
 			foreach (var handler in target.GetComponents<IPointerDownHandler>()) handler.OnPointerDown(data);
 			foreach (var handler in target.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(data);
 			foreach (var handler in target.GetComponents<IPointerClickHandler>()) handler.OnPointerClick(data);
+			EngineLoop.Step();
+		}
+
+		/// <summary>Sets the text of the active, interactable input field of that name and ends the
+		/// edit, as a user's typing does.</summary>
+		public void Type(string name, string text)
+		{
+			InputField target = UnityEngine.Object.FindObjectsOfType<InputField>()
+				.FirstOrDefault(f => f.name == name && f.interactable);
+			if (target == null)
+			{
+				output.WriteLine("no active input field named " + name);
+				return;
+			}
+			target.text = text;
+			target.onEndEdit.Invoke(target.text);
 			EngineLoop.Step();
 		}
 
@@ -130,9 +150,11 @@ namespace Host
 		private void Print(Transform transform, int depth)
 		{
 			if (!transform.gameObject.activeInHierarchy) return;
-			string text = transform.GetComponent<Text>()?.text ?? transform.GetComponent<TMP_Text>()?.text;
+			string text = transform.GetComponent<Text>()?.text ?? transform.GetComponent<TMP_Text>()?.text ?? transform.GetComponent<InputField>()?.text;
 			string at = transform is RectTransform || Camera.main == null ? "" : " @" + (Vector2)Camera.main.WorldToScreenPoint(transform.position);
-			output.WriteLine(new string(' ', depth * 2) + transform.name + at + (text == null ? "" : ": \"" + text + "\""));
+			string height = transform.GetComponent<LayoutElement>() is LayoutElement layout ? " minHeight " + layout.minHeight : "";
+			if (transform.GetComponent<VectorObject2D>() is VectorObject2D line) height += " " + (line.vectorLine.points2?.Count ?? line.vectorLine.points3.Count) + " points";
+			output.WriteLine(new string(' ', depth * 2) + transform.name + at + height + (text == null ? "" : ": \"" + text + "\""));
 			foreach (Transform child in transform) Print(child, depth + 1);
 		}
 	}

@@ -19,6 +19,7 @@ using CalsaLio.GameplayUI.Context;
 using CalsaLio.GameplayUI.Continue;
 using CalsaLio.GameplayUI.Leaderboards;
 using CalsaLio.GameplayUI.Rater.API;
+using CalsaLio.GameplayUI.CrossPromo.Implementation;
 using CalsaLio.GameplayUI.RedirectLinks;
 using CalsaLio.GameplayUI.Score;
 using CalsaLio.GameplayUI.TopBar;
@@ -97,6 +98,7 @@ namespace Host
 				Set(button.GetComponent<RedirectLinkButton>(), "iconImage", Child(button, "Icon", typeof(Image)).GetComponent<Image>());
 				return button.GetComponent<RedirectLinkButton>();
 			}));
+			Set(Button<CrossPromoButton>(root, "CrossPromoButton").GetComponent<CrossPromoButton>(), "promotedGameName", "promoted_game");
 		}
 
 		private static T MenuButton<T>(GameObject menu, string name) where T : BottomMenuButton

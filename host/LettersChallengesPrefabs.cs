@@ -26,7 +26,7 @@ namespace Host
 		{
 			Prefabs.Register<UILetter>("LetterQuest/UILetter");
 			Prefabs.Register<RectTransform>("LetterQuest/UIDot", dot => dot.name = "UIDot");
-			Prefabs.Register<LetterGame2DAsset>("LetterQuest/LetterGame2DAsset");
+			Prefabs.Register<LetterGame2DAsset>("LetterQuest/LetterGame2DAsset", letter => letter.gameObject.AddComponent<CircleCollider2D>().isTrigger = true);
 			Resources.Register("Windows/LettersWindow", BuildLettersWindow);
 			Resources.Register("Windows/ChallengesWindow", BuildChallengesWindow);
 			Resources.Register("Windows/ChallengePopup", BuildChallengePopup);
@@ -55,7 +55,7 @@ namespace Host
 			return window;
 		}
 
-		/// <summary>The challenges list: the completed counter, a close button and one item button a challenge (Challenge0, Challenge1...), made from its prefab.</summary>
+		/// <summary>The challenges list: the completed counter, a close button, the banner's placeholder and one item button a challenge (Challenge0, Challenge1...), made from its prefab.</summary>
 		private static GameObject BuildChallengesWindow()
 		{
 			var window = new GameObject("ChallengesWindow", typeof(RectTransform), typeof(ChallengesWindow));
@@ -63,6 +63,8 @@ namespace Host
 			Set(view, "counter", Add<TextMeshPro>(window, "Counter"));
 			view.scrollContentTransform = (RectTransform)Child(window, "Content").transform;
 			Child(window, "Close", typeof(CloseWindowButton));
+			GameObject placeholder = Child(window, "BannerPlaceholder", typeof(LayoutElement), typeof(BannerPlaceholder));
+			Set(placeholder.GetComponent<BannerPlaceholder>(), "layoutElement", placeholder.GetComponent<LayoutElement>());
 			var item = new GameObject("ChallengeItem", typeof(RectTransform), typeof(Image), typeof(ChallengeItemButton), typeof(NameBySibling));
 			item.GetComponent<NameBySibling>().prefix = "Challenge";
 			Set(item.GetComponent<ChallengeItemButton>(), "background", item.GetComponent<Image>());

@@ -29,6 +29,7 @@ namespace Host
 			LettersChallengesPrefabs.Register();
 			EconomyWindowsPrefabs.Register();
 			SocialPrefabs.Register();
+			DemoScenes.Register();
 		}
 
 		/// <summary>The Core context, and under the Window context the window factory and the

@@ -238,12 +238,12 @@ namespace Planes.Tests
 
 			items[0].TriggerClick();
 			EngineLoop.Step();
-			Assert.Equal("Land 5 planes.", Description(Popup()));
+			Assert.Equal("Land every plane of the next level.", Description(Popup()));
 			input.Tap(nameof(ChallengeStartButton));
 			EngineLoop.Run(1f);
 
 			var model = Get<IChallengesModel>();
-			Assert.Equal("land_5", model.ActiveChallenge.ConfigData.Id);
+			Assert.Equal("first_shift", model.ActiveChallenge.ConfigData.Id);
 			Assert.Empty(FeatureScaffold.Shown<ChallengesWindow>());
 
 			Get<ChallengeCompleteSignal>().Dispatch();
@@ -264,8 +264,8 @@ namespace Planes.Tests
 			var reloaded = new ChallengesModel();
 			context.injectionBinder.injector.Inject(reloaded, false);
 			reloaded.Init();
-			Assert.True(reloaded.IsCompleted("land_5"));
-			Assert.False(reloaded.IsCompleted("land_15"));
+			Assert.True(reloaded.IsCompleted("first_shift"));
+			Assert.False(reloaded.IsCompleted("busy_sky"));
 			Assert.Equal(1, reloaded.CompletedChallengesCount);
 		}
 
@@ -303,7 +303,7 @@ namespace Planes.Tests
 			string canceled = null;
 			Get<OnChallengeCanceledSignal>().AddListener(id => canceled = id);
 
-			Get<ChallengeStartSignal>().Dispatch("land_15");
+			Get<ChallengeStartSignal>().Dispatch("busy_sky");
 			Get<GameEndSignal>().Dispatch();
 			EngineLoop.Step();
 			Assert.False(model.IsChallengeActive);
@@ -316,17 +316,17 @@ namespace Planes.Tests
 			Get<GameSceneLoadedSignal>().Dispatch();
 			EngineLoop.Step();
 			EngineLoop.Step();
-			Assert.Equal("land_15", model.ActiveChallenge.ConfigData.Id);
+			Assert.Equal("busy_sky", model.ActiveChallenge.ConfigData.Id);
 
-			Get<ShowChallengePausePopupSignal>().Dispatch("land_15");
+			Get<ShowChallengePausePopupSignal>().Dispatch("busy_sky");
 			EngineLoop.Step();
-			Assert.Equal("Land 15 planes.", Description(Popup()));
+			Assert.Equal("Land every plane of the next level.", Description(Popup()));
 			input.Tap(nameof(ChallengePauseCancelButton));
 			EngineLoop.Run(1f);
-			Assert.Equal("land_15", canceled);
+			Assert.Equal("busy_sky", canceled);
 			Assert.False(model.IsChallengeActive);
 			Assert.Single(FeatureScaffold.Shown<ChallengesWindow>());
-			Assert.False(model.IsCompleted("land_15"));
+			Assert.False(model.IsCompleted("busy_sky"));
 		}
 
 		[Fact]
@@ -336,7 +336,7 @@ namespace Planes.Tests
 			int failed = 0;
 			Get<OnChallengeFailedSignal>().AddListener(id => failed++);
 
-			Get<ChallengeStartSignal>().Dispatch("land_30");
+			Get<ChallengeStartSignal>().Dispatch("rush_hour");
 			Get<ChallengeFailSignal>().Dispatch("Two planes crashed");
 			EngineLoop.Step();
 

@@ -3,8 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using CalsaLio.API;
+using CalsaLio.Challenges.API.Models;
+using CalsaLio.Challenges.API.Signals;
 using CalsaLio.Core.Signals;
 using CalsaLio.Core;
+using CalsaLio.LetterCollection.API;
+using CalsaLio.LetterCollection.Implementation.Game;
 using CalsaLio.Loader;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
@@ -26,6 +30,7 @@ using Planes.Utilities;
 using UnityEngine.SceneManagement;
 using UnityEngine;
 using Vectrosity;
+using Vectrosity.Demos.Scripts.Curve;
 using Xunit;
 
 namespace Planes.Tests
@@ -270,6 +275,38 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void StartedChallengeIsWonByFinishingTheLevel()
+		{
+			StartGameplay();
+			int ends = 0;
+			Signal<GameEndSignal>().AddListener(() => ends++);
+			Signal<ChallengeStartSignal>().Dispatch("first_shift");
+			Tap("StartGameButton");
+
+			LandTutorial();
+
+			Assert.True(Signal<IChallengesModel>().IsCompleted("first_shift"));
+			Assert.Equal(1, ends);
+		}
+
+		[Fact]
+		public void LetterDueInPlayWaitsForATouchThatAddsItToTheWord()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			var letters = Signal<ILetterQuestModel>();
+			letters.LetterData.TimeUntil = 0;
+			EngineLoop.Step();
+			var letter = Object.FindObjectOfType<LetterGame2DAsset>();
+
+			Finger.Instance.SetPosition(letter.transform.position);
+			EngineLoop.Run(0.5f);
+
+			Assert.Equal(letters.WordData.CurrentWord.Substring(0, 1), letters.WordData.CollectedString);
+			Assert.Null(Object.FindObjectOfType<LetterGame2DAsset>());
+		}
+
+		[Fact]
 		public void CoinTouchedFliesAwayAndAddsSoftCurrency()
 		{
 			StartGameplay(1, true);
@@ -375,12 +412,9 @@ namespace Planes.Tests
 		[Fact]
 		public void DrawCurveTurnsADragIntoASplineThroughItsSamples()
 		{
-			var camera = new GameObject("Main Camera", typeof(Camera));
-			camera.tag = "MainCamera";
-			camera.transform.position = new Vector3(0, 0, -10);
-			var drawer = new GameObject("Drawer", typeof(DrawCurve)).GetComponent<DrawCurve>();
-			drawer.minPixelMove = 0.5f;
+			SceneManager.LoadScene("DrawCurve");
 			EngineLoop.Step();
+			var drawer = Object.FindObjectOfType<DrawCurve>();
 
 			var screen = new[] { new Vector2(100, 100), new Vector2(300, 400), new Vector2(600, 500), new Vector2(800, 900), new Vector2(800, 902) };
 			foreach (var point in screen)
@@ -396,11 +430,37 @@ namespace Planes.Tests
 			Assert.Equal(4, control.points3.Count);
 			Assert.Equal(4 * drawer.segments + 1, line.points3.Count);
 			Assert.True(Vector3.Distance(Camera.main.ScreenToWorldPoint(new Vector3(800, 902, 10)), line.points3.Last()) < 1e-4f);
+		}
 
-			Object.DestroyImmediate(drawer.gameObject);
-			Object.DestroyImmediate(camera);
-			Object.DestroyImmediate(GameObject.Find("Curve"));
-			Object.DestroyImmediate(GameObject.Find("Control Line"));
+		[Fact]
+		public void CurveDemoRedrawsItsCurveThroughTheDraggedAnchor()
+		{
+			SceneManager.LoadScene("Curve");
+			EngineLoop.Step();
+			var drawer = Object.FindObjectOfType<BackupDrawCurve>();
+			var target = new Vector2(700, 900);
+
+			InputFeed.Mouse(drawer.curvePoints[2], true);
+			EngineLoop.Step();
+			InputFeed.Mouse(target, true);
+			EngineLoop.Step();
+			InputFeed.Mouse(target, false);
+			EngineLoop.Step();
+
+			var line = (VectorLine)Field(drawer, "line");
+			Assert.True(Vector2.Distance(target, line.GetPoint01(1f, out int last)) < 1e-3f);
+			Assert.Equal(drawer.segments, last);
+		}
+
+		[Theory]
+		[InlineData("SimpleCurve", "Curve", 51)]
+		[InlineData("Ellipse", "Line", 1200)]
+		public void DemoDrawsItsLineAtStart(string scene, string name, int points)
+		{
+			SceneManager.LoadScene(scene);
+			EngineLoop.Step();
+			VectorLine line = GameObject.Find(name).GetComponent<VectorObject2D>().vectorLine;
+			Assert.Equal(points, line.points2?.Count ?? line.points3.Count);
 		}
 
 		[Fact]

@@ -60,5 +60,18 @@ namespace Planes.Tests
 			commands.Execute("wait 1");
 			Assert.Null(Object.FindObjectOfType<LevelFinishedView>());
 		}
+
+		[Fact]
+		public void TypedNicknameIsSavedAndShownInTheOwnRow()
+		{
+			Host.Program.Boot();
+			var commands = new Host.Commands(TextWriter.Null);
+
+			commands.Execute("tap LeaderboardButton");
+			commands.Execute("type Nickname Ace Pilot");
+
+			Assert.Equal("Ace Pilot", PlayerPrefs.GetString("CalsaLio.Profile.Nickname"));
+			Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.name == "Nickname" && t.text == "Ace Pilot");
+		}
 	}
 }

@@ -56,6 +56,8 @@ namespace Vectrosity
 			this.lineType = lineType;
 		}
 
+		public List<Vector2> points2 => list2;
+
 		public List<Vector3> points3
 		{
 			get => list3;
@@ -73,10 +75,21 @@ namespace Vectrosity
 			}
 		}
 
-		// The line's object, made on first use and named after the line.
+		// The line's object, made on first use, named after the line and holding it.
 		public RectTransform rectTransform => Owner.GetComponent<RectTransform>();
 
-		private GameObject Owner => go != null ? go : go = new GameObject(name, typeof(RectTransform));
+		private GameObject Owner
+		{
+			get
+			{
+				if (go == null)
+				{
+					go = new GameObject(name, typeof(RectTransform), typeof(VectorObject2D));
+					go.GetComponent<VectorObject2D>().vectorLine = this;
+				}
+				return go;
+			}
+		}
 
 		private int Count => list3 != null ? list3.Count : list2.Count;
 

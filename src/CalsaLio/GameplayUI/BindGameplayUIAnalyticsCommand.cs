@@ -6,6 +6,7 @@ using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.GameplayUI.Continue;
+using CalsaLio.GameplayUI.CrossPromo.Implementation;
 using CalsaLio.GameplayUI.Leaderboards;
 using CalsaLio.GameplayUI.RedirectLinks;
 using CalsaLio.GameplayUI.Rater.API;
@@ -33,8 +34,9 @@ namespace CalsaLio.GameplayUI
             mediationBinder.GetMediationBinding<LettersButton>().ToMediator<LettersButtonAnalyticsMediator>();
             mediationBinder.GetMediationBinding<ContinueButton>().ToMediator<ContinueAnalyticsMediator>();
             mediationBinder.GetMediationBinding<SkipContinueButton>().ToMediator<SkipContinueAnalyticsMediator>();
-            // BindView is used here instead, so this view gets its binding from this command.
+            // BindView is used here instead, so these views get their binding from this command.
             mediationBinder.BindView<RedirectLinkButton>().ToMediator<RedirectLinkAnalyticsMediator>();
+            mediationBinder.BindView<CrossPromoButton>().ToMediator<CrossPromoAnalyticsMediator>();
             mediationBinder.GetMediationBinding<RaterButton>().ToMediator<RateButtonAnalyticsMediator>();
             mediationBinder.GetMediationBinding<ChallengesButton>().ToMediator<ChallengesButtonAnalyticsMediator>();
         }

@@ -30,9 +30,9 @@ namespace UnityEngine
 			{
 				if (values == null)
 				{
-					values = File.Exists(filePath)
+					values = (File.Exists(filePath)
 						? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(filePath))
-						: new Dictionary<string, object>();
+						: null) ?? new Dictionary<string, object>();
 				}
 				return values;
 			}
