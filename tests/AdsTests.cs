@@ -1,5 +1,7 @@
 using System;
-using System.Reflection;
+using System.IO;
+using System.Threading;
+using CalsaLio.API;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Ads.API.Signals;
@@ -12,6 +14,7 @@ using CalsaLio.Audio.Commands;
 using CalsaLio.Challenges.ContextBinding;
 using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Config;
+using CalsaLio.Core;
 using CalsaLio.Core.Commands;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy;
@@ -19,6 +22,7 @@ using CalsaLio.GameplayUI.Continue;
 using CalsaLio.GameplayUI.Continue.Commands;
 using CalsaLio.Leaderboards;
 using CalsaLio.LetterCollection.ContextBinding;
+using CalsaLio.Loader;
 using CalsaLio.Profile;
 using CalsaLio.Profile.Avatars;
 using CalsaLio.Purchases.Commands;
@@ -28,9 +32,9 @@ using CalsaLio.Statistics.API;
 using CalsaLio.Statistics.Commands;
 using CalsaLio.Strange;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
-using strange.extensions.command.api;
 using Object = UnityEngine.Object;
 
 namespace Planes.Tests
@@ -122,24 +126,54 @@ namespace Planes.Tests
 		}
 	}
 
-	public class AdsTests : AdsContextTest
+	/// <summary>The ads of the booted program: the continue, restart and custom ads, the banner, removing ads and clearing the data.</summary>
+	public class AdsTests : TestPrefs, IDisposable
 	{
+		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
+
+		public AdsTests()
+		{
+			Host.Program.Boot();
+		}
+
+		public new void Dispose()
+		{
+			EngineLoop.Reset();
+			base.Dispose();
+		}
+
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		private void Tap(string name)
+		{
+			input.Tap(name);
+			EngineLoop.Run(1f);
+		}
+
+		/// <summary>Starts a game and loses it, which puts up the continue offer.</summary>
+		private void LoseAGame()
+		{
+			Tap("StartGameButton");
+			HApi.Gameplay.LoseGame();
+			EngineLoop.Run(1f);
+		}
+
 		[Fact]
 		public void RewardedContinueAdMutesMusicAndContinuesTheGame()
 		{
 			var timer = Get<IContinueTimerModel>();
-			var audio = Get<IAudioSettingsModel>();
-			bool continued = false;
+			bool continued = false, muted = false;
 			Get<GameContinueSignal>().AddListener(() => continued = true);
+			Get<OnAdShowSignal>().AddListener(show => muted = !Get<IAudioSettingsModel>().MusicEnabled);
 			AdResultData result = null;
 			Get<OnAdCompleteSignal>().AddListener(r => result = r);
 			Assert.True(Get<IFullscreenAdsModel>().IsAdReady(AdPlacement.Continue));
-			Assert.True(timer.TryStartTimer());
+			LoseAGame();
+			Assert.True(timer.IsOn);
 
-			Assert.True(Get<IFullscreenAdsModel>().TryShowAd(AdPlacement.Continue));
-			Assert.False(audio.MusicEnabled);
-			Frames(2);
+			Tap("ContinueButton");
 
+			Assert.True(muted);
 			Assert.Equal(AdPlacement.Continue, result.placement);
 			Assert.Equal(AdResult.Finished, result.result);
 			Assert.True(continued);
@@ -150,14 +184,11 @@ namespace Planes.Tests
 		[Fact]
 		public void SkippedOrOtherPlacementResultsDoNotContinue()
 		{
-			// The game end that follows a skip opens windows, which this context has not: its
-			// commands are left out here.
-			Get<ICommandBinder>().Bind<GameEndSignal>();
 			var timer = Get<IContinueTimerModel>();
 			bool continued = false, ended = false;
 			Get<GameContinueSignal>().AddListener(() => continued = true);
 			Get<OnContinueCompleteSignal>().AddListener(() => ended = true);
-			timer.TryStartTimer();
+			LoseAGame();
 
 			Get<OnAdCompleteSignal>().Dispatch(new AdResultData(AdPlacement.Restart, AdResult.Finished, "mopub"));
 			Assert.True(timer.IsOn);
@@ -171,7 +202,6 @@ namespace Planes.Tests
 		[Fact]
 		public void RestartInterstitialShowsOnlyWhenDueAndNotOnceAdsAreRemoved()
 		{
-			var interstitials = Get<InterstitialsDisplayModel>();
 			var session = Get<ISessionStatistics>();
 			var config = Get<IConfigService>().GetConfig<InterstitialsConfig>();
 			int shown = 0, done = 0;
@@ -179,58 +209,69 @@ namespace Planes.Tests
 			EngineLoop.Run(config.secondsBetweenAds);
 
 			session.DeathsAndLevelsCount = config.deathsAndLevelsBetweenAds - 1;
-			interstitials.TryShowAd(AdPlacement.Restart, () => done++);
+			HApi.Gameplay.NewLevel(() => done++);
 			Assert.Equal((0, 1), (shown, done));
 
 			session.DeathsAndLevelsCount = config.deathsAndLevelsBetweenAds;
-			interstitials.TryShowAd(AdPlacement.Restart, () => done++);
+			HApi.Gameplay.NewLevel(() => done++);
 			Assert.Equal((1, 1), (shown, done));
-			Frames(2);
+			EngineLoop.Run(0.1f);
 			Assert.Equal(2, done);
 
 			// Due again by deaths, but not by time since that ad.
 			session.DeathsAndLevelsCount += config.deathsAndLevelsBetweenAds;
-			interstitials.TryShowAd(AdPlacement.Restart, () => done++);
+			HApi.Gameplay.NewLevel(() => done++);
 			Assert.Equal((1, 3), (shown, done));
 
 			EngineLoop.Run(config.secondsBetweenAds);
 			Get<IAdsEnabledModel>().EnableAds(false);
-			interstitials.TryShowAd(AdPlacement.Restart, () => done++);
+			HApi.Gameplay.NewLevel(() => done++);
 			Assert.Equal((1, 4), (shown, done));
 			Assert.True(Get<IFullscreenAdsModel>().IsAdReady(AdPlacement.Continue));
 		}
 
 		[Fact]
-		public void RemovedAdsStayRemovedAcrossClearData()
+		public void RemovedAdsStayRemovedAcrossClearDataAndTheRestartedAdsAnswerOnce()
 		{
 			Get<IAdsEnabledModel>().EnableAds(false);
+			Scene before = SceneManager.GetSceneByName(SceneName.CORE);
+			Tap("SettingsButton");
+			Tap("ClearDataButton");
 
-			Get<ClearDataSignal>().Dispatch();
+			Tap("ConfirmClearDataButton");
+			// The erasure endpoint answers in real time.
+			for (int i = 0; i < 3000 && (SceneManager.GetSceneByName(SceneName.CORE) == before || !SceneManager.GetSceneByName(SceneName.CORE).isLoaded); i++)
+			{
+				Thread.Sleep(10);
+				EngineLoop.Step();
+			}
+			EngineLoop.Run(Host.Program.BOOT_SECONDS);
 
 			Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
 			Assert.False(new AdsEnabledModel().AreAdsEnabled);
+			int results = 0, continues = 0;
+			Get<OnAdCompleteSignal>().AddListener(r => results++);
+			Get<GameContinueSignal>().AddListener(() => continues++);
+			LoseAGame();
+			Tap("ContinueButton");
+			Assert.Equal((1, 1), (results, continues));
 		}
 
 		[Fact]
 		public void BannerHeightReachesThePlaceholderAndItsDestroyHidesIt()
 		{
-			var placeholderObject = new GameObject("BannerPlaceholder");
-			placeholderObject.transform.SetParent(ContextObject.transform);
-			var layout = placeholderObject.AddComponent<LayoutElement>();
-			var placeholder = placeholderObject.AddComponent<BannerPlaceholder>();
-			typeof(BannerPlaceholder).GetField("layoutElement", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(placeholder, layout);
-			EngineLoop.Step();
+			Tap("ChallengesButton");
+			LayoutElement layout = Object.FindObjectOfType<BannerPlaceholder>().GetComponent<LayoutElement>();
 			var banner = Get<IBannerAdsModel>();
 
-			banner.CreateBanner();
-			Frames(2);
+			Tap("Create Banner");
 
 			float height = Screen.safeArea.y + 50f * DeviseDisplay.DeviceDisplay.ScaleFactor;
 			Assert.True(banner.IsBannerShown);
 			Assert.Equal(height, banner.LastShownBannerHeight);
 			Assert.Equal(height, layout.minHeight);
 
-			banner.DestroyBanner();
+			Tap("Destroy Banner");
 			Assert.False(banner.IsBannerShown);
 			Assert.Equal(0f, layout.minHeight);
 		}
@@ -239,14 +280,12 @@ namespace Planes.Tests
 		public void RemovingAdsTakesTheBannerDownAndKeepsItDown()
 		{
 			var banner = Get<IBannerAdsModel>();
-			banner.CreateBanner();
-			Frames(2);
+			Tap("Create Banner");
 			bool hidden = false;
 			Get<BannerHideSignal>().AddListener(() => hidden = true);
 
 			Get<IAdsEnabledModel>().EnableAds(false);
-			banner.CreateBanner();
-			Frames(2);
+			Tap("Create Banner");
 
 			Assert.True(hidden);
 			Assert.False(banner.IsBannerShown);
@@ -257,29 +296,11 @@ namespace Planes.Tests
 		{
 			bool? watched = null;
 
-			Get<ShowCustomAdSignal>().Dispatch(ok => watched = ok);
+			HApi.Utils.ShowCustomRewardAd(ok => watched = ok);
 			Assert.Null(watched);
-			Frames(2);
+			EngineLoop.Step();
 
 			Assert.True(watched);
-		}
-
-		[Fact]
-		public void AfterTheAdsStartAgainAResultArrivesOnce()
-		{
-			// As after clear data: the old models let go, and a new core starts the ads again.
-			Get<IFullscreenAdsModel>().ResetCallbacks();
-			GameObject restarted = StartContext("RestartedAdsContext");
-			int results = 0, continues = 0;
-			Get<OnAdCompleteSignal>(restarted).AddListener(r => results++);
-			Get<GameContinueSignal>(restarted).AddListener(() => continues++);
-			Get<IContinueTimerModel>(restarted).TryStartTimer();
-
-			Assert.True(Get<IFullscreenAdsModel>(restarted).TryShowAd(AdPlacement.Continue));
-			Frames(2);
-
-			Assert.Equal((1, 1), (results, continues));
-			StopContext(restarted);
 		}
 	}
 }

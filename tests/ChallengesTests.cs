@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using CalsaLio.API;
 using CalsaLio.Audio.Commands;
 using CalsaLio.Audio.Implementation;
 using CalsaLio.Challenges.API.Models;
@@ -16,6 +17,7 @@ using CalsaLio.Challenges.Implementation.View.Popup.Fail;
 using CalsaLio.Challenges.Implementation.View.Popup.Pause;
 using CalsaLio.Challenges.Implementation.View.Popup.Start;
 using CalsaLio.Config;
+using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
@@ -161,66 +163,32 @@ namespace Planes.Tests
 		public static IEnumerable<T> Shown<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
 	}
 
-	/// <summary>Job 22: challenges run through their window, popups and signals as the program binds them.</summary>
-	public class ChallengesTests : TestPrefs, IDisposable
+	/// <summary>Job 22: challenges run through their window, popups and signals in the booted program.</summary>
+	public class ChallengesTests : TestPrefs
 	{
-		private class ChallengesContext : FeatureTestContext
-		{
-			public ChallengesContext(MonoBehaviour view) : base(view) { }
-
-			protected override void MapFeature()
-			{
-				commandBinder.Bind<HMapContextBindingsSignal>()
-					.To<BindAudioCommand>()
-					.To<BindConfigCommand>()
-					.To<BindChallengesCommand>()
-					.To<BindChallengesWindowCommand>()
-					.To<BindChallengePopupCommand>()
-					.InSequence();
-				commandBinder.Bind<HPostContextBindingsSignal>()
-					.To<InitWindowModelCommand>()
-					.To<InitConfigCommand>()
-					.To<InitChallengesModelCommand>()
-					.InSequence();
-			}
-		}
-
-		private class ChallengesContextView : HContextView<ChallengesContext> { }
-
-		/// <summary>The GameplayUI scene's context: the HUD button.</summary>
-		private class ChallengesHudContext : HContext
-		{
-			public ChallengesHudContext(MonoBehaviour view) : base(view) { }
-
-			protected override void mapBindings()
-			{
-				commandBinder.Bind<HMapContextBindingsSignal>().To<BindChallengesUICommand>();
-			}
-		}
-
-		private class ChallengesHudContextView : HContextView<ChallengesHudContext> { }
-
-		private GameObject root;
-		private readonly HContext context;
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 
 		public ChallengesTests()
 		{
-			context = FeatureScaffold.Start<ChallengesContextView>(out root);
+			Host.Program.Boot();
 		}
 
-		public new void Dispose()
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		private void Tap(string name)
 		{
-			FeatureScaffold.Stop(context, root);
-			base.Dispose();
+			input.Tap(name);
+			EngineLoop.Run(1f);
 		}
 
-		private static ChallengePopup Popup() => FeatureScaffold.Shown<ChallengePopup>().Single();
+		private static IEnumerable<T> Shown<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
+
+		private static ChallengePopup Popup() => Shown<ChallengePopup>().Single();
 
 		private static string Description(ChallengePopup popup) => popup.GetComponentsInChildren<ChallengePopupContentContainer>().Single()
 			.GetComponentsInChildren<TextMeshPro>().First(t => t.name == "Description").text;
 
-		private T Get<T>() => FeatureScaffold.Get<T>(context);
+		private static string Counter() => Shown<ChallengesWindow>().Single().GetComponentsInChildren<TextMeshPro>().First(t => t.name == "Counter").text;
 
 		[Fact]
 		public void ChallengeStartedFromItsPopupCompletesAndStaysCompleted()
@@ -231,22 +199,19 @@ namespace Planes.Tests
 
 			Get<ShowChallengesWindowSignal>().Dispatch();
 			EngineLoop.Run(0.5f);
-			ChallengesWindow window = FeatureScaffold.Shown<ChallengesWindow>().Single();
-			ChallengeItemButton[] items = window.GetComponentsInChildren<ChallengeItemButton>();
+			ChallengeItemButton[] items = Shown<ChallengesWindow>().Single().GetComponentsInChildren<ChallengeItemButton>();
 			Assert.Equal(new[] { "1", "2", "3" }, items.Select(i => i.GetComponentInChildren<TextMeshPro>().text));
-			Assert.Equal("0/3", window.GetComponentsInChildren<TextMeshPro>().First(t => t.name == "Counter").text);
+			Assert.Equal("0/3", Counter());
 
-			items[0].TriggerClick();
-			EngineLoop.Step();
+			Tap(items[0].name);
 			Assert.Equal("Land every plane of the next level.", Description(Popup()));
-			input.Tap(nameof(ChallengeStartButton));
-			EngineLoop.Run(1f);
+			Tap(nameof(ChallengeStartButton));
 
 			var model = Get<IChallengesModel>();
 			Assert.Equal("first_shift", model.ActiveChallenge.ConfigData.Id);
-			Assert.Empty(FeatureScaffold.Shown<ChallengesWindow>());
+			Assert.Empty(Shown<ChallengesWindow>());
 
-			Get<ChallengeCompleteSignal>().Dispatch();
+			HApi.Gameplay.CompleteChallenge();
 			EngineLoop.Step();
 			ChallengePopup popup = Popup();
 			Assert.Equal(ChallengePopupState.Complete, popup.ActiveState);
@@ -255,14 +220,12 @@ namespace Planes.Tests
 			Assert.Equal(1, ends);
 			Assert.False(model.IsChallengeActive);
 
-			input.Tap(nameof(ChallengeCompleteOkButton));
-			EngineLoop.Run(1f);
+			Tap(nameof(ChallengeCompleteOkButton));
 			Assert.Equal(1, restarts);
-			window = FeatureScaffold.Shown<ChallengesWindow>().Single();
-			Assert.Equal("1/3", window.GetComponentsInChildren<TextMeshPro>().First(t => t.name == "Counter").text);
+			Assert.Equal("1/3", Counter());
 
 			var reloaded = new ChallengesModel();
-			context.injectionBinder.injector.Inject(reloaded, false);
+			HContext.GetContext<CoreContext>().injectionBinder.injector.Inject(reloaded, false);
 			reloaded.Init();
 			Assert.True(reloaded.IsCompleted("first_shift"));
 			Assert.False(reloaded.IsCompleted("busy_sky"));
@@ -272,28 +235,14 @@ namespace Planes.Tests
 		[Fact]
 		public void HudButtonHidesForTheGameComesBackOnRestartAndOpensTheList()
 		{
-			var hud = new GameObject("Hud");
-			hud.SetActive(false);
-			ChallengesButton button = FeatureScaffold.Button<ChallengesButton>("ChallengesButton", hud.transform);
-			var view = hud.AddComponent<ChallengesHudContextView>();
-			hud.SetActive(true);
-			EngineLoop.Run(1f);
-			try
-			{
-				Assert.True(button.gameObject.activeSelf);
-				Get<GameStartSignal>().Dispatch();
-				EngineLoop.Run(1f);
-				Assert.False(button.gameObject.activeSelf);
-				Get<GameRestartSignal>().Dispatch();
-				EngineLoop.Run(1f);
-				input.Tap("ChallengesButton");
-				EngineLoop.Run(0.5f);
-				Assert.Equal(3, FeatureScaffold.Shown<ChallengesWindow>().Single().GetComponentsInChildren<ChallengeItemButton>().Length);
-			}
-			finally
-			{
-				FeatureScaffold.Stop((HContext)view.context, hud);
-			}
+			GameObject button = GameObject.Find("ChallengesButton");
+			Assert.True(button.activeSelf);
+			Tap("StartGameButton");
+			Assert.False(button.activeSelf);
+			Tap("PauseButton");
+			Tap("RestartButton");
+			Tap("ChallengesButton");
+			Assert.Equal(3, Shown<ChallengesWindow>().Single().GetComponentsInChildren<ChallengeItemButton>().Length);
 		}
 
 		[Fact]
@@ -311,33 +260,29 @@ namespace Planes.Tests
 			Assert.Equal("Fail!", Description(Popup()));
 
 			input.Tap(nameof(ChallengeFailRetryButton));
-			EngineLoop.Run(1f);
 			Assert.False(model.IsChallengeActive);
-			Get<GameSceneLoadedSignal>().Dispatch();
-			EngineLoop.Step();
-			EngineLoop.Step();
+			EngineLoop.Run(1f);
 			Assert.Equal("busy_sky", model.ActiveChallenge.ConfigData.Id);
 
-			Get<ShowChallengePausePopupSignal>().Dispatch("busy_sky");
-			EngineLoop.Step();
+			Tap("StartGameButton");
+			Tap("PauseButton");
+			Tap("RestartButton");
 			Assert.Equal("Land every plane of the next level.", Description(Popup()));
-			input.Tap(nameof(ChallengePauseCancelButton));
-			EngineLoop.Run(1f);
+			Tap(nameof(ChallengePauseCancelButton));
 			Assert.Equal("busy_sky", canceled);
 			Assert.False(model.IsChallengeActive);
-			Assert.Single(FeatureScaffold.Shown<ChallengesWindow>());
+			Assert.Single(Shown<ChallengesWindow>());
 			Assert.False(model.IsCompleted("busy_sky"));
 		}
 
 		[Fact]
 		public void FailMessageFromTheApiIsShownAndTheGameEndItCausesFailsNothingMore()
 		{
-			var model = Get<IChallengesModel>();
 			int failed = 0;
 			Get<OnChallengeFailedSignal>().AddListener(id => failed++);
 
 			Get<ChallengeStartSignal>().Dispatch("rush_hour");
-			Get<ChallengeFailSignal>().Dispatch("Two planes crashed");
+			HApi.Gameplay.FailChallenge("Two planes crashed");
 			EngineLoop.Step();
 
 			Assert.Equal(1, failed);

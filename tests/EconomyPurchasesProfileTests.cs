@@ -1,146 +1,53 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
-using CalsaLio.AsyncLoader.Commands;
-using CalsaLio.Audio.Commands;
 using CalsaLio.Ads.API.Models;
-using CalsaLio.Ads.ContextBinding;
-using CalsaLio.Analytics;
-using CalsaLio.Analytics.Services;
 using CalsaLio.API;
-using CalsaLio.Config;
-using CalsaLio.Core.Commands;
+using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.Database;
 using CalsaLio.Economy;
 using CalsaLio.Economy.BlockedItems.Api;
-using CalsaLio.Economy.BlockedItems.ContextBinding;
 using CalsaLio.Economy.Customization;
 using CalsaLio.Economy.Bonuses.Api;
 using CalsaLio.Economy.Bonuses.Currency;
-using CalsaLio.Economy.Bonuses.Currency.Commands;
-using CalsaLio.Economy.Bonuses.RetentionBonus;
-using CalsaLio.Economy.Bonuses.RetentionBonus.Commands;
 using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
-using CalsaLio.Firebase;
+using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.Leaderboards;
-using CalsaLio.LetterCollection.ContextBinding;
 using CalsaLio.Profile;
-using CalsaLio.Profile.Avatars;
 using CalsaLio.Purchases.API;
-using CalsaLio.Purchases.Commands;
 using CalsaLio.Purchases.Implementation.Models;
 using CalsaLio.Purchases.Implementation.RemoveAds;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Score;
 using CalsaLio.Statistics.API;
-using CalsaLio.Statistics.Commands;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
-using CalsaLio.Windows;
-using CalsaLio.Windows.Commands;
-using CalsaLio.Windows.Factory;
-using strange.extensions.injector.api;
 using UnityEngine;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
-	/// <summary>
-	/// The economy, score, purchases, profile and statistics parts of CoreContext (with the window
-	/// layer they open windows through), bound, initialised and launched by the project's own
-	/// commands in CoreContext's order.
-	/// </summary>
-	public class EconomyTestContext : HContext
-	{
-		public EconomyTestContext(MonoBehaviour view) : base(view) { }
-
-		protected override void mapBindings()
-		{
-			injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
-			injectionBinder.Bind<AvatarsFactory>().ToValue(Object.FindObjectOfType<AvatarsFactory>()).CrossContext();
-			injectionBinder.Bind<IWindowModel>().To<WindowModel>().ToSingleton().CrossContext();
-			injectionBinder.Bind<WindowFactory>().ToValue(Object.FindObjectOfType<WindowFactory>()).CrossContext();
-			injectionBinder.Bind<IAnalyticsService>().Bind<IAnalyticsUserID>().To<MainAnalyticsService>().ToSingleton().CrossContext();
-			injectionBinder.Bind<AnalyticsEventFactory>().ToSingleton().CrossContext();
-
-			commandBinder.Bind<HMapContextBindingsSignal>()
-			             .To<BindAudioCommand>()
-			             .To<BindStatisticsCommand>()
-			             .To<BindConfigCommand>()
-			             .To<BindCoreLeaderboardsCommand>()
-			             .To<BindScoreCommand>()
-			             .To<BindAdsCommand>()
-			             .To<BindGameSignalsCommand>()
-			             .To<BindCoreEconomyCommand>()
-			             .To<BindPurchasesCommand>()
-			             .To<BindLettersCommand>()
-			             .To<BindBlockedItemsCommand>()
-			             .To<BindCustomizationWindowCommand>()
-			             .To<BindAsyncLoaderCommand>()
-			             .To<BindRemoveAdsWindowButtonCommand>()
-			             .InSequence();
-			commandBinder.Bind<HPostContextBindingsSignal>()
-			             .To<InitWindowModelCommand>()
-			             .To<InitConfigCommand>()
-			             .To<CreateFirebaseAppCommand>()
-			             .To<InitEconomyCommand>()
-			             .To<InitCurrencyBonusCommand>()
-			             .To<InitRetentionBonusCommand>()
-			             .To<InitProfileCommand>()
-			             .To<InitAudioCommand>()
-			             .To<InitLettersCommand>()
-			             .InSequence();
-			commandBinder.Bind<HLaunchContextSignal>()
-			             .To<UpdateSessionsCountCommand>()
-			             .To<InitPurchasesCommand>()
-			             .To<ResetCurrentScoreCommand>()
-			             .InSequence();
-		}
-	}
-
-	public class EconomyTestContextView : HContextView<EconomyTestContext>
-	{
-	}
-
+	/// <summary>The economy, score, purchases, profile and statistics parts of the booted program.</summary>
 	public class EconomyPurchasesProfileTests : TestPrefs, IDisposable
 	{
-		private const string UID = "p7-tests";
+		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
 
-		private readonly HContext context;
-
-		/// <summary>
-		/// Loads a scene holding what CoreContext and WindowContext find in theirs: an AvatarsFactory
-		/// with three avatars, the window canvas and factory, and the context view.
-		/// </summary>
 		public EconomyPurchasesProfileTests()
 		{
 			ResetStore();
-			Host.EconomyWindowsPrefabs.Register();
-			SceneManager.RegisterBuilder("P7Tests", () =>
-			{
-				var core = new GameObject("Core");
-				FeatureScaffold.Set(core.AddComponent<AvatarsFactory>(), "avatars", new Sprite[3]);
-				FeatureScaffold.BuildWindows(core);
-				core.AddComponent<EconomyTestContextView>();
-			});
-			SceneManager.LoadScene("P7Tests");
-			EngineLoop.Step();
-			EngineLoop.Step();
-			context = HContext.GetContext<EconomyTestContext>();
+			Host.Program.Boot();
 		}
 
+		/// <summary>The best score went to the in-memory leaderboard, which outlives the test.</summary>
 		public new void Dispose()
 		{
-			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).Child(UID).SetValueAsync(null);
-			CoroutineManager.StopAllCoroutines();
-			FeatureScaffold.Unshare(context);
-			SceneManager.UnloadSceneAsync("P7Tests");
-			EngineLoop.Step();
+			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).SetValueAsync(null);
+			EngineLoop.Reset();
 			UnityPurchasing.PaidForTests = false;
 			ResetStore();
 			base.Dispose();
@@ -155,21 +62,24 @@ namespace Planes.Tests
 			}
 		}
 
-		private IInjectionBinder binder => context.injectionBinder;
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
 
-		private T Get<T>() => binder.GetInstance<T>();
+		private void Tap(string name)
+		{
+			input.Tap(name);
+			EngineLoop.Run(1f);
+		}
 
 		[Fact]
 		public void BestScoreIsKeptOnlyWhenBeatenSentToTheLeaderboardAndCurrentScoreResets()
 		{
 			var score = Get<IScoreModel>();
-			Get<ILeaderboardModel>().Init(UID);
 			score.CurrentScore = 120;
 
 			Get<GameEndSignal>().Dispatch();
 			score.CurrentScore = 80;
 			Get<UpdateBestScoreSignal>().Dispatch();
-			EngineLoop.Step();
+			EngineLoop.Run(1f);
 
 			Assert.Equal(120, score.BestScore);
 			Assert.Equal(120, UnityEngine.PlayerPrefs.GetInt("CalsaLio.Game.BestScore"));
@@ -177,14 +87,14 @@ namespace Planes.Tests
 			Assert.Equal(120, mine.Score);
 			Assert.Equal(Get<IProfileModel>().Nickname, mine.Nickname);
 
-			Get<HLaunchContextSignal>().Dispatch();
+			Tap("ReplayButton");
 			Assert.Equal(0, score.CurrentScore);
 		}
 
 		[Fact]
 		public void SoftCurrencyIsPersistedSpendingBeyondTheBalanceIsRefusedAndTotalsAreCounted()
 		{
-			var economy = new HEconomy(binder);
+			HEconomy economy = HApi.Economy;
 
 			economy.AddSoftCurrency(150);
 			Assert.False(economy.TryRemoveSoftCurrency(200));
@@ -213,7 +123,7 @@ namespace Planes.Tests
 		[Fact]
 		public void CustomizationItemsUnlockOnceAndOnlyUnlockedOnesBecomeActive()
 		{
-			var economy = new HEconomy(binder);
+			HEconomy economy = HApi.Economy;
 			var activated = new System.Collections.Generic.List<CustomizationID>();
 			var unlocks = 0;
 			economy.OnCustomizationItemActivated += activated.Add;
@@ -229,8 +139,7 @@ namespace Planes.Tests
 
 			Assert.Equal(1, unlocks);
 			Assert.True(Assert.Single(activated).Equals(hearts));
-			Assert.Equal("Hearts", new HEconomy(binder).GetActiveCustomizationItemID("Preset"));
-			((IDisposable)economy).Dispose();
+			Assert.Equal("Hearts", economy.GetActiveCustomizationItemID("Preset"));
 		}
 
 		[Fact]
@@ -238,17 +147,16 @@ namespace Planes.Tests
 		{
 			var economy = Get<IEconomyModel>();
 			var hearts = new CustomizationID("Preset", "Hearts");
-			CustomizationItemButton[] items = Get<WindowFactory>()
-				.CreateWindow<CustomizationWindow, CustomizationWindowConstructor>().Instance
-				.GetComponentsInChildren<CustomizationItemButton>();
+			Tap("CustomizationButton");
+			CustomizationItemButton[] items = Object.FindObjectOfType<CustomizationWindow>().GetComponentsInChildren<CustomizationItemButton>();
 			var failed = 0;
 			economy.OnCustomizationUnlockFailed.AddListener(id => failed++);
 			Assert.Equal(new[] { "", "100", "200" }, items.Select(i => i.GetComponentInChildren<Text>().text));
 
-			items[1].TriggerClick();
+			Tap("Item1");
 			economy.SoftCurrency = 150;
-			items[1].TriggerClick();
-			items[1].TriggerClick();
+			Tap("Item1");
+			Tap("Item1");
 
 			Assert.Equal(1, failed);
 			Assert.Equal(50, economy.SoftCurrency);
@@ -309,36 +217,33 @@ namespace Planes.Tests
 		[Fact]
 		public void RemoveAdsButtonPurchaseAnsweredUnpaidLeavesAdsOnAndAPaidOneTurnsThemOffForGood()
 		{
-			Transform core = Object.FindObjectOfType<EconomyTestContextView>().transform;
-			RemoveAdsButton button = FeatureScaffold.Button<RemoveAdsButton>("RemoveAdsButton", core);
+			Button button = Object.FindObjectOfType<RemoveAdsBottomButton>().MyButton;
 			string failure = null;
 			Get<OnPurchaseFailureSignal>().AddListener((product, message) => failure = message);
-			EngineLoop.Step();
-			Assert.True(button.MyButton.interactable);
+			EngineLoop.Run(5f);
+			Assert.True(button.interactable);
 
-			button.TriggerClick();
+			Tap("RemoveAdsButton");
 			Assert.Equal("PaymentDeclined", failure);
-			Assert.True(button.MyButton.interactable);
+			Assert.True(button.interactable);
 			Assert.True(Get<IAdsEnabledModel>().AreAdsEnabled);
 			Assert.False(Get<IRestorablePurchasesStateModel>().AreAllRestorablesApplied());
 
 			UnityPurchasing.PaidForTests = true;
-			button.TriggerClick();
+			Tap("RemoveAdsButton");
 
-			Assert.False(button.MyButton.interactable);
+			Assert.False(button.interactable);
 			Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
 			Assert.True(Get<IRestorablePurchasesStateModel>().AreAllRestorablesApplied());
-			RemoveAdsButton later = FeatureScaffold.Button<RemoveAdsButton>("LaterRemoveAdsButton", core);
-			EngineLoop.Step();
-			Assert.False(later.MyButton.interactable);
+			Tap("CustomizationButton");
+			Assert.False(Object.FindObjectOfType<RemoveAdsButton>().MyButton.interactable);
 		}
 
 		[Fact]
 		public void GamePurchaseEventsReachHApiOnlyForTheGamesOwnProducts()
 		{
-			var api = new HPurchases(binder);
 			var canceled = new System.Collections.Generic.List<string>();
-			api.OnPurchaseCanceled += canceled.Add;
+			HApi.Purchases.OnPurchaseCanceled += canceled.Add;
 			var custom = new CalsaLio.Purchases.Implementation.ProductInfo();
 			JsonUtility.FromJsonOverwrite("{\"productId\": \"coins\", \"idType\": 0}", custom);
 			var removeAds = new CalsaLio.Purchases.Implementation.ProductInfo();
@@ -354,11 +259,10 @@ namespace Planes.Tests
 		public void NewPlayerGetsANicknameAndAvatarAndEditsAreTrimmedSavedAndSent()
 		{
 			var profile = Get<IProfileModel>();
-			Get<ILeaderboardModel>().Init(UID);
 			Get<ILeaderboardModel>().SetMyBestScore(10, profile.Nickname, profile.Avatar);
 
 			Assert.Contains(profile.Nickname, Resources.Load<CalsaLio.Profile.Nicknames.NicknamesConfig>("NicknamesConfig").nicknames);
-			Assert.InRange(profile.Avatar, 0, 2);
+			Assert.InRange(profile.Avatar, 0, 7);
 
 			profile.Nickname = "  Ace  ";
 			profile.Nickname = "   ";

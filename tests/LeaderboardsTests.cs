@@ -1,18 +1,13 @@
 using System;
 using System.Linq;
-using System.Collections.Generic;
 using CalsaLio.Auth;
-using CalsaLio.Config;
+using CalsaLio.Core;
 using CalsaLio.Database;
 using CalsaLio.Firebase;
 using CalsaLio.Leaderboards;
 using CalsaLio.Profile;
-using CalsaLio.Profile.Avatars;
 using CalsaLio.Score;
-using CalsaLio.Profile.Nicknames;
 using CalsaLio.Strange;
-using CalsaLio.Windows.Commands;
-using CalsaLio.Windows.Factory;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,60 +15,33 @@ using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
-	/// <summary>Job 24: the own entry kept in the database and the window's list, as the Core and Window contexts bind them.</summary>
+	/// <summary>Job 24: the own entry kept in the database and the leaderboard window's list, in the running program.</summary>
 	public class LeaderboardsTests : TestPrefs, IDisposable
 	{
-		private class LeaderboardsContext : FeatureTestContext
-		{
-			public LeaderboardsContext(MonoBehaviour view) : base(view) { }
-
-			protected override void MapFeature()
-			{
-				// Bound by the auth and profile bindings in the program.
-				injectionBinder.Bind<OnAuthenticateSignal>().ToSingleton().CrossContext();
-				injectionBinder.Bind<NicknameChangedSignal>().ToSingleton().CrossContext();
-				injectionBinder.Bind<AvatarChangedSignal>().ToSingleton().CrossContext();
-				injectionBinder.Bind<AvatarsFactory>().ToValue(Object.FindObjectOfType<AvatarsFactory>()).CrossContext();
-				injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
-				commandBinder.Bind<HMapContextBindingsSignal>()
-					.To<BindConfigCommand>()
-					.To<BindCoreLeaderboardsCommand>()
-					.To<BindScoreCommand>()
-					.To<BindLeaderboardsWindowCommand>()
-					.InSequence();
-				commandBinder.Bind<HPostContextBindingsSignal>()
-					.To<InitWindowModelCommand>()
-					.To<InitConfigCommand>()
-					.To<CreateFirebaseAppCommand>()
-					.InSequence();
-			}
-		}
-
-		private class LeaderboardsContextView : HContextView<LeaderboardsContext> { }
-
-		private GameObject root;
-		private readonly HContext context;
+		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 
 		public LeaderboardsTests()
 		{
-			Host.SocialPrefabs.Register();
-			context = FeatureScaffold.Start<LeaderboardsContextView>(out root, r =>
-				FeatureScaffold.Set(FeatureScaffold.Make<AvatarsFactory>("AvatarsFactory", r.transform), "avatars",
-					new[] { new Sprite(), new Sprite(), new Sprite() }));
-			DB.Root.Child("Leaderboards").SetValueAsync(null);
+			// The database stand-in outlives the world: each test starts on an empty one.
+			HFirebaseDatabase.Reset();
+			Host.Program.Boot();
 		}
 
 		public new void Dispose()
 		{
-			DB.Root.Child("Leaderboards").SetValueAsync(null);
-			FeatureScaffold.Stop(context, root);
+			HFirebaseDatabase.Reset();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 
-		private static object Get(object target, string field) =>
-			target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(target);
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
 
-		private T Get<T>() => FeatureScaffold.Get<T>(context);
+		/// <summary>Starts the program again on the same prefs, user and database.</summary>
+		private static void Restart()
+		{
+			EngineLoop.Reset();
+			Host.Program.Boot();
+		}
 
 		private static void Seed(string uid, string nickname, long score, long avatar)
 		{
@@ -84,31 +52,32 @@ namespace Planes.Tests
 
 		private static string Field(LeaderboardNodeView row, string name) => row.GetComponentsInChildren<Text>().Single(t => t.name == name).text;
 
+		private static bool Shown(LeaderboardNodeView row, string name) => row.transform.Find(name).gameObject.activeSelf;
+
 		[Fact]
 		public void WindowListsTopPlayersBestFirstWithPlaceTrophyAndOwnRow()
 		{
-			var model = Get<ILeaderboardModel>();
-			Assert.Empty(model.LeaderboardData);
 			Seed("u1", "Ann", 40, 1);
 			Seed("u2", "Bob", 120, 2);
-			Seed("me", "Me", 75, 0);
-
-			Get<OnAuthenticateSignal>().Dispatch(new AuthData(null, "me", "anonymous"));
-			EngineLoop.Step();
+			Seed(Get<IAuthService>().UserID, "Me", 75, 0);
+			Restart();
+			var model = Get<ILeaderboardModel>();
 			Assert.Equal(new[] { "Bob", "Me", "Ann" }, model.LeaderboardData.Select(d => d.Nickname));
 			Assert.Equal(new[] { false, true, false }, model.LeaderboardData.Select(d => d.IsMyNode));
 
-			Get<WindowFactory>().CreateWindow<LeaderboardWindow>().Show();
+			input.Tap("LeaderboardButton");
 			EngineLoop.Run(0.5f);
-			LeaderboardNodeView[] rows = FeatureScaffold.Shown<LeaderboardWindow>().Single().GetComponentsInChildren<LeaderboardNodeView>();
+			LeaderboardNodeView[] rows = Object.FindObjectOfType<LeaderboardWindow>().GetComponentsInChildren<LeaderboardNodeView>();
 			Assert.Equal(new[] { "1st", "2nd", "3rd" }, rows.Select(r => Field(r, "Place")));
 			Assert.Equal(new[] { "Bob", "Me", "Ann" }, rows.Select(r => Field(r, "Nickname")));
 			Assert.Equal(new[] { "120", "75", "40" }, rows.Select(r => Field(r, "Score")));
-			Assert.Equal(new[] { true, false, false }, rows.Select(r => ((GameObject)Get(r, "trophy")).activeSelf));
-			Assert.Equal(new[] { false, true, false }, rows.Select(r => ((GameObject)Get(r, "currentPlayerSign")).activeSelf));
+			Assert.Equal(new[] { true, false, false }, rows.Select(r => Shown(r, "Trophy")));
+			Assert.Equal(new[] { false, true, false }, rows.Select(r => Shown(r, "You")));
 
-			Get<IProfileModel>().Nickname = "Ace";
-			Get<IProfileModel>().Avatar = 2;
+			input.Type("Nickname", "Ace");
+			input.Tap("AvatarsWindowButton");
+			EngineLoop.Run(0.5f);
+			input.Tap("Avatar2");
 			EngineLoop.Run(0.5f);
 			Assert.Equal("Ace", Field(rows[1], "Nickname"));
 			Assert.Equal(2L, model.LeaderboardData[1].Avatar);
@@ -122,19 +91,16 @@ namespace Planes.Tests
 		}
 
 		[Fact]
-		public void ProfileChangesBeforeSignInWriteNothingUntilTheUidIsKnown()
+		public void ProfileSetBeforeSignInWritesNothingUntilTheUidIsKnown()
 		{
-			Get<IProfileModel>().Nickname = "Early";
-			Get<IProfileModel>().Avatar = 1;
-			EngineLoop.Run(0.5f);
+			// The start gives a new player a nickname and avatar before it signs in.
 			Assert.Empty(Get<ILeaderboardModel>().LeaderboardData);
 
-			Get<OnAuthenticateSignal>().Dispatch(new AuthData(null, "me", "anonymous"));
 			Get<IScoreModel>().CurrentScore = 10;
 			Get<UpdateBestScoreSignal>().Dispatch();
 			EngineLoop.Run(0.5f);
 			LeaderboardNodeData mine = Get<ILeaderboardModel>().LeaderboardData.Single();
-			Assert.Equal("Early", mine.Nickname);
+			Assert.Equal(Get<IProfileModel>().Nickname, mine.Nickname);
 			Assert.Equal(10L, mine.Score);
 		}
 
@@ -144,15 +110,15 @@ namespace Planes.Tests
 			Seed("u1", "Ann", 40, 1);
 			Seed("u2", "Bob", 120, 2);
 			Seed("u3", "Cid", 90, 0);
-			Get<OnAuthenticateSignal>().Dispatch(new AuthData(null, "me", "anonymous"));
-			Get<WindowFactory>().CreateWindow<LeaderboardWindow>().Show();
+			Restart();
+			input.Tap("LeaderboardButton");
 			EngineLoop.Run(0.5f);
-			LeaderboardListView list = FeatureScaffold.Shown<LeaderboardListView>().Single();
+			LeaderboardListView list = Object.FindObjectOfType<LeaderboardListView>();
 			Assert.Equal(3, list.transform.childCount);
 
 			DB.Root.Child("Leaderboards").SetValueAsync(null);
 			Seed("u2", "Bob", 120, 2);
-			Get<NicknameChangedSignal>().Dispatch("Me");
+			input.Type("Nickname", "Me");
 			EngineLoop.Run(0.5f);
 			Assert.Equal(new[] { "Bob", "Me" }, Get<ILeaderboardModel>().LeaderboardData.Select(d => d.Nickname));
 			Assert.Equal(2, list.transform.childCount);

@@ -1,118 +1,53 @@
 using System;
 using System.Linq;
 using CalsaLio.Ads.API.Data;
-using CalsaLio.Ads.ContextBinding;
-using CalsaLio.Audio.Commands;
-using CalsaLio.GameplayUI.Continue.Commands;
 using CalsaLio.Ads.API.Signals;
-using CalsaLio.Config;
+using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy;
+using CalsaLio.GameplayUI.Context;
 using CalsaLio.LetterCollection.API;
-using CalsaLio.LetterCollection.API.Signals;
-using CalsaLio.LetterCollection.ContextBinding;
 using CalsaLio.LetterCollection.Implementation;
 using CalsaLio.LetterCollection.Implementation.Game;
 using CalsaLio.LetterCollection.Implementation.Signals;
 using CalsaLio.LetterCollection.Implementation.View;
 using CalsaLio.LetterCollection.Implementation.View.Buttons;
-using CalsaLio.Statistics.Commands;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
-using CalsaLio.Windows.Commands;
-using CalsaLio.Windows.Factory;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
-	internal static class FeatureAssets
-	{
-		[System.Runtime.CompilerServices.ModuleInitializer]
-		internal static void Register() => Host.LettersChallengesPrefabs.Register();
-	}
-
-	/// <summary>Job 23: the letter quest as the Core and Window contexts bind it, with its window and buttons.</summary>
+	/// <summary>Job 23: the letter quest in the running program, with its window and the HUD's button.</summary>
 	public class LetterQuestTests : TestPrefs, IDisposable
 	{
-		private class LettersContext : FeatureTestContext
-		{
-			public LettersContext(MonoBehaviour view) : base(view) { }
-
-			protected override void MapFeature()
-			{
-				commandBinder.Bind<HMapContextBindingsSignal>()
-					.To<BindAudioCommand>()
-					.To<BindStatisticsCommand>()
-					.To<BindConfigCommand>()
-					.To<BindContinueCommand>()
-					.To<BindAdsCommand>()
-					.To<BindCoreEconomyCommand>()
-					.To<BindLettersCommand>()
-					.To<BindLettersWindowCommand>()
-					.InSequence();
-				commandBinder.Bind<HPostContextBindingsSignal>()
-					.To<InitWindowModelCommand>()
-					.To<InitConfigCommand>()
-					.To<InitEconomyCommand>()
-					.To<InitAudioCommand>()
-					.To<InitLettersCommand>()
-					.InSequence();
-			}
-		}
-
-		private class LettersContextView : HContextView<LettersContext> { }
-
-		/// <summary>The GameplayUI scene's context: the HUD widget and the letters button.</summary>
-		private class LettersHudContext : HContext
-		{
-			public LettersHudContext(MonoBehaviour view) : base(view) { }
-
-			protected override void mapBindings()
-			{
-				commandBinder.Bind<HMapContextBindingsSignal>().To<BindLettersUICommand>();
-			}
-		}
-
-		private class LettersHudContextView : HContextView<LettersHudContext> { }
-
-		private GameObject root;
-		private HContext context;
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
-
-		public LetterQuestTests()
-		{
-			Start();
-		}
-
-		private void Start()
-		{
-			context = FeatureScaffold.Start<LettersContextView>(out root);
-		}
-
-		private void Stop()
-		{
-			CoroutineManager.StopAllCoroutines();
-			FeatureScaffold.Stop(context, root);
-		}
 
 		public new void Dispose()
 		{
-			Stop();
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 
-		private T Get<T>() => FeatureScaffold.Get<T>(context);
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
 
-		private static LettersWindow Window() => FeatureScaffold.Shown<LettersWindow>().Single();
+		private static LettersWindow Window() => Object.FindObjectsOfType<LettersWindow>().Single();
 
 		private static string Label(string name) => Window().GetComponentsInChildren<Text>(true).First(t => t.name == name).text;
 
 		private static string Tiles() => string.Concat(Window().GetComponentsInChildren<UILetter>()
 			.Select(l => l.GetComponentsInChildren<Text>(true).First(t => t.name == "letterText").text));
 
-		private void AdFinished(AdPlacement placement, AdResult result = AdResult.Finished)
+		private void OpenWindow()
+		{
+			input.Tap("LettersButton");
+			EngineLoop.Run(0.5f);
+		}
+
+		private static void AdFinished(AdPlacement placement, AdResult result = AdResult.Finished)
 		{
 			Get<OnAdCompleteSignal>().Dispatch(new AdResultData(placement, result, "test"));
 		}
@@ -120,6 +55,7 @@ namespace Planes.Tests
 		[Fact]
 		public void LettersFillTheWordAdGivesOneClaimPaysAndTheNextWordFollowsTheTimer()
 		{
+			Host.Program.Boot();
 			var quest = Get<ILetterQuestModel>();
 			var economy = Get<IEconomyModel>();
 			string word = quest.WordData.CurrentWord;
@@ -132,8 +68,7 @@ namespace Planes.Tests
 			quest.CollectLetter(word[0]);
 			Assert.Equal(word.Substring(0, 1), quest.WordData.CollectedString);
 
-			Get<WindowFactory>().CreateWindow<LettersWindow>().Show();
-			EngineLoop.Run(0.5f);
+			OpenWindow();
 			Assert.Equal("Collect to unlock", Label("Header"));
 			Assert.Equal("1 / " + word.Length, Label("Count"));
 			Assert.Equal("100", Label("Reward"));
@@ -181,38 +116,31 @@ namespace Planes.Tests
 		[Fact]
 		public void HudWidgetShowsEachCollectedLetterForAWhileAndItsButtonOpensTheWindow()
 		{
+			Host.Program.Boot();
 			var quest = Get<ILetterQuestModel>();
-			var hud = new GameObject("Hud");
-			hud.SetActive(false);
-			var widget = FeatureScaffold.Make<LettersWidget>("HudWidget", hud.transform);
-			FeatureScaffold.Button<LettersButton>("LettersButton", hud.transform);
-			var view = hud.AddComponent<LettersHudContextView>();
-			hud.SetActive(true);
+			// The host's HUD holds no letters widget: one is put under it, as the scene would hold it.
+			var widget = new GameObject("HudWidget", typeof(RectTransform));
+			widget.transform.SetParent(Object.FindObjectOfType<GameplayUIContextView>().transform);
+			widget.AddComponent<LettersWidget>();
 			EngineLoop.Run(1f);
-			try
-			{
-				Assert.False(widget.gameObject.activeSelf);
-				quest.CollectLetter(quest.WordData.CurrentWord[0]);
-				Assert.True(widget.gameObject.activeSelf);
-				UILetter[] tiles = widget.GetComponentsInChildren<UILetter>();
-				Assert.Equal(quest.WordData.CurrentWord.Length, tiles.Length);
-				Assert.Equal(quest.WordData.CurrentWord.Substring(0, 1), tiles[0].GetComponentsInChildren<Text>().First(t => t.name == "letterText").text);
-				EngineLoop.Run(2.5f);
-				Assert.False(widget.gameObject.activeSelf);
 
-				input.Tap("LettersButton");
-				EngineLoop.Run(0.5f);
-				Assert.Equal("1 / " + quest.WordData.CurrentWord.Length, Label("Count"));
-			}
-			finally
-			{
-				FeatureScaffold.Stop((HContext)view.context, hud);
-			}
+			Assert.False(widget.activeSelf);
+			quest.CollectLetter(quest.WordData.CurrentWord[0]);
+			Assert.True(widget.activeSelf);
+			UILetter[] tiles = widget.GetComponentsInChildren<UILetter>();
+			Assert.Equal(quest.WordData.CurrentWord.Length, tiles.Length);
+			Assert.Equal(quest.WordData.CurrentWord.Substring(0, 1), tiles[0].GetComponentsInChildren<Text>().First(t => t.name == "letterText").text);
+			EngineLoop.Run(2.5f);
+			Assert.False(widget.activeSelf);
+
+			OpenWindow();
+			Assert.Equal("1 / " + quest.WordData.CurrentWord.Length, Label("Count"));
 		}
 
 		[Fact]
 		public void GameplayGivesLettersOnItsTimerUpToItsCapUntilTheNextGameStarts()
 		{
+			Host.Program.Boot();
 			var quest = Get<ILetterQuestModel>();
 			Get<GameStartSignal>().Dispatch();
 			for (int i = 0; i < 2; i++)
@@ -235,6 +163,7 @@ namespace Planes.Tests
 		[Fact]
 		public void AdsThatDidNotFinishOrWereForAnotherPlacementGiveNothing()
 		{
+			Host.Program.Boot();
 			var quest = Get<ILetterQuestModel>();
 			AdFinished(AdPlacement.FreeLetter, AdResult.Skipped);
 			AdFinished(AdPlacement.FreeLetter, AdResult.Failed);
@@ -249,16 +178,12 @@ namespace Planes.Tests
 		[Fact]
 		public void WhileTheFirstWordIsAwaitedTheWindowShowsTheTimer()
 		{
-			Stop();
-			UnityEngine.PlayerPrefs.DeleteAll();
-			UnityEngine.PlayerPrefs.SetString("CalsaLio.Development.Letters.WordData.nextWordTimestamp",
+			PlayerPrefs.SetString("CalsaLio.Development.Letters.WordData.nextWordTimestamp",
 				(DateTime.Now.ToTimestamp() + 100).ToString());
-			Start();
+			Host.Program.Boot();
 
-			var quest = Get<ILetterQuestModel>();
-			Assert.False(quest.WordData.IsWordActive);
-			Get<WindowFactory>().CreateWindow<LettersWindow>().Show();
-			EngineLoop.Run(0.5f);
+			Assert.False(Get<ILetterQuestModel>().WordData.IsWordActive);
+			OpenWindow();
 			Assert.Equal("Next word in", Label("Header"));
 			Assert.Equal(LettersWindowState.Timer, Window().State);
 		}

@@ -54,92 +54,41 @@ namespace DG.Tweening
 
 	public static class TweenSettingsExtensions
 	{
-		public static T SetDelay<T>(this T t, float delay) where T : Tween
+		private static T With<T>(T t, Action<T> set) where T : Tween
 		{
 			if (t != null)
 			{
-				t.delay = delay;
+				set(t);
 			}
 			return t;
 		}
+
+		public static T SetDelay<T>(this T t, float delay) where T : Tween => With(t, x => x.delay = delay);
 
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween => t.SetEase(ease, 1.70158f);
 
-		public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween
+		public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween => With(t, x =>
 		{
-			if (t != null)
-			{
-				t.ease = ease;
-				t.overshoot = overshoot;
-			}
-			return t;
-		}
+			x.ease = ease;
+			x.overshoot = overshoot;
+		});
 
 		// Only Flash takes these here: amplitude is the flash count; period (ease power) is not modelled.
 		public static T SetEase<T>(this T t, Ease ease, float amplitude, float period) where T : Tween => t.SetEase(ease, amplitude);
 
-		public static T SetLoops<T>(this T t, int loops) where T : Tween
-		{
-			if (t != null)
-			{
-				t.loops = loops;
-			}
-			return t;
-		}
+		public static T SetLoops<T>(this T t, int loops) where T : Tween => With(t, x => x.loops = loops);
 
-		public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
-		{
-			if (t != null)
-			{
-				t.loopType = loopType;
-			}
-			return t.SetLoops(loops);
-		}
+		public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween => With(t, x => x.loopType = loopType).SetLoops(loops);
 
-		public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
-		{
-			if (t != null)
-			{
-				t.unscaled = isIndependentUpdate;
-			}
-			return t;
-		}
+		public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween => With(t, x => x.unscaled = isIndependentUpdate);
 
-		public static T SetId<T>(this T t, object id) where T : Tween
-		{
-			if (t != null)
-			{
-				t.id = id;
-			}
-			return t;
-		}
+		public static T SetId<T>(this T t, object id) where T : Tween => With(t, x => x.id = id);
 
-		public static T OnStart<T>(this T t, TweenCallback action) where T : Tween
-		{
-			if (t != null)
-			{
-				t.onStart = action;
-			}
-			return t;
-		}
+		public static T OnStart<T>(this T t, TweenCallback action) where T : Tween => With(t, x => x.onStart = action);
 
-		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
-		{
-			if (t != null)
-			{
-				t.onComplete = action;
-			}
-			return t;
-		}
+		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween => With(t, x => x.onComplete = action);
 
-		public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-		{
-			if (t != null)
-			{
-				t.onKill = action;
-			}
-			return t;
-		}
+		public static T OnKill<T>(this T t, TweenCallback action) where T : Tween => With(t, x => x.onKill = action);
 
 		// Sets the target to the given value now and tweens back to the value it had.
 		public static T From<T>(this T t) where T : Tweener
