@@ -26,6 +26,7 @@ using CalsaLio.GameplayUI.TopBar;
 using CalsaLio.GDPR.API;
 using CalsaLio.GDPR.API.Windows;
 using CalsaLio.GDPR.Implementation.Context;
+using CalsaLio.LetterCollection.Implementation.View;
 using CalsaLio.LetterCollection.Implementation.View.Buttons;
 using CalsaLio.Loader;
 using CalsaLio.Profile.Avatars;
@@ -62,6 +63,7 @@ namespace Host
 			Child(topBar, "CurrentScore", typeof(CurrentScoreView), typeof(UIFont));
 			Child(topBar, "BestScore", typeof(GameplayBestScoreView), typeof(UIFont));
 			Child(topBar, "LettersButton", typeof(LettersButton));
+			Child(root, "LettersWidget", typeof(LettersWidget));
 			Child(topBar, "ChallengesButton", typeof(ChallengesButton));
 			GameObject currencyBonus = Child(topBar, "CurrencyBonusButton", typeof(CurrencyBonusButton));
 			Set(currencyBonus.GetComponent<CurrencyBonusButton>(), "amountText", Child(currencyBonus, "Amount", typeof(Text)).GetComponent<Text>());

@@ -118,11 +118,7 @@ namespace Planes.Tests
 		{
 			Host.Program.Boot();
 			var quest = Get<ILetterQuestModel>();
-			// The host's HUD holds no letters widget: one is put under it, as the scene would hold it.
-			var widget = new GameObject("HudWidget", typeof(RectTransform));
-			widget.transform.SetParent(Object.FindObjectOfType<GameplayUIContextView>().transform);
-			widget.AddComponent<LettersWidget>();
-			EngineLoop.Run(1f);
+			GameObject widget = Object.FindObjectOfType<GameplayUIContextView>().transform.Find("LettersWidget").gameObject;
 
 			Assert.False(widget.activeSelf);
 			quest.CollectLetter(quest.WordData.CurrentWord[0]);
