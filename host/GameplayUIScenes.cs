@@ -35,6 +35,7 @@ using CalsaLio.Settings.About;
 using CalsaLio.Settings.ClearData;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
+using CalsaLio.Windows.Audio;
 using CalsaLio.Windows.Context;
 using CalsaLio.Windows.Factory;
 using CalsaLio.Windows.Windows;
@@ -202,7 +203,7 @@ namespace Host
 
 		public static GameObject Window<T>() where T : Window
 		{
-			return new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T));
+			return new GameObject(typeof(T).Name, typeof(RectTransform), typeof(T), typeof(WindowSound));
 		}
 
 		private static GameObject GDPRWindow<T>() where T : GDPRWindow

@@ -35,7 +35,7 @@ namespace Host
 		/// <summary>The letters window: the word's tiles with the free letter and claim buttons, or the timer to the next word.</summary>
 		private static GameObject BuildLettersWindow()
 		{
-			var window = new GameObject("LettersWindow", typeof(RectTransform), typeof(LettersWindow));
+			var window = Window<LettersWindow>();
 			var view = window.GetComponent<LettersWindow>();
 			GameObject letters = Child(window, "Letters");
 			GameObject timer = Child(window, "Timer");
@@ -58,7 +58,7 @@ namespace Host
 		/// <summary>The challenges list: the completed counter, a close button, the banner's placeholder and one item button a challenge (Challenge0, Challenge1...), made from its prefab.</summary>
 		private static GameObject BuildChallengesWindow()
 		{
-			var window = new GameObject("ChallengesWindow", typeof(RectTransform), typeof(ChallengesWindow));
+			var window = Window<ChallengesWindow>();
 			var view = window.GetComponent<ChallengesWindow>();
 			Set(view, "counter", Add<TextMeshPro>(window, "Counter"));
 			view.scrollContentTransform = (RectTransform)Child(window, "Content").transform;
@@ -76,7 +76,7 @@ namespace Host
 		/// <summary>The challenge popup, with a content prefab and its buttons for each state.</summary>
 		private static GameObject BuildChallengePopup()
 		{
-			var popup = new GameObject("ChallengePopup", typeof(RectTransform), typeof(ChallengePopup));
+			var popup = Window<ChallengePopup>();
 			var view = popup.GetComponent<ChallengePopup>();
 			Set(view, "title", Add<TextMeshPro>(popup, "Title"));
 			Set(view, "closeButton", Add<CloseWindowButton>(popup, "PopupClose"));

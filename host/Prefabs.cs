@@ -10,6 +10,7 @@ using CalsaLio.AsyncLoader;
 using CalsaLio.Back;
 using CalsaLio.Quit;
 using CalsaLio.Windows;
+using CalsaLio.Windows.Audio;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -56,6 +57,7 @@ namespace Host
 				Resources.Register("Windows/" + type.Name, () =>
 				{
 					Component window = Make(type, type.Name);
+					window.gameObject.AddComponent<WindowSound>();
 					// A close button that the back key clicks (not on the loader); the quit window's quit button.
 					if (!(window is AsyncLoaderWindow)) Make<CloseWindowButton>("CloseButton", window.transform).gameObject.AddComponent<CanvasRenderer>().gameObject.AddComponent<BackHandler>();
 					if (window is QuitWindow) Make<CloseApplicationButton>("QuitGameButton", window.transform);

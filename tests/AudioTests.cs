@@ -7,11 +7,8 @@ using CalsaLio.Audio.API;
 using CalsaLio.Audio.Implementation;
 using CalsaLio.Core;
 using CalsaLio.Strange;
-using CalsaLio.Windows;
-using CalsaLio.Windows.Context;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -38,21 +35,16 @@ namespace Planes.Tests
 		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
 
 		[Fact]
-		public void TapPlaysItsClipUnderCoreAudioAndSwitchesPersist()
+		public void TapAndWindowOpenPlayTheirClipsUnderCoreAudioAndSwitchesPersist()
 		{
-			var button = new GameObject("SoundButton");
-			button.transform.SetParent(Object.FindObjectOfType<WindowContextView>().transform);
-			button.AddComponent<Button>();
-			button.AddComponent<CloseWindowButton>();
-			EngineLoop.Step();
+			new Host.Commands(TextWriter.Null).Tap("SettingsButton");
 
-			new Host.Commands(TextWriter.Null).Tap("SoundButton");
-
-			AudioSource tap = SceneManager.GetSceneByName("Core").GetRootGameObjects()
-				.SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Single(s => s.clip != null && s.clip.name == "Tap");
+			AudioSource[] playing = SceneManager.GetSceneByName("Core").GetRootGameObjects()
+				.SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Where(s => s.isPlaying).ToArray();
+			AudioSource tap = playing.Single(s => s.clip.name == "Tap");
 			Assert.Equal("Audio", tap.transform.parent.name);
 			Assert.Equal("SfxGroup", tap.outputAudioMixerGroup.name);
-			Assert.True(tap.isPlaying);
+			Assert.Single(playing, s => s.clip.name == "OpenWindow");
 
 			var settings = Get<IAudioSettingsModel>();
 			settings.SwitchMusic(false);
