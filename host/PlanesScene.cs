@@ -341,7 +341,9 @@ namespace Host
 			Set(pins.GetComponent<MapPinsController>(), "mapPins", pinList);
 			Set(travel, "pinsController", pins.GetComponent<MapPinsController>());
 			Set(travel, "scrollRect", scroll);
-			Set(travel, "airplane", Child(content, "Airplane", typeof(RectTransform), typeof(Image)).GetComponent<RectTransform>());
+			var airplane = Child(content, "Airplane", typeof(RectTransform), typeof(Image), typeof(MapAirplane));
+			Set(airplane.GetComponent<MapAirplane>(), "targetObject", scroll);
+			Set(travel, "airplane", airplane.GetComponent<RectTransform>());
 			Set(travel, "vectorObjectLine", Child(content, "Route", typeof(RectTransform), typeof(VectorObject2D)).GetComponent<VectorObject2D>());
 			var firstPoint = Child(content, "FirstPoint", typeof(RectTransform)).GetComponent<RectTransform>();
 			firstPoint.anchoredPosition = new Vector2(100f, 150f);
