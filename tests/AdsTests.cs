@@ -5,31 +5,16 @@ using CalsaLio.API;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Ads.API.Signals;
-using CalsaLio.Ads.ContextBinding;
 using CalsaLio.Ads.Implementation.Configs;
 using CalsaLio.Ads.Implementation.Models;
-using CalsaLio.Analytics.Commands;
 using CalsaLio.Audio.API;
-using CalsaLio.Audio.Commands;
-using CalsaLio.Challenges.ContextBinding;
 using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Config;
 using CalsaLio.Core;
-using CalsaLio.Core.Commands;
 using CalsaLio.Core.Signals;
-using CalsaLio.Economy;
 using CalsaLio.GameplayUI.Continue;
-using CalsaLio.GameplayUI.Continue.Commands;
-using CalsaLio.Leaderboards;
-using CalsaLio.LetterCollection.ContextBinding;
 using CalsaLio.Loader;
-using CalsaLio.Profile;
-using CalsaLio.Profile.Avatars;
-using CalsaLio.Purchases.Commands;
-using CalsaLio.Score;
-using CalsaLio.Settings.ClearData;
 using CalsaLio.Statistics.API;
-using CalsaLio.Statistics.Commands;
 using CalsaLio.Strange;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -39,93 +24,6 @@ using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
-	/// <summary>
-	/// The ads and analytics part of the core context: its bind commands in the core's order, then
-	/// the config, continue, audio, analytics, ads and letters inits; clear data keeps the ads flag.
-	/// </summary>
-	public class AdsContext : HContext
-	{
-		public AdsContext(MonoBehaviour view) : base(view) { }
-
-		protected override void mapBindings()
-		{
-			injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
-			injectionBinder.Bind<AvatarsFactory>().ToValue(null).CrossContext();
-			injectionBinder.Bind<ClearDataSignal>().ToSingleton();
-			commandBinder.Bind<ClearDataSignal>().To<ClearPrefsCommand>();
-			commandBinder.Bind<HMapContextBindingsSignal>()
-				.To<BindAudioCommand>()
-				.To<BindStatisticsCommand>()
-				.To<BindConfigCommand>()
-				.To<BindCoreLeaderboardsCommand>()
-				.To<BindScoreCommand>()
-				.To<BindContinueCommand>()
-				.To<BindAdsCommand>()
-				.To<BindGameSignalsCommand>()
-				.To<BindCoreEconomyCommand>()
-				.To<BindCoreAnalyticsCommand>()
-				.To<BindPurchasesCommand>()
-				.To<BindLettersCommand>()
-				.To<BindChallengesWindowCommand>()
-				.InSequence();
-			commandBinder.Bind<HPostContextBindingsSignal>()
-				.To<InitConfigCommand>()
-				.To<InitContinueTimerCommand>()
-				.To<InitAudioCommand>()
-				.To<InitAnalyticsCommand>()
-				.To<InitAdsCommand>()
-				.To<InitLettersCommand>()
-				.InSequence();
-		}
-	}
-
-	public class AdsContextView : HContextView<AdsContext> { }
-
-	/// <summary>Starts an AdsContext, lets the ad SDK stand-in load its ads, and tears it down.</summary>
-	public abstract class AdsContextTest : TestPrefs, IDisposable
-	{
-		private readonly GameObject contextObject;
-
-		protected AdsContextTest()
-		{
-			contextObject = StartContext("AdsContext");
-		}
-
-		public new void Dispose()
-		{
-			StopContext(contextObject);
-			base.Dispose();
-		}
-
-		protected static GameObject StartContext(string name)
-		{
-			var go = new GameObject(name);
-			go.AddComponent<AdsContextView>();
-			Frames(4);
-			return go;
-		}
-
-		/// <summary>The ad models let go of the shared providers, as clear data does before a restart.</summary>
-		protected static void StopContext(GameObject go)
-		{
-			Get<IFullscreenAdsModel>(go).ResetCallbacks();
-			Get<IBannerAdsModel>(go).ResetCallbacks();
-			Object.Destroy(go);
-			EngineLoop.Step();
-		}
-
-		protected GameObject ContextObject => contextObject;
-
-		protected T Get<T>() => Get<T>(contextObject);
-
-		protected static T Get<T>(GameObject go) => ((HContext)go.GetComponent<AdsContextView>().context).injectionBinder.GetInstance<T>();
-
-		protected static void Frames(int count)
-		{
-			for (int i = 0; i < count; i++) EngineLoop.Step();
-		}
-	}
-
 	/// <summary>The ads of the booted program: the continue, restart and custom ads, the banner, removing ads and clearing the data.</summary>
 	public class AdsTests : TestPrefs, IDisposable
 	{

@@ -1,20 +1,43 @@
 using System;
 using System.IO;
-using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Analytics;
-using CalsaLio.Core.Signals;
+using CalsaLio.API;
+using CalsaLio.Core;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Score;
+using CalsaLio.Strange;
+using UnityEngine;
 using Xunit;
 
 namespace Planes.Tests
 {
-	/// <summary>Analytics as the core context binds it: events go through MainAnalyticsService to the backends that AnalyticsConfig names, each of which logs what it sends.</summary>
-	public class AnalyticsTests : AdsContextTest
+	/// <summary>Analytics of the booted program: events go through MainAnalyticsService to the backends that AnalyticsConfig names, each of which logs what it sends.</summary>
+	public class AnalyticsTests : TestPrefs, IDisposable
 	{
+		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
+
+		public AnalyticsTests()
+		{
+			Host.Program.Boot();
+		}
+
+		public new void Dispose()
+		{
+			EngineLoop.Reset();
+			base.Dispose();
+		}
+
+		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		private void Tap(string name)
+		{
+			input.Tap(name);
+			EngineLoop.Run(1f);
+		}
+
 		private static string Logged(Action action)
 		{
 			TextWriter console = Console.Out;
@@ -50,10 +73,12 @@ namespace Planes.Tests
 		{
 			string log = Logged(() =>
 			{
-				Get<GamePauseSignal>().Dispatch();
-				Get<GameResumeSignal>().Dispatch();
-				Get<IFullscreenAdsModel>().TryShowAd(AdPlacement.Continue);
-				Frames(2);
+				Tap("StartGameButton");
+				Tap("PauseButton");
+				Tap("ResumeButton");
+				HApi.Gameplay.LoseGame();
+				EngineLoop.Run(1f);
+				Tap("ContinueButton");
 			});
 
 			Assert.Contains("[FirebaseAnalytics] game_paused st1=gameplay", log);

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Audio.API;
-using CalsaLio.Config;
 using CalsaLio.GDPR.API;
 using CalsaLio.GameplayUI.Context;
 using CalsaLio.Loader;

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using CalsaLio.Core;
 using CalsaLio.Development.Context;
 using CalsaLio.GameplayUI.Context;
