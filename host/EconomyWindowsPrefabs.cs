@@ -6,7 +6,6 @@ using CalsaLio.Economy.Currency;
 using CalsaLio.Economy.Customization;
 using CalsaLio.Purchases.Implementation.RemoveAds;
 using CalsaLio.Purchases.Implementation.RestorePurchases;
-using CalsaLio.Strange;
 using CalsaLio.Windows;
 using UnityEngine;
 using UnityEngine.SceneManagement;

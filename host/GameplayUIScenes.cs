@@ -1,12 +1,10 @@
 // The GameplayUI HUD, the GDPRScene, the settings and GDPR windows and the Core scene's debug
 // tools, built in code for Scenes.Register.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using CalsaLio.Challenges.Implementation.View;
-using CalsaLio.Core;
 using CalsaLio.Development.Context;
 using CalsaLio.Development.Implementation.ConfigTabs;
 using CalsaLio.Development.Implementation.FPS;
@@ -28,22 +26,17 @@ using CalsaLio.GDPR.API.Windows;
 using CalsaLio.GDPR.Implementation.Context;
 using CalsaLio.LetterCollection.Implementation.View;
 using CalsaLio.LetterCollection.Implementation.View.Buttons;
-using CalsaLio.Loader;
-using CalsaLio.Profile.Avatars;
 using CalsaLio.Settings;
 using CalsaLio.Settings.About;
 using CalsaLio.Settings.ClearData;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
 using CalsaLio.Windows.Audio;
-using CalsaLio.Windows.Context;
 using CalsaLio.Windows.Factory;
 using CalsaLio.Windows.Windows;
-using ErasureEndpoint;
 using RoboRyanTron.Unite2017.Variables;
 using SRDebugger.Services;
 using SRF.Service;
-using strange.extensions.injector.impl;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;

@@ -1,6 +1,5 @@
 // What each scene holds, built in code in place of the engine's scene files (art is left out:
 // nothing is rendered). Scene names come from SceneName.
-using System;
 using System.Linq;
 using CalsaLio.Core;
 using CalsaLio.Profile.Avatars;

@@ -8,7 +8,6 @@ using CalsaLio.Profile.Avatars;
 using CalsaLio.Profile.Nicknames;
 using CalsaLio.Rate.API;
 using CalsaLio.Score;
-using CalsaLio.Strange;
 using CalsaLio.Windows;
 using UnityEngine;
 using UnityEngine.SceneManagement;

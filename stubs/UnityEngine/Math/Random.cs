@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Random: seeded pseudo-random numbers with Unity's range rules.
-using System;
 
 namespace UnityEngine
 {
