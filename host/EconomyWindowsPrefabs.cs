@@ -47,7 +47,7 @@ namespace Host
 			});
 			Label(Button<RemoveAdsButton>(window, "RemoveAdsButton"), "Label", "Remove ads");
 			Label(Button<RestorePurchasesButton>(window, "RestorePurchasesButton"), "Label", "Restore purchases");
-			Button<CloseWindowButton>(window, "CloseCustomization");
+			CloseButton<CloseWindowButton>(window, "CloseCustomization");
 			return window;
 		}
 
@@ -72,7 +72,7 @@ namespace Host
 			window.GetComponent<BonusWindow>().hideOnFadeClick = true;
 			Set(window.GetComponent<BonusWindow>(), "rewardImage", Child(window, "Reward", typeof(Image)).GetComponent<Image>());
 			Set(window.GetComponent<BonusWindow>(), "amountText", Label(window, "Amount", ""));
-			Label(Button<CloseWindowButton>(window, "CloseBonus"), "Label", "OK");
+			Label(CloseButton<CloseWindowButton>(window, "CloseBonus"), "Label", "OK");
 			return window;
 		}
 	}

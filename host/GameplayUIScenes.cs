@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using CalsaLio.Back;
 using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Development.Context;
 using CalsaLio.Development.Implementation.ConfigTabs;
@@ -128,14 +129,19 @@ namespace Host
 				Child(window, "Text", typeof(Text)).GetComponent<Text>().text = "You need to agree to the Terms of Use and Privacy Policy to play.";
 				return window;
 			});
-			Resources.Register("Windows/AboutWindow", () => Window<AboutWindow>());
+			Resources.Register("Windows/AboutWindow", () =>
+			{
+				GameObject window = Window<AboutWindow>();
+				CloseButton<CloseWindowButton>(window, "CloseButton");
+				return window;
+			});
 			Resources.Register("Windows/InfoWindow", () =>
 			{
 				GameObject window = Window<InfoWindow>();
 				var info = window.GetComponent<InfoWindow>();
 				Set(info, "titleText", Label(window, "Title", ""));
 				Set(info, "messageText", Label(window, "Message", ""));
-				Set(info, "closingButtonText", Label(Child(window, "Close", typeof(CloseWindowButton)), "Label", ""));
+				Set(info, "closingButtonText", Label(CloseButton<CloseWindowButton>(window, "Close"), "Label", ""));
 				return window;
 			});
 			Resources.Register("Windows/ClearDataWindow", () =>
@@ -147,12 +153,13 @@ namespace Host
 				Set(clearData, "topText", Label(window, "TopText", "All your progress and data will be erased."));
 				Set(clearData, "bottomText", Label(window, "BottomText", "This can't be undone."));
 				Set(clearData, "confirmButton", Child(window, "ConfirmClearDataButton", typeof(ConfirmClearDataButton)));
-				Set(clearData, "closeButtonText", Label(Child(window, "CloseButton", typeof(Button)), "Label", "Cancel"));
+				Set(clearData, "closeButtonText", Label(CloseButton<CloseWindowButton>(window, "CloseButton"), "Label", "Cancel"));
 				return window;
 			});
 			Resources.Register("Windows/SettingsWindow", () =>
 			{
 				GameObject window = Window<SettingsWindow>();
+				CloseButton<CloseWindowButton>(window, "CloseButton");
 				GameObject options = Child(window, "Options", typeof(SettingsOptionsContentSpawner));
 				var spawner = options.GetComponent<SettingsOptionsContentSpawner>();
 				Set(spawner, "toggleOptionPrefab", SceneManager.BuildAsset(ToggleOption));
@@ -234,6 +241,12 @@ namespace Host
 		public static GameObject Button<T>(GameObject parent, string name) where T : HButton
 		{
 			return Child(parent, name, typeof(Image), typeof(T));
+		}
+
+		/// <summary>A window's close button, which the back key clicks.</summary>
+		public static GameObject CloseButton<T>(GameObject window, string name) where T : HButton
+		{
+			return Child(window, name, typeof(Image), typeof(T), typeof(BackHandler));
 		}
 		/// <summary>
 		/// The debug tools of the Core scene: a DevelopmentContextView that Core starts, spawning

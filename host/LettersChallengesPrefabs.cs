@@ -48,7 +48,7 @@ namespace Host
 			Set(view, "lettersCountCache", Add<Text>(window, "Count"));
 			Set(view, "rewardTextCache", Add<Text>(window, "Reward"));
 			Set(view, "rewardImageCache", Add<Image>(window, "RewardIcon"));
-			Set(view, "exitButton", Child(window, "Exit", typeof(CloseWindowButton)));
+			Set(view, "exitButton", CloseButton<CloseWindowButton>(window, "Exit"));
 			Child(letters, "FreeLetter", typeof(FreeLetterButton));
 			Child(letters, "ClaimReward", typeof(ClaimRewardButton));
 			Child(timer, "SpeedItUp", typeof(SpeedItUpButton));
@@ -62,7 +62,7 @@ namespace Host
 			var view = window.GetComponent<ChallengesWindow>();
 			Set(view, "counter", Add<TextMeshPro>(window, "Counter"));
 			view.scrollContentTransform = (RectTransform)Child(window, "Content").transform;
-			Child(window, "Close", typeof(CloseWindowButton));
+			CloseButton<CloseWindowButton>(window, "Close");
 			GameObject placeholder = Child(window, "BannerPlaceholder", typeof(LayoutElement), typeof(BannerPlaceholder));
 			Set(placeholder.GetComponent<BannerPlaceholder>(), "layoutElement", placeholder.GetComponent<LayoutElement>());
 			var item = new GameObject("ChallengeItem", typeof(RectTransform), typeof(Image), typeof(ChallengeItemButton), typeof(NameBySibling));
@@ -79,7 +79,7 @@ namespace Host
 			var popup = Window<ChallengePopup>();
 			var view = popup.GetComponent<ChallengePopup>();
 			Set(view, "title", Add<TextMeshPro>(popup, "Title"));
-			Set(view, "closeButton", Add<CloseWindowButton>(popup, "PopupClose"));
+			Set(view, "closeButton", CloseButton<CloseWindowButton>(popup, "PopupClose").GetComponent<CloseWindowButton>());
 			Set(view, "startContentPrefab", Content(typeof(ChallengeStartButton)));
 			Set(view, "failContentPrefab", Content(typeof(ChallengeFailOkButton), typeof(ChallengeFailRetryButton)));
 			Set(view, "pauseContentPrefab", Content(typeof(ChallengePauseCancelButton), typeof(ChallengePauseRetryButton)));

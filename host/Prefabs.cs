@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using CalsaLio.AsyncLoader;
-using CalsaLio.Back;
 using CalsaLio.Quit;
 using CalsaLio.Windows;
 using CalsaLio.Windows.Audio;
@@ -59,7 +58,7 @@ namespace Host
 					Component window = Make(type, type.Name);
 					window.gameObject.AddComponent<WindowSound>();
 					// A close button that the back key clicks (not on the loader); the quit window's quit button.
-					if (!(window is AsyncLoaderWindow)) Make<CloseWindowButton>("CloseButton", window.transform).gameObject.AddComponent<CanvasRenderer>().gameObject.AddComponent<BackHandler>();
+					if (!(window is AsyncLoaderWindow)) GameplayUIScenes.CloseButton<CloseWindowButton>(window.gameObject, "CloseButton");
 					if (window is QuitWindow) Make<CloseApplicationButton>("QuitGameButton", window.transform);
 					return window.gameObject;
 				});

@@ -39,7 +39,7 @@ namespace Host
 			Child(profile, "BestScore", typeof(BestScoreView));
 			GameObject list = Child(window, "List", typeof(LeaderboardListView));
 			Set(list.GetComponent<LeaderboardListView>(), "nodePrefab", SceneManager.BuildAsset(Row));
-			Button<CloseWindowButton>(window, "CloseLeaderboard");
+			CloseButton<CloseWindowButton>(window, "CloseLeaderboard");
 			return window;
 		}
 
@@ -71,7 +71,7 @@ namespace Host
 				Set(button.GetComponent<ChooseAvatarButton>(), "frameObject", Child(button, "Frame", typeof(Image)));
 				return button.GetComponent<ChooseAvatarButton>();
 			}));
-			Button<CloseWindowButton>(window, "CloseAvatars");
+			CloseButton<CloseWindowButton>(window, "CloseAvatars");
 			return window;
 		}
 
@@ -81,7 +81,7 @@ namespace Host
 			Label(window, "Title", "Do you enjoy the game?");
 			Label(Button<UpVoteButton>(window, "ThumbsUp"), "Label", "Yes");
 			Label(Button<DownVoteButton>(window, "ThumbsDown"), "Label", "No");
-			Label(Button<CloseRateWindowButton>(window, "Later"), "Label", "Later");
+			Label(CloseButton<CloseRateWindowButton>(window, "Later"), "Label", "Later");
 			return window;
 		}
 
@@ -90,7 +90,7 @@ namespace Host
 			GameObject window = Window<FeedbackWindow>();
 			Label(window, "Message", "Tell us what we could do better.");
 			Label(Button<SendFeedbackButton>(window, "SendFeedback"), "Label", "Send feedback");
-			Label(Button<CloseFeedbackWindowButton>(window, "CloseFeedback"), "Label", "Close");
+			Label(CloseButton<CloseFeedbackWindowButton>(window, "CloseFeedback"), "Label", "Close");
 			return window;
 		}
 	}

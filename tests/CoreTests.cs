@@ -125,7 +125,7 @@ namespace Planes.Tests
 			string uid = auth.UserID;
 			HFirebaseAuth.Instance.SignOut();
 			var provider = new FailingOnceProvider();
-			WindowsTests.Set(auth, "anonProvider", provider);
+			Host.Prefabs.Set(auth, "anonProvider", provider);
 			auth.SignIn();
 			Assert.Equal(AuthData.OFFLINE_UID, auth.UserID);
 			Assert.Equal("offline", auth.CurrentAuthProvider);

@@ -1,61 +1,50 @@
 using System;
-using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
-using CalsaLio.Analytics;
 using CalsaLio.AsyncLoader;
-using CalsaLio.Audio.API;
+using CalsaLio.Audio.Implementation;
 using CalsaLio.Back;
 using CalsaLio.Core.Signals;
 using CalsaLio.Loader;
 using CalsaLio.Quit;
 using CalsaLio.Strange;
 using CalsaLio.Windows;
-using CalsaLio.Windows.Audio;
-using CalsaLio.Windows.Commands;
 using CalsaLio.Windows.Context;
 using CalsaLio.Windows.Factory;
 using CalsaLio.Utils.Effects;
 using CalsaLio.Windows.Windows;
-using strange.extensions.injector.api;
+using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
-	/// <summary>
-	/// The window part of the Core scene (window context, canvas, backdrop, factory and the
-	/// framework's window prefabs), started as StartWindowContextCommand starts it.
-	/// </summary>
+	/// <summary>The window part of the Core scene (window context, canvas, backdrop, factory and the host's window prefabs), as the program boots it.</summary>
 	public class WindowsTests : TestPrefs, IDisposable
 	{
-		private const string SCENE = "WindowsTests";
-
-		private readonly SfxSpy audio = new SfxSpy();
-		private WindowCanvas canvas;
-		private WindowFade fade;
+		private readonly Commands commands = new Commands(TextWriter.Null);
+		private readonly WindowCanvas canvas;
+		private readonly WindowFade fade;
 
 		public WindowsTests()
 		{
-			SceneManager.RegisterBuilder(SCENE, BuildScene);
-			SceneManager.LoadScene(SCENE);
+			Program.Boot();
+			// A shared audio parent left outside every scene by an earlier test is dropped, so that a new one is made in Core.
+			Object.Destroy(AudioSourceFactory.CreateSfxAudioSource().transform.parent.gameObject);
 			EngineLoop.Step();
-			// Core binds the audio player and analytics across contexts; here the window context gets spies.
-			IInjectionBinder binder = HContext.GetContext<WindowContext>().injectionBinder;
-			binder.Bind<IAudioPlayerModel>().ToValue(audio);
-			binder.Bind<IAnalyticsService>().ToValue(new AnalyticsSpy());
-			binder.Bind<AnalyticsEventFactory>().ToSingleton();
-			new StartWindowContextCommand().Execute();
-			EngineLoop.Step();
+			canvas = Object.FindObjectOfType<WindowCanvas>();
+			fade = Object.FindObjectOfType<WindowFade>();
 		}
 
 		public new void Dispose()
 		{
-			SceneManager.UnloadSceneAsync(SCENE);
-			EngineLoop.Run(0.5f);
+			EngineLoop.Reset();
 			base.Dispose();
 		}
 
@@ -65,22 +54,15 @@ namespace Planes.Tests
 
 		private Image Backdrop => fade.GetComponent<Image>();
 
-		private void BuildScene()
+		private static T Open<T>() where T : Window
 		{
-			var root = new GameObject("WindowContext", typeof(WindowContextView));
-			Set(root.GetComponent<WindowContextView>(), "autoStartContext", false);
-			var canvasObject = new GameObject("WindowCanvas", typeof(RectTransform), typeof(Canvas), typeof(WindowCanvas));
-			canvasObject.transform.SetParent(root.transform, false);
-			canvas = canvasObject.GetComponent<WindowCanvas>();
-			var fadeObject = new GameObject("WindowFade", typeof(RectTransform), typeof(Image), typeof(WindowFade));
-			fadeObject.transform.SetParent(canvasObject.transform, false);
-			fade = fadeObject.GetComponent<WindowFade>();
-			var factory = new GameObject("WindowFactory", typeof(WindowFactory));
-			factory.transform.SetParent(root.transform, false);
-			var list = ScriptableObject.CreateInstance<WindowsList>();
-			list.windows = new List<Window> { Prefabs.Info, Prefabs.Loader, Prefabs.Quit };
-			Set(factory.GetComponent<WindowFactory>(), "windowsList", list);
+			T window = Get<WindowFactory>().CreateWindow<T>().Instance;
+			Get<IWindowModel>().Show(window);
+			return window;
 		}
+
+		private static string[] Playing() => SceneManager.GetSceneByName("Core").GetRootGameObjects()
+			.SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Where(s => s.isPlaying).Select(s => s.clip.name).ToArray();
 
 		[Fact]
 		public void InfoWindowOpensOverTheBackdropAndClosesByItsButton()
@@ -99,7 +81,7 @@ namespace Planes.Tests
 			Assert.Equal(0.5f, Backdrop.color.a, 3);
 			Assert.True(fade.transform.GetSiblingIndex() < window.transform.GetSiblingIndex());
 
-			window.GetComponentInChildren<CloseWindowButton>().MyButton.onClick.Invoke();
+			commands.Tap("Close");
 			EngineLoop.Run(0.5f);
 
 			Assert.True(window == null);
@@ -110,10 +92,8 @@ namespace Planes.Tests
 		[Fact]
 		public void BackdropStaysUnderTheTopWindowAndItsClickClosesOnlyAWindowThatAllowsIt()
 		{
-			WindowFactory factory = Get<WindowFactory>();
-			InfoWindow first = factory.CreateWindow<InfoWindow>().Instance;
-			Model.Show(first);
-			QuitWindow second = factory.CreateWindow<QuitWindow>().Instance;
+			InfoWindow first = Open<InfoWindow>();
+			QuitWindow second = Get<WindowFactory>().CreateWindow<QuitWindow>().Instance;
 			second.hideOnFadeClick = true;
 			second.fadeMode = WindowFadeMode.Full;
 			Model.Show(second);
@@ -142,21 +122,19 @@ namespace Planes.Tests
 		[Fact]
 		public void QuitWindowSoundsItsOpenAndCloseAndItsButtonQuits()
 		{
-			QuitWindow window = Get<WindowFactory>().CreateWindow<QuitWindow>().Instance;
-			Model.Show(window);
+			Open<QuitWindow>();
+			EngineLoop.Step();
+			Assert.Contains("OpenWindow", Playing());
 			EngineLoop.Run(0.5f);
-			window.GetComponentInChildren<CloseWindowButton>().MyButton.onClick.Invoke();
+			commands.Tap("CloseButton");
+			Assert.Equal(new[] { "CloseWindow", "Tap" }, Playing());
 			EngineLoop.Run(0.5f);
 
-			Assert.Equal(new[] { SfxType.OpenWindow, SfxType.CloseWindow, SfxType.Tap }, audio.Played);
-
-			window = Get<WindowFactory>().CreateWindow<QuitWindow>().Instance;
-			Model.Show(window);
+			Open<QuitWindow>();
 			EngineLoop.Step();
 			try
 			{
-				window.GetComponentInChildren<CloseApplicationButton>().MyButton.onClick.Invoke();
-				Assert.True(Application.QuitRequested);
+				Assert.False(commands.Execute("tap QuitGameButton"));
 			}
 			finally
 			{
@@ -208,63 +186,49 @@ namespace Planes.Tests
 		[Fact]
 		public void GameplayReloadsBehindTheFullLoaderAndReportsWhenLoaded()
 		{
-			var builders = (Dictionary<string, Action>)typeof(SceneManager).GetField("builders", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-			builders.TryGetValue(SceneName.GAMEPLAY, out Action hostBuilder);
-			SceneManager.RegisterBuilder(SceneName.GAMEPLAY, () => new GameObject("Level"));
-			try
-			{
-				// As Core binds the restart and loaded signals.
-				WindowContext context = HContext.GetContext<WindowContext>();
-				context.injectionBinder.Bind<GameSceneLoadedSignal>().ToSingleton();
-				context.commandBinder.Bind<GameRestartSignal>().To<LoadGameplayCommand>();
-				int loaded = 0;
-				Get<GameSceneLoadedSignal>().AddListener(() => loaded++);
+			int loaded = 0;
+			Get<GameSceneLoadedSignal>().AddListener(() => loaded++);
+			GameObject level = GameObject.Find("GameMaster");
 
-				Get<GameRestartSignal>().Dispatch();
-				Assert.Equal(WindowFadeMode.Full, Assert.IsType<AsyncLoaderWindow>(Model.GetTop()).fadeMode);
-				EngineLoop.Run(0.5f);
-				GameObject level = GameObject.Find("Level");
-				Assert.NotNull(level);
-				Assert.Equal(SceneName.GAMEPLAY, SceneManager.GetActiveScene().name);
-				Assert.Null(Model.GetTop());
-				Assert.Equal(1, loaded);
+			Get<GameRestartSignal>().Dispatch();
+			Assert.Equal(WindowFadeMode.Full, Assert.IsType<AsyncLoaderWindow>(Model.GetTop()).fadeMode);
+			EngineLoop.Run(0.5f);
+			Assert.True(level == null);
+			level = GameObject.Find("GameMaster");
+			Assert.NotNull(level);
+			Assert.Equal(SceneName.GAMEPLAY, SceneManager.GetActiveScene().name);
+			Assert.Null(Model.GetTop());
+			Assert.Equal(1, loaded);
 
-				Get<GameRestartSignal>().Dispatch();
-				EngineLoop.Run(0.5f);
-				Assert.True(level == null);
-				Assert.NotNull(GameObject.Find("Level"));
-				Assert.Equal(2, loaded);
-			}
-			finally
-			{
-				SceneManager.UnloadSceneAsync(SceneName.GAMEPLAY);
-				EngineLoop.Step();
-				if (hostBuilder != null)
-				{
-					SceneManager.RegisterBuilder(SceneName.GAMEPLAY, hostBuilder);
-				}
-				else
-				{
-					builders.Remove(SceneName.GAMEPLAY);
-				}
-			}
+			Get<GameRestartSignal>().Dispatch();
+			EngineLoop.Run(0.5f);
+			Assert.True(level == null);
+			Assert.NotNull(GameObject.Find("GameMaster"));
+			Assert.Equal(2, loaded);
 		}
 
 		[Fact]
 		public void BackKeyClicksTheTopmostEnabledHandler()
 		{
-			var clicks = new List<string>();
-			HButton low = BackButton("Low", 0, clicks);
-			HButton high = BackButton("High", 1, clicks);
-			HButton highLater = BackButton("HighLater", 1, clicks, high.transform.parent);
+			QuitWindow low = Open<QuitWindow>();
+			QuitWindow high = Open<QuitWindow>();
+			var canvasObject = new GameObject("TopCanvas", typeof(RectTransform), typeof(Canvas));
+			canvasObject.GetComponent<Canvas>().sortingOrder = 1;
+			var top = new GameObject("Top", typeof(RectTransform), typeof(CanvasRenderer), typeof(Button), typeof(HButton), typeof(BackHandler));
+			top.transform.SetParent(canvasObject.transform, false);
+			int clicks = 0;
+			top.GetComponent<HButton>().OnClick += () => clicks++;
+			EngineLoop.Run(0.5f);
 
-			PressEscape();
-			highLater.gameObject.SetActive(false);
-			PressEscape();
-			high.transform.parent.gameObject.SetActive(false);
-			PressEscape();
-
-			Assert.Equal(new[] { "HighLater", "High", "Low" }, clicks);
+			commands.Execute("key Escape");
+			Assert.Equal(1, clicks);
+			Assert.Same(high, Model.GetTop());
+			top.SetActive(false);
+			commands.Execute("key Escape");
+			Assert.Same(low, Model.GetTop());
+			EngineLoop.Run(0.5f);
+			commands.Execute("key Escape");
+			Assert.Null(Model.GetTop());
 		}
 
 		[Fact]
@@ -272,9 +236,7 @@ namespace Planes.Tests
 		{
 			var go = new GameObject("Loop", typeof(CanvasGroup));
 			go.SetActive(false);
-			UIAlphaFadeLoop loop = go.AddComponent<UIAlphaFadeLoop>();
-			Set(loop, "max", 1f);
-			Set(loop, "duration", 1f);
+			go.AddComponent<UIAlphaFadeLoop>().Set("max", 1f).Set("duration", 1f);
 			CanvasGroup group = go.GetComponent<CanvasGroup>();
 
 			go.SetActive(true);
@@ -286,112 +248,6 @@ namespace Planes.Tests
 			go.SetActive(true);
 			EngineLoop.Run(0.1f);
 			Assert.True(group.alpha < paused);
-		}
-
-		private static HButton BackButton(string name, int sortingOrder, List<string> clicks, Transform canvasTransform = null)
-		{
-			if (canvasTransform == null)
-			{
-				var canvasObject = new GameObject(name + "Canvas", typeof(RectTransform), typeof(Canvas));
-				canvasObject.GetComponent<Canvas>().sortingOrder = sortingOrder;
-				canvasTransform = canvasObject.transform;
-			}
-
-			var go = new GameObject(name, typeof(RectTransform), typeof(CanvasRenderer), typeof(Button), typeof(HButton), typeof(BackHandler));
-			go.transform.SetParent(canvasTransform, false);
-			HButton button = go.GetComponent<HButton>();
-			button.OnClick += () => clicks.Add(name);
-			return button;
-		}
-
-		private static void PressEscape()
-		{
-			InputFeed.PressKey(KeyCode.Escape);
-			EngineLoop.Step();
-			EngineLoop.Step();
-		}
-
-		internal static void Set(object target, string field, object value)
-		{
-			for (Type type = target.GetType(); type != null; type = type.BaseType)
-			{
-				FieldInfo info = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (info != null)
-				{
-					info.SetValue(target, value);
-					return;
-				}
-			}
-
-			throw new ArgumentException(field);
-		}
-
-		/// <summary>The framework's window prefabs, built once outside every scene.</summary>
-		private static class Prefabs
-		{
-			public static readonly InfoWindow Info = SceneManager.BuildAsset(BuildInfo);
-			public static readonly AsyncLoaderWindow Loader = SceneManager.BuildAsset(() => MakeWindow<AsyncLoaderWindow>("AsyncLoaderWindow"));
-			public static readonly QuitWindow Quit = SceneManager.BuildAsset(BuildQuit);
-
-			private static T MakeWindow<T>(string name) where T : Window
-			{
-				return new GameObject(name, typeof(RectTransform), typeof(CanvasGroup), typeof(T)).GetComponent<T>();
-			}
-
-			private static GameObject Child(Component parent, string name, params Type[] types)
-			{
-				var all = new List<Type> { typeof(RectTransform) };
-				all.AddRange(types);
-				var go = new GameObject(name, all.ToArray());
-				go.transform.SetParent(parent.transform, false);
-				return go;
-			}
-
-			private static InfoWindow BuildInfo()
-			{
-				InfoWindow window = MakeWindow<InfoWindow>("InfoWindow");
-				Set(window, "titleText", Child(window, "Title", typeof(Text)).GetComponent<Text>());
-				Set(window, "messageText", Child(window, "Message", typeof(Text)).GetComponent<Text>());
-				GameObject close = Child(window, "Close", typeof(Button), typeof(CloseWindowButton));
-				Set(window, "closingButtonText", Child(close.transform, "Label", typeof(Text)).GetComponent<Text>());
-				return window;
-			}
-
-			private static QuitWindow BuildQuit()
-			{
-				QuitWindow window = MakeWindow<QuitWindow>("QuitWindow");
-				window.gameObject.AddComponent<WindowSound>();
-				Child(window, "Quit", typeof(Button), typeof(CloseApplicationButton));
-				Child(window, "Close", typeof(Button), typeof(CloseWindowButton));
-				return window;
-			}
-		}
-
-		private class AnalyticsSpy : IAnalyticsService
-		{
-			public void LogEvent(AnalyticsEvent e)
-			{
-			}
-
-			public void LogMonetizationEvent(MonetizationAnalyticsEvent e)
-			{
-			}
-		}
-
-		/// <summary>Records the sound effects asked for.</summary>
-		private class SfxSpy : IAudioPlayerModel
-		{
-			public readonly List<SfxType> Played = new List<SfxType>();
-
-			public AudioSource PlaySfx(AudioClip clip) => null;
-
-			public AudioSource PlaySfx(SfxType sfxType)
-			{
-				Played.Add(sfxType);
-				return null;
-			}
-
-			public AudioSource PlayMusic(AudioClip clip) => null;
 		}
 	}
 }
