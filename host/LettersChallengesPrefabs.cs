@@ -26,10 +26,24 @@ namespace Host
 		{
 			Prefabs.Register<UILetter>("LetterQuest/UILetter");
 			Prefabs.Register<RectTransform>("LetterQuest/UIDot", dot => dot.name = "UIDot");
-			Prefabs.Register<LetterGame2DAsset>("LetterQuest/LetterGame2DAsset", letter => letter.gameObject.AddComponent<CircleCollider2D>().isTrigger = true);
+			Resources.Register("LetterQuest/LetterGame2DAsset", BuildLetterPickup);
 			Resources.Register("Windows/LettersWindow", BuildLettersWindow);
 			Resources.Register("Windows/ChallengesWindow", BuildChallengesWindow);
 			Resources.Register("Windows/ChallengePopup", BuildChallengePopup);
+		}
+
+		/// <summary>The letter picked up in the game: a world object with its text, background and trigger.</summary>
+		private static GameObject BuildLetterPickup()
+		{
+			var letter = new GameObject("LetterGame2DAsset", typeof(CircleCollider2D), typeof(LetterGame2DAsset));
+			letter.GetComponent<CircleCollider2D>().isTrigger = true;
+			var text = new GameObject("Text", typeof(TextMeshPro));
+			text.transform.SetParent(letter.transform, false);
+			var background = new GameObject("Background", typeof(SpriteRenderer));
+			background.transform.SetParent(letter.transform, false);
+			Set(letter.GetComponent<LetterGame2DAsset>(), "text", text.GetComponent<TextMeshPro>());
+			Set(letter.GetComponent<LetterGame2DAsset>(), "background", background.GetComponent<SpriteRenderer>());
+			return letter;
 		}
 
 		/// <summary>The letters window: the word's tiles with the free letter and claim buttons, or the timer to the next word.</summary>

@@ -220,11 +220,14 @@ namespace Host
 			finger.GetComponent<CircleCollider2D>().radius = 0.2f;
 			finger.transform.position = new Vector3(100f, 100f, 0f);
 
+			var view = camera.GetComponent<Camera>();
+			float height = 2f * view.orthographicSize;
 			foreach (string side in new[] { "Right", "Left", "Top", "Bottom" })
 			{
 				var bound = new GameObject("Bound" + side, typeof(BoxCollider2D), typeof(Bound));
 				bool vertical = side == "Right" || side == "Left";
-				bound.GetComponent<BoxCollider2D>().size = vertical ? new Vector2(0.2f, 30f) : new Vector2(30f, 0.2f);
+				// As long as the screen edge, so an aircraft crossing one border beyond a corner is still outside the other.
+				bound.GetComponent<BoxCollider2D>().size = vertical ? new Vector2(0.2f, height) : new Vector2(height * view.aspect, 0.2f);
 				var boundType = typeof(Bound).GetNestedType("BoundType", BindingFlags.NonPublic);
 				Set(bound.GetComponent<Bound>(), "boundType", Enum.Parse(boundType, side));
 			}

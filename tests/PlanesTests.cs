@@ -142,6 +142,26 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void BorderTurnsBackAnAircraftThatFlewIn()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			Core.Game.StopAllCoroutines();
+			var aircraft = Core.Game.ATC.AircraftsInAir[0];
+			for (int i = 0; i < 600 && IsOffScreen(aircraft.transform.position); i++)
+				EngineLoop.Step();
+
+			bool left = false;
+			for (int i = 0; i < 900; i++)
+			{
+				EngineLoop.Step();
+				left |= IsOffScreen(aircraft.transform.position);
+			}
+
+			Assert.False(left);
+		}
+
+		[Fact]
 		public void PathOntoItsStripLandsAndScores()
 		{
 			StartGameplay();
