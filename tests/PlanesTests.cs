@@ -363,6 +363,8 @@ namespace Planes.Tests
 	/// <summary>The rules the game's jobs rest on, and the drawing and screenshot tools.</summary>
 	public class PlanesRulesTests : TestPrefs
 	{
+		static PlanesRulesTests() => Host.DemoScenes.Register();
+
 		private static object Field(object target, string name)
 			=> target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
