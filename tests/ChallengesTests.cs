@@ -62,11 +62,11 @@ namespace Planes.Tests
 			Assert.Equal("0/3", Counter());
 
 			Tap(items[0].name);
-			Assert.Equal("Land every plane of the next level.", Description(Popup()));
+			Assert.Equal("Land 5 planes.", Description(Popup()));
 			Tap(nameof(ChallengeStartButton));
 
 			var model = Get<IChallengesModel>();
-			Assert.Equal("first_shift", model.ActiveChallenge.ConfigData.Id);
+			Assert.Equal("land_5", model.ActiveChallenge.ConfigData.Id);
 			Assert.Empty(Shown<ChallengesWindow>());
 
 			HApi.Gameplay.CompleteChallenge();
@@ -85,8 +85,8 @@ namespace Planes.Tests
 			var reloaded = new ChallengesModel();
 			HContext.GetContext<CoreContext>().injectionBinder.injector.Inject(reloaded, false);
 			reloaded.Init();
-			Assert.True(reloaded.IsCompleted("first_shift"));
-			Assert.False(reloaded.IsCompleted("busy_sky"));
+			Assert.True(reloaded.IsCompleted("land_5"));
+			Assert.False(reloaded.IsCompleted("land_15"));
 			Assert.Equal(1, reloaded.CompletedChallengesCount);
 		}
 
@@ -110,7 +110,7 @@ namespace Planes.Tests
 			string canceled = null;
 			Get<OnChallengeCanceledSignal>().AddListener(id => canceled = id);
 
-			Get<ChallengeStartSignal>().Dispatch("busy_sky");
+			Get<ChallengeStartSignal>().Dispatch("land_15");
 			Get<GameEndSignal>().Dispatch();
 			EngineLoop.Step();
 			Assert.False(model.IsChallengeActive);
@@ -120,17 +120,17 @@ namespace Planes.Tests
 			input.Tap(nameof(ChallengeFailRetryButton));
 			Assert.False(model.IsChallengeActive);
 			EngineLoop.Run(1f);
-			Assert.Equal("busy_sky", model.ActiveChallenge.ConfigData.Id);
+			Assert.Equal("land_15", model.ActiveChallenge.ConfigData.Id);
 
 			Tap("StartGameButton");
 			Tap("PauseButton");
 			Tap("RestartButton");
-			Assert.Equal("Land every plane of the next level.", Description(Popup()));
+			Assert.Equal("Land 15 planes.", Description(Popup()));
 			Tap(nameof(ChallengePauseCancelButton));
-			Assert.Equal("busy_sky", canceled);
+			Assert.Equal("land_15", canceled);
 			Assert.False(model.IsChallengeActive);
 			Assert.Single(Shown<ChallengesWindow>());
-			Assert.False(model.IsCompleted("busy_sky"));
+			Assert.False(model.IsCompleted("land_15"));
 		}
 
 		[Fact]
@@ -139,7 +139,7 @@ namespace Planes.Tests
 			int failed = 0;
 			Get<OnChallengeFailedSignal>().AddListener(id => failed++);
 
-			Get<ChallengeStartSignal>().Dispatch("rush_hour");
+			Get<ChallengeStartSignal>().Dispatch("land_30");
 			HApi.Gameplay.FailChallenge("Two planes crashed");
 			EngineLoop.Step();
 

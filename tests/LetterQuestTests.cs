@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
+using CalsaLio.API;
 using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy;
@@ -63,10 +64,12 @@ namespace Planes.Tests
 			Assert.False(quest.TryGetLetter(out _));
 
 			EngineLoop.Run(41f);
-			Assert.True(quest.TryGetLetterGameObject(out GameObject pickup));
+			Assert.True(HApi.Gameplay.TryGetLetter(out GameObject pickup, null));
 			Assert.Equal(word[0], pickup.GetComponent<LetterGame2DAsset>().Letter);
-			quest.CollectLetter(word[0]);
+			new GameObject("Aircraft", typeof(Rigidbody2D), typeof(CircleCollider2D)).transform.position = pickup.transform.position;
+			EngineLoop.Step();
 			Assert.Equal(word.Substring(0, 1), quest.WordData.CollectedString);
+			Assert.Null(Object.FindObjectOfType<LetterGame2DAsset>());
 
 			OpenWindow();
 			Assert.Equal("Collect to unlock", Label("Header"));

@@ -3,12 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using CalsaLio.API;
-using CalsaLio.Challenges.API.Models;
-using CalsaLio.Challenges.API.Signals;
 using CalsaLio.Core.Signals;
 using CalsaLio.Core;
-using CalsaLio.LetterCollection.API;
-using CalsaLio.LetterCollection.Implementation.Game;
 using CalsaLio.Loader;
 using CalsaLio.Strange;
 using Planes.CoreModules;
@@ -288,38 +284,6 @@ namespace Planes.Tests
 
 			Assert.True(HApi.Gameplay.GetCustomSave<PlanesSave>().IsTutorialCompleted);
 			Assert.Null(Object.FindObjectOfType<Planes.Tutorial.TutorialBehaviour>());
-		}
-
-		[Fact]
-		public void StartedChallengeIsWonByFinishingTheLevel()
-		{
-			StartGameplay();
-			int ends = 0;
-			Signal<GameEndSignal>().AddListener(() => ends++);
-			Signal<ChallengeStartSignal>().Dispatch("first_shift");
-			Tap("StartGameButton");
-
-			LandTutorial();
-
-			Assert.True(Signal<IChallengesModel>().IsCompleted("first_shift"));
-			Assert.Equal(1, ends);
-		}
-
-		[Fact]
-		public void LetterDueInPlayWaitsForATouchThatAddsItToTheWord()
-		{
-			StartGameplay(1, true);
-			Tap("StartGameButton");
-			var letters = Signal<ILetterQuestModel>();
-			letters.LetterData.TimeUntil = 0;
-			EngineLoop.Step();
-			var letter = Object.FindObjectOfType<LetterGame2DAsset>();
-
-			Finger.Instance.SetPosition(letter.transform.position);
-			EngineLoop.Run(0.5f);
-
-			Assert.Equal(letters.WordData.CurrentWord.Substring(0, 1), letters.WordData.CollectedString);
-			Assert.Null(Object.FindObjectOfType<LetterGame2DAsset>());
 		}
 
 		[Fact]

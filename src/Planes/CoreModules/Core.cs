@@ -8,7 +8,6 @@ using Planes.Save;
 using Planes.Trajectory;
 using Planes.Tutorial;
 using Planes.Utilities;
-using Planes.Utilities.ScreenBounds;
 using UnityEngine;
 
 namespace Planes.CoreModules
@@ -42,19 +41,12 @@ namespace Planes.CoreModules
 
 		public bool IsInGameplay { get; private set; }
 
-		/// <summary>
-		/// A started challenge is won by finishing the level; the game's end, won or lost, closes it.
-		/// </summary>
-		private bool isChallengeActive;
-
 		private void Awake()
 		{
 			game.onLevelStarted += OnLevelStarted;
 			game.onLevelFinished += OnLevelFinished;
 			game.onLevelFailed += OnLevelFailed;
 			HApi.Gameplay.OnGameContinue += game.Continue;
-			HApi.Gameplay.OnChallengeStart += OnChallengeStart;
-			HApi.Gameplay.OnGameEnd += OnGameEnd;
 			score.LoadSave();
 		}
 
@@ -91,27 +83,11 @@ namespace Planes.CoreModules
 			IsInGameplay = true;
 		}
 
-		/// <summary>
-		/// During play, each letter of the letter quest that falls due waits at a random point for a
-		/// touch or an aircraft to pick it up.
-		/// </summary>
-		private void Update()
-		{
-			if (IsInGameplay && HApi.Gameplay.TryGetLetter(out GameObject letter, transform))
-				letter.transform.position = ScreenWorldPoints.ScreenBounds.GetPointInside(1f);
-		}
-
 		private void OnLevelFinished()
 		{
 			IsInGameplay = false;
 			score.UpdateOverall();
-			if (isChallengeActive)
-				HApi.Gameplay.CompleteChallenge();
 		}
-
-		private void OnChallengeStart(string challengeId) => isChallengeActive = true;
-
-		private void OnGameEnd() => isChallengeActive = false;
 
 		private void OnLevelFailed()
 		{
@@ -121,8 +97,6 @@ namespace Planes.CoreModules
 		private void OnDestroy()
 		{
 			HApi.Gameplay.OnGameContinue -= game.Continue;
-			HApi.Gameplay.OnChallengeStart -= OnChallengeStart;
-			HApi.Gameplay.OnGameEnd -= OnGameEnd;
 		}
 	}
 }
