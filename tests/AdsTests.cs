@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Threading;
 using CalsaLio.API;
 using CalsaLio.Ads.API.Data;
@@ -10,12 +8,10 @@ using CalsaLio.Ads.Implementation.Models;
 using CalsaLio.Audio.API;
 using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Config;
-using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI.Continue;
 using CalsaLio.Loader;
 using CalsaLio.Statistics.API;
-using CalsaLio.Strange;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -25,29 +21,8 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>The ads of the booted program: the continue, restart and custom ads, the banner, removing ads and clearing the data.</summary>
-	public class AdsTests : TestPrefs, IDisposable
+	public class AdsTests : ProgramTests
 	{
-		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
-
-		public AdsTests()
-		{
-			Host.Program.Boot();
-		}
-
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
-
-		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
-
-		private void Tap(string name)
-		{
-			input.Tap(name);
-			EngineLoop.Run(1f);
-		}
-
 		/// <summary>Starts a game and loses it, which puts up the continue offer.</summary>
 		private void LoseAGame()
 		{

@@ -3,41 +3,18 @@ using System.IO;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Analytics;
 using CalsaLio.API;
-using CalsaLio.Core;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Score;
-using CalsaLio.Strange;
 using UnityEngine;
 using Xunit;
 
 namespace Planes.Tests
 {
 	/// <summary>Analytics of the booted program: events go through MainAnalyticsService to the backends that AnalyticsConfig names, each of which logs what it sends.</summary>
-	public class AnalyticsTests : TestPrefs, IDisposable
+	public class AnalyticsTests : ProgramTests
 	{
-		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
-
-		public AnalyticsTests()
-		{
-			Host.Program.Boot();
-		}
-
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
-
-		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
-
-		private void Tap(string name)
-		{
-			input.Tap(name);
-			EngineLoop.Run(1f);
-		}
-
 		private static string Logged(Action action)
 		{
 			TextWriter console = Console.Out;

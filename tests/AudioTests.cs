@@ -1,12 +1,8 @@
-using System;
-using System.IO;
 using System.Linq;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.Audio.API;
 using CalsaLio.Audio.Implementation;
-using CalsaLio.Core;
-using CalsaLio.Strange;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -15,29 +11,20 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>Job 9: sound through the audio models the Core context binds and inits, the window context's sound buttons and the ad signals.</summary>
-	public class AudioTests : TestPrefs, IDisposable
+	public class AudioTests : ProgramTests
 	{
 		public AudioTests()
 		{
-			Host.Program.Boot();
 			// A test that played sounds with no Core scene loaded leaves the factory's shared parent
 			// outside every scene; it is dropped so that a new one is made in Core.
 			Object.Destroy(AudioSourceFactory.CreateSfxAudioSource().transform.parent.gameObject);
 			EngineLoop.Step();
 		}
 
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
-
-		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
-
 		[Fact]
 		public void TapAndWindowOpenPlayTheirClipsUnderCoreAudioAndSwitchesPersist()
 		{
-			new Host.Commands(TextWriter.Null).Tap("SettingsButton");
+			input.Tap("SettingsButton");
 
 			AudioSource[] playing = SceneManager.GetSceneByName("Core").GetRootGameObjects()
 				.SelectMany(o => o.GetComponentsInChildren<AudioSource>()).Where(s => s.isPlaying).ToArray();

@@ -22,23 +22,8 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>Job 22: challenges run through their window, popups and signals in the booted program.</summary>
-	public class ChallengesTests : TestPrefs
+	public class ChallengesTests : ProgramTests
 	{
-		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
-
-		public ChallengesTests()
-		{
-			Host.Program.Boot();
-		}
-
-		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
-
-		private void Tap(string name)
-		{
-			input.Tap(name);
-			EngineLoop.Run(1f);
-		}
-
 		private static IEnumerable<T> Shown<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
 
 		private static ChallengePopup Popup() => Shown<ChallengePopup>().Single();

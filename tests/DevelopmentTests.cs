@@ -19,18 +19,12 @@ namespace Planes.Tests
 	/// Job 31: the debug tools, started by Core's TryStartDevContextCommand from the development
 	/// context view of the Core scene.
 	/// </summary>
-	public class DevelopmentTests : TestPrefs, System.IDisposable
+	public class DevelopmentTests : ProgramTests, System.IDisposable
 	{
-		public DevelopmentTests()
-		{
-			Host.Program.Boot();
-		}
-
 		public new void Dispose()
 		{
 			Debug.isDebugBuild = true;
 			Time.timeScale = 1;
-			EngineLoop.Reset();
 			base.Dispose();
 		}
 

@@ -21,11 +21,6 @@ namespace Planes.Tests
 			Resources.Load<LaunchDataConfig>("LaunchDataConfig").ApplyJson("{\"enabledGDPR\": true}");
 		}
 
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
 
 		private static T[] Open<T>() where T : GDPRWindow => Object.FindObjectsOfType<T>().Where(w => w.gameObject.activeInHierarchy).ToArray();
 

@@ -30,7 +30,6 @@ namespace Planes.Tests
 		public new void Dispose()
 		{
 			HFirebaseDatabase.Reset();
-			EngineLoop.Reset();
 			base.Dispose();
 		}
 

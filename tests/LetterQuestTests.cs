@@ -27,11 +27,6 @@ namespace Planes.Tests
 	{
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
 
 		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
 

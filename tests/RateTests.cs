@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using CalsaLio.Core;
 using CalsaLio.Core.Signals;
 using CalsaLio.Feedback.API;
 using CalsaLio.GameplayUI.Rater.API;
 using CalsaLio.GameplayUI.Rater.Implementation;
 using CalsaLio.Score;
-using CalsaLio.Strange;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -16,26 +14,21 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>Job 25: the rate prompt on its schedule at game end, its buttons and the feedback mail, in the running program.</summary>
-	public class RateTests : TestPrefs, IDisposable
+	public class RateTests : ProgramTests, IDisposable
 	{
-		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
 		private readonly StringWriter log = new StringWriter();
 		private readonly TextWriter console = Console.Out;
 
 		public RateTests()
 		{
-			Host.Program.Boot();
 			Console.SetOut(log);
 		}
 
 		public new void Dispose()
 		{
 			Console.SetOut(console);
-			EngineLoop.Reset();
 			base.Dispose();
 		}
-
-		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
 
 		private static IEnumerable<T> Shown<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
 

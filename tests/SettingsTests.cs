@@ -30,11 +30,6 @@ namespace Planes.Tests
 			Host.Program.Boot();
 		}
 
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
 
 		private static T Get<T>() => HContext.GetContext<GameplayUIContext>().injectionBinder.GetInstance<T>();
 

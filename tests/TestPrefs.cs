@@ -1,12 +1,14 @@
 using System;
 using System.IO;
+using CalsaLio.Core;
+using CalsaLio.Strange;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Planes.Tests
 {
-	/// <summary>Gives each test a fresh world (EngineLoop.Reset) and its own, empty PlayerPrefs file.</summary>
+	/// <summary>Gives each test a fresh world (EngineLoop.Reset) and its own, empty PlayerPrefs file, and drops the world after it.</summary>
 	public abstract class TestPrefs : IDisposable
 	{
 		private readonly string file = Path.Combine(Path.GetTempPath(), "planes-prefs-" + Guid.NewGuid() + ".json");
@@ -17,6 +19,27 @@ namespace Planes.Tests
 			UnityEngine.PlayerPrefs.FilePath = file;
 		}
 
-		public void Dispose() => File.Delete(file);
+		public void Dispose()
+		{
+			UnityEngine.EngineLoop.Reset();
+			File.Delete(file);
+		}
+	}
+
+	/// <summary>Boots the whole program for each test, as the host starts it.</summary>
+	public abstract class ProgramTests : TestPrefs
+	{
+		protected readonly Host.Commands input = new Host.Commands(TextWriter.Null);
+
+		protected ProgramTests() => Host.Program.Boot();
+
+		protected static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		/// <summary>Taps the button of that name, then runs a second of frames.</summary>
+		protected void Tap(string name)
+		{
+			input.Tap(name);
+			UnityEngine.EngineLoop.Run(1f);
+		}
 	}
 }

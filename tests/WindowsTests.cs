@@ -42,11 +42,6 @@ namespace Planes.Tests
 			fade = Object.FindObjectOfType<WindowFade>();
 		}
 
-		public new void Dispose()
-		{
-			EngineLoop.Reset();
-			base.Dispose();
-		}
 
 		private static T Get<T>() => HContext.GetContext<WindowContext>().injectionBinder.GetInstance<T>();
 
