@@ -152,9 +152,9 @@ namespace Host
 			if (!transform.gameObject.activeInHierarchy) return;
 			string text = transform.GetComponent<Text>()?.text ?? transform.GetComponent<TMP_Text>()?.text ?? transform.GetComponent<InputField>()?.text;
 			string at = transform is RectTransform || Camera.main == null ? "" : " @" + (Vector2)Camera.main.WorldToScreenPoint(transform.position);
-			string height = transform.GetComponent<LayoutElement>() is LayoutElement layout ? " minHeight " + layout.minHeight : "";
-			if (transform.GetComponent<VectorObject2D>() is VectorObject2D line) height += " " + (line.vectorLine.points2?.Count ?? line.vectorLine.points3.Count) + " points";
-			output.WriteLine(new string(' ', depth * 2) + transform.name + at + height + (text == null ? "" : ": \"" + text + "\""));
+			string size = transform.GetComponent<LayoutElement>() is LayoutElement layout ? " minHeight " + layout.minHeight : "";
+			if (transform.GetComponent<VectorObject2D>() is VectorObject2D line) size += " " + (line.vectorLine.points2?.Count ?? line.vectorLine.points3.Count) + " points";
+			output.WriteLine(new string(' ', depth * 2) + transform.name + at + size + (text == null ? "" : ": \"" + text + "\""));
 			foreach (Transform child in transform) Print(child, depth + 1);
 		}
 	}

@@ -22,19 +22,11 @@ namespace Host
 
 		private static Texture Blank(string name) => new Texture2D(1, 1, TextureFormat.RGBA32, false) { name = name };
 
-		private static Camera MainCamera()
-		{
-			var camera = new GameObject("Main Camera", typeof(Camera));
-			camera.tag = "MainCamera";
-			camera.transform.position = new Vector3(0f, 0f, -10f);
-			return camera.GetComponent<Camera>();
-		}
-
 		/// <summary>The curve and its four points, placed in viewport space as the points' script
 		/// places them; the camera sends the mouse drags.</summary>
 		private static void BuildCurve()
 		{
-			Camera camera = MainCamera();
+			Camera camera = PlanesScene.MainCamera();
 			camera.gameObject.AddComponent<MouseDrag>();
 			new GameObject("BackupDrawCurve", typeof(BackupDrawCurve)).GetComponent<BackupDrawCurve>().curvePoints = (Vector2[])CURVE.Clone();
 			for (int i = 0; i < CURVE.Length; i++)
@@ -48,7 +40,7 @@ namespace Host
 		/// <summary>minPixelMove is compared with world distances: 0.05 is about 10 screen points.</summary>
 		private static void BuildDrawCurve()
 		{
-			MainCamera();
+			PlanesScene.MainCamera();
 			var drawer = new GameObject("DrawCurve", typeof(DrawCurve)).GetComponent<DrawCurve>();
 			drawer.lineTexture = Blank("lineTexture");
 			drawer.finishedLineTexture = Blank("finishedLineTexture");

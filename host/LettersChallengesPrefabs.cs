@@ -37,12 +37,8 @@ namespace Host
 		{
 			var letter = new GameObject("LetterGame2DAsset", typeof(CircleCollider2D), typeof(LetterGame2DAsset));
 			letter.GetComponent<CircleCollider2D>().isTrigger = true;
-			var text = new GameObject("Text", typeof(TextMeshPro));
-			text.transform.SetParent(letter.transform, false);
-			var background = new GameObject("Background", typeof(SpriteRenderer));
-			background.transform.SetParent(letter.transform, false);
-			Set(letter.GetComponent<LetterGame2DAsset>(), "text", text.GetComponent<TextMeshPro>());
-			Set(letter.GetComponent<LetterGame2DAsset>(), "background", background.GetComponent<SpriteRenderer>());
+			Set(letter.GetComponent<LetterGame2DAsset>(), "text", PlanesScene.Child(letter, "Text", typeof(TextMeshPro)).GetComponent<TextMeshPro>());
+			Set(letter.GetComponent<LetterGame2DAsset>(), "background", PlanesScene.Child(letter, "Background", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>());
 			return letter;
 		}
 

@@ -54,11 +54,21 @@ namespace Host
 
 		public static T Prefab<T>(string name) where T : Component => Resources.Load<T>(PREFABS + name);
 
-		private static GameObject Child(GameObject parent, string name, params Type[] types)
+		/// <summary>A child object of the game world (no RectTransform).</summary>
+		public static GameObject Child(GameObject parent, string name, params Type[] types)
 		{
 			var go = new GameObject(name, types);
 			go.transform.SetParent(parent.transform, false);
 			return go;
+		}
+
+		/// <summary>The main camera, looking at the world's origin.</summary>
+		public static Camera MainCamera()
+		{
+			var camera = new GameObject("Main Camera", typeof(Camera));
+			camera.tag = "MainCamera";
+			camera.transform.position = new Vector3(0f, 0f, -10f);
+			return camera.GetComponent<Camera>();
 		}
 
 		/// <summary>Anchors the rect to fill its parent (the screen, for a canvas).</summary>
@@ -152,9 +162,7 @@ namespace Host
 
 		private static void Build()
 		{
-			var camera = new GameObject("Main Camera", typeof(Camera));
-			camera.tag = "MainCamera";
-			camera.transform.position = new Vector3(0f, 0f, -10f);
+			Camera view = MainCamera();
 
 			new GameObject("ScreenshotMaker", typeof(ScreenshotMaker));
 			var pool = new GameObject("ObjectPool", typeof(Planes.ObjectPool.ObjectPool));
@@ -220,7 +228,6 @@ namespace Host
 			finger.GetComponent<CircleCollider2D>().radius = 0.2f;
 			finger.transform.position = new Vector3(100f, 100f, 0f);
 
-			var view = camera.GetComponent<Camera>();
 			float height = 2f * view.orthographicSize;
 			foreach (string side in new[] { "Right", "Left", "Top", "Bottom" })
 			{
