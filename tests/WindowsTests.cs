@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.AsyncLoader;
@@ -127,14 +126,7 @@ namespace Planes.Tests
 
 			Open<QuitWindow>();
 			EngineLoop.Step();
-			try
-			{
-				Assert.False(commands.Execute("tap QuitGameButton"));
-			}
-			finally
-			{
-				typeof(Application).GetField("quitRequested", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-			}
+			Assert.False(commands.Execute("tap QuitGameButton"));
 		}
 
 		[Fact]

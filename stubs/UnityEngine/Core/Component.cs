@@ -40,9 +40,6 @@ namespace UnityEngine
 		/// <summary>Called by the engine when the component stops being active and enabled.</summary>
 		internal virtual void OnEngineDisable() { }
 
-		/// <summary>Called by the engine when the component is destroyed.</summary>
-		internal virtual void OnEngineDestroy() { }
-
 		internal void DestroyComponent()
 		{
 			if (destroyed || this is Transform) return;
@@ -61,7 +58,6 @@ namespace UnityEngine
 			}
 			(this as MonoBehaviour)?.StopAllCoroutines();
 			if (awoken) EngineLoop.Invoke(this, "OnDestroy", null);
-			OnEngineDestroy();
 			destroyed = true;
 		}
 	}
@@ -101,7 +97,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
 				return null;
 			}
-			var coroutine = new Coroutine(this, routine, null);
+			var coroutine = new Coroutine(this, routine);
 			coroutines.Add(coroutine);
 			coroutine.Advance();
 			return coroutine;

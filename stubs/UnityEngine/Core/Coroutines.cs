@@ -82,10 +82,9 @@ namespace UnityEngine
 		internal string methodName;
 		internal bool finished;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			this.methodName = methodName;
 			Routine = routine;
 			stack.Push(routine);
 			running.Add(this);

@@ -66,6 +66,7 @@ namespace UnityEngine
 			MainThread.RunQueued();
 			Resources.UnloadAll();
 			Time.timeScale = 1f;
+			Application.quitRequested = false;
 		}
 
 		/// <summary>Runs frames for the given number of game seconds (unscaled).</summary>

@@ -70,8 +70,7 @@ namespace UnityEngine
 		private static GameObject Structure(GameObject original, Dictionary<Object, Object> map)
 		{
 			GameObject copy = new GameObject(original.name, original.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
-			if (!map.Any()) copy.SetActive(false);
-			else if (!original.activeSelf) copy.SetActive(false);
+			if (!map.Any() || !original.activeSelf) copy.SetActive(false);
 			copy.layer = original.layer;
 			copy.tag = original.tag;
 			map[original] = copy;

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: Resources. Assets come from the data files copied beside the
 // program (Resources/<path>.json, one asset a file: {"type": "Full.Type.Name", "data": {...}}),
-// from the prefabs the host registers, and, for art that no file holds, a blank placeholder.
+// and from the prefabs the host registers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,15 +14,11 @@ namespace UnityEngine
 	{
 		private static readonly Dictionary<string, Func<Object>> registered = new Dictionary<string, Func<Object>>();
 		private static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
-		private static readonly HashSet<Type> artTypes = new HashSet<Type>();
 
 		public static string Folder { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		/// <summary>Registers an asset the host builds (a prefab), made once, outside every scene.</summary>
 		public static void Register(string path, Func<Object> build) => registered[path] = build;
-
-		/// <summary>Types that stand for art: a path no file holds loads as a blank one.</summary>
-		public static void RegisterArtType(Type type) => artTypes.Add(type);
 
 		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
@@ -31,12 +27,6 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			Object asset = LoadPath(path);
-			if (asset == null && artTypes.Contains(type))
-			{
-				asset = (Object)Activator.CreateInstance(type, true);
-				asset.name = Path.GetFileName(path);
-				loaded[path] = asset;
-			}
 			if (asset is GameObject go && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type);
 			return type.IsInstanceOfType(asset) ? asset : null;
 		}

@@ -60,7 +60,6 @@ namespace UnityEngine
 
 		internal override void OnEngineEnable() => Physics2D.Add(this);
 		internal override void OnEngineDisable() => Physics2D.Remove(this);
-		internal override void OnEngineDestroy() => Physics2D.Remove(this);
 	}
 
 	public class BoxCollider2D : Collider2D

@@ -118,8 +118,9 @@ namespace UnityEngine
 			if (inside.Count == 0)
 				inside.Add((a.c + b.c) / 2f);
 			var tangent = Vector2.Perpendicular(normal);
-			var lo = inside.OrderBy(p => Vector2.Dot(p, tangent)).First();
-			var hi = inside.OrderBy(p => Vector2.Dot(p, tangent)).Last();
+			var along = inside.OrderBy(p => Vector2.Dot(p, tangent)).ToList();
+			var lo = along[0];
+			var hi = along[along.Count - 1];
 			points.Add(lo);
 			if ((hi - lo).sqrMagnitude > Slop * Slop)
 				points.Add(hi);

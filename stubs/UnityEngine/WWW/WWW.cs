@@ -18,9 +18,8 @@ namespace UnityEngine
 		private string failure;
 		private byte[] data;
 
-		public WWW(string url)
+		public WWW(string url) : this(url, null, null)
 		{
-			Task.Run(() => Send(url, null, null));
 		}
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
