@@ -66,6 +66,7 @@ namespace Host
 			GameObject menu = Child(root, "BottomMenu", typeof(BottomMenuView));
 			var settings = MenuButton<SettingsButton>(menu, "SettingsButton");
 			var customization = MenuButton<CustomizationButton>(menu, "CustomizationButton");
+			Set(customization, "customizationIcon", Child(customization.gameObject, "Icon", typeof(Image)).GetComponent<Image>());
 			Child(customization.gameObject, "RetentionBonusTimer", typeof(RetentionBonusTimerView));
 			var removeAds = MenuButton<RemoveAdsBottomButton>(menu, "RemoveAdsButton");
 			var leaderboard = MenuButton<LeaderboardButton>(menu, "LeaderboardButton");
@@ -100,22 +101,13 @@ namespace Host
 
 		private static T MenuButton<T>(GameObject menu, string name) where T : BottomMenuButton
 		{
-			GameObject button = Child(Child(menu, name + "Anchor"), name, typeof(Image), typeof(T));
-			if (typeof(T) == typeof(CustomizationButton))
-			{
-				Set(button.GetComponent<T>(), "customizationIcon", Child(button, "Icon", typeof(Image)).GetComponent<Image>());
-			}
-			return button.GetComponent<T>();
+			return Child(Child(menu, name + "Anchor"), name, typeof(Image), typeof(T)).GetComponent<T>();
 		}
 
 		/// <summary>The GDPRScene: its context view over the window canvas, backdrop and factory.</summary>
 		public static void BuildGDPR()
 		{
-			GameObject root = new GameObject("GDPRContext", typeof(RectTransform), typeof(GDPRContextView));
-			GameObject canvas = Child(root, "WindowCanvas", typeof(Canvas), typeof(WindowCanvas));
-			Child(canvas, "WindowFade", typeof(Image), typeof(WindowFade));
-			GameObject factory = Child(root, "WindowFactory", typeof(WindowFactory));
-			Set(factory.GetComponent<WindowFactory>(), "windowsList", ScriptableObject.CreateInstance<WindowsList>());
+			Scenes.WindowStack(new GameObject("GDPRContext", typeof(RectTransform), typeof(GDPRContextView)).transform);
 		}
 
 		/// <summary>The window prefabs of settings and GDPR, found by WindowFactory in Resources.</summary>
@@ -127,12 +119,6 @@ namespace Host
 			{
 				GameObject window = GDPRWindow<ConsentWindow>();
 				Child(window, "Text", typeof(Text)).GetComponent<Text>().text = "You need to agree to the Terms of Use and Privacy Policy to play.";
-				return window;
-			});
-			Resources.Register("Windows/AboutWindow", () =>
-			{
-				GameObject window = Window<AboutWindow>();
-				CloseButton<CloseWindowButton>(window, "CloseButton");
 				return window;
 			});
 			Resources.Register("Windows/InfoWindow", () =>
@@ -310,10 +296,15 @@ namespace Host
 				{
 					foreach (PropertyInfo p in container.GetType().GetProperties().Where(p => p.PropertyType == typeof(float)))
 					{
-						(transform.Find(p.Name) ?? Child(gameObject, p.Name, typeof(Text)).transform).GetComponent<Text>().text = p.GetValue(container).ToString();
-						float step = (float)(p.GetCustomAttribute<SROptions.IncrementAttribute>()?.Increment ?? 1);
-						Add(p.Name + "+", () => p.SetValue(container, (float)p.GetValue(container) + step));
-						Add(p.Name + "-", () => p.SetValue(container, (float)p.GetValue(container) - step));
+						Transform value = transform.Find(p.Name);
+						if (value == null)
+						{
+							value = Child(gameObject, p.Name, typeof(Text)).transform;
+							float step = (float)(p.GetCustomAttribute<SROptions.IncrementAttribute>()?.Increment ?? 1);
+							Add(p.Name + "+", () => p.SetValue(container, (float)p.GetValue(container) + step));
+							Add(p.Name + "-", () => p.SetValue(container, (float)p.GetValue(container) - step));
+						}
+						value.GetComponent<Text>().text = p.GetValue(container).ToString();
 					}
 				}
 			}

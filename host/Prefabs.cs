@@ -99,16 +99,12 @@ namespace Host
 					if (value != null) field.SetValue(target, value);
 				}
 			}
-			if (target is Component component && Setups.TryGetValue(component.GetType(), out Action<Component> setup)) setup(component);
 		}
-
-		/// <summary>What a component needs beyond its filled references, by its type.</summary>
-		public static readonly Dictionary<Type, Action<Component>> Setups = new Dictionary<Type, Action<Component>>();
 
 		private static bool IsHolder(Type type) => type.IsClass && type.IsSerializable && !typeof(Object).IsAssignableFrom(type)
 			&& !typeof(IEnumerable).IsAssignableFrom(type) && !type.IsAbstract && !typeof(Delegate).IsAssignableFrom(type);
 
-		private static bool IsEmpty(object value) => value == null || value is Object o && o == null || value is ICollection c && c.Count == 0 && !(value is Array a && a.Length > 0);
+		private static bool IsEmpty(object value) => value == null || value is Object o && o == null || value is ICollection c && c.Count == 0;
 
 		private static object Build(Type type, string name, Transform parent, int depth)
 		{

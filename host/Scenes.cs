@@ -39,11 +39,16 @@ namespace Host
 			var core = Prefabs.Make<CoreContextView>("CoreContext");
 			Prefabs.Make<AvatarsFactory>("AvatarsFactory", core.transform)
 				.Set("avatars", Enumerable.Range(0, 8).Select(i => new Sprite { name = "Avatar" + i }).ToArray());
-			var windows = Prefabs.Make<WindowContextView>("WindowContext").Set("autoStartContext", false);
-			Prefabs.Make<WindowFactory>("WindowFactory", windows.transform).Set("windowsList", ScriptableObject.CreateInstance<WindowsList>());
-			var canvas = Prefabs.Make<WindowCanvas>("WindowCanvas", windows.transform);
-			Prefabs.Make<WindowFade>("WindowFade", canvas.transform);
+			WindowStack(Prefabs.Make<WindowContextView>("WindowContext").Set("autoStartContext", false).transform);
 			GameplayUIScenes.BuildDevelopment(core.gameObject);
+		}
+
+		/// <summary>The window factory (its prefabs found in Resources), canvas and backdrop under a context.</summary>
+		public static void WindowStack(Transform context)
+		{
+			Prefabs.Make<WindowFactory>("WindowFactory", context).Set("windowsList", ScriptableObject.CreateInstance<WindowsList>());
+			var canvas = Prefabs.Make<WindowCanvas>("WindowCanvas", context);
+			Prefabs.Make<WindowFade>("WindowFade", canvas.transform);
 		}
 
 		private static void BuildSplash()

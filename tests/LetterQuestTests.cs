@@ -62,7 +62,7 @@ namespace Planes.Tests
 			Assert.True(HApi.Gameplay.TryGetLetter(out GameObject pickup, null));
 			Assert.Equal(word[0], pickup.GetComponent<LetterGame2DAsset>().Letter);
 			new GameObject("Aircraft", typeof(Rigidbody2D), typeof(CircleCollider2D)).transform.position = pickup.transform.position;
-			EngineLoop.Step();
+			EngineLoop.Run(0.1f);
 			Assert.Equal(word.Substring(0, 1), quest.WordData.CollectedString);
 			Assert.Null(Object.FindObjectOfType<LetterGame2DAsset>());
 
