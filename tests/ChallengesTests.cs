@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Challenges.API.Models;
@@ -17,15 +16,12 @@ using CalsaLio.Windows;
 using TMPro;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
 	/// <summary>Job 22: challenges run through their window, popups and signals in the booted program.</summary>
 	public class ChallengesTests : ProgramTests
 	{
-		private static IEnumerable<T> Shown<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
-
 		private static ChallengePopup Popup() => Shown<ChallengePopup>().Single();
 
 		private static string Description(ChallengePopup popup) => popup.GetComponentsInChildren<ChallengePopupContentContainer>().Single()

@@ -32,7 +32,7 @@ using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
-	/// <summary>The economy, score, purchases, profile and statistics parts of the booted program.</summary>
+	/// <summary>The economy, score, purchases, profile and statistics parts of the booted program, and the HApi facades over them.</summary>
 	public class EconomyPurchasesProfileTests : TestPrefs, IDisposable
 	{
 		private readonly Host.Commands input = new Host.Commands(TextWriter.Null);
@@ -54,7 +54,7 @@ namespace Planes.Tests
 		}
 
 		/// <summary>The store controller is kept in a static, so each test starts the store anew.</summary>
-		internal static void ResetStore()
+		private static void ResetStore()
 		{
 			foreach (string field in new[] { "storeController", "storeExtensionProvider" })
 			{
@@ -287,28 +287,6 @@ namespace Planes.Tests
 			Assert.Equal(1, stored.GamesPlayed);
 			Assert.Equal(7, stored.CurrentLevel);
 			Assert.Equal(1, Get<ISessionStatistics>().GamesPlayed);
-		}
-	}
-}
-
-namespace Planes.Tests
-{
-	/// <summary>Job 14: the HApi facades as the booted program initialises them.</summary>
-	public class HApiTests : TestPrefs, IDisposable
-	{
-		public HApiTests()
-		{
-			EconomyPurchasesProfileTests.ResetStore();
-			Host.Program.Boot();
-		}
-
-		/// <summary>The best score went to the in-memory leaderboard, which outlives the test.</summary>
-		public new void Dispose()
-		{
-			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).SetValueAsync(null);
-			EngineLoop.Reset();
-			EconomyPurchasesProfileTests.ResetStore();
-			base.Dispose();
 		}
 
 		[Fact]

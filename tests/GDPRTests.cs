@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>Job 30: the consent flow of the GDPRScene, from Splash with GDPR on to Core.</summary>
-	public class GDPRTests : TestPrefs, System.IDisposable
+	public class GDPRTests : TestPrefs
 	{
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 

@@ -25,7 +25,7 @@ namespace Planes.Tests
 	/// <summary>
 	/// Jobs 26-28: the HUD of the GameplayUI scene, started by its context once Core loads it.
 	/// </summary>
-	public class GameplayUITests : TestPrefs, System.IDisposable
+	public class GameplayUITests : TestPrefs
 	{
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 

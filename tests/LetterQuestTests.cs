@@ -23,7 +23,7 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>Job 23: the letter quest in the running program, with its window and the HUD's button.</summary>
-	public class LetterQuestTests : TestPrefs, IDisposable
+	public class LetterQuestTests : TestPrefs
 	{
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 

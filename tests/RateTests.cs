@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CalsaLio.Core.Signals;
@@ -9,7 +8,6 @@ using CalsaLio.GameplayUI.Rater.Implementation;
 using CalsaLio.Score;
 using UnityEngine;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace Planes.Tests
 {
@@ -29,8 +27,6 @@ namespace Planes.Tests
 			Console.SetOut(console);
 			base.Dispose();
 		}
-
-		private static IEnumerable<T> Shown<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
 
 		private static void Dispatch(int score)
 		{

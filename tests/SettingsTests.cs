@@ -21,7 +21,7 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>Job 29: the settings window opened from the HUD, its toggles and clearing the data.</summary>
-	public class SettingsTests : TestPrefs, IDisposable
+	public class SettingsTests : TestPrefs
 	{
 		private readonly Host.Commands input = new Host.Commands(System.IO.TextWriter.Null);
 

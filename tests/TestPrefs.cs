@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using CalsaLio.Core;
 using CalsaLio.Strange;
 using Xunit;
@@ -34,6 +36,10 @@ namespace Planes.Tests
 		protected ProgramTests() => Host.Program.Boot();
 
 		protected static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+		/// <summary>The components of that type on active objects.</summary>
+		protected static IEnumerable<T> Shown<T>() where T : UnityEngine.Component
+			=> UnityEngine.Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy);
 
 		/// <summary>Taps the button of that name, then runs a second of frames.</summary>
 		protected void Tap(string name)

@@ -25,7 +25,7 @@ using Object = UnityEngine.Object;
 namespace Planes.Tests
 {
 	/// <summary>The window part of the Core scene (window context, canvas, backdrop, factory and the host's window prefabs), as the program boots it.</summary>
-	public class WindowsTests : TestPrefs, IDisposable
+	public class WindowsTests : TestPrefs
 	{
 		private readonly Commands commands = new Commands(TextWriter.Null);
 		private readonly WindowCanvas canvas;

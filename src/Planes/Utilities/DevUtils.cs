@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using CalsaLio.Utils.Extensions;
 using UnityEngine;
 
 namespace Planes.Utilities
@@ -11,29 +12,13 @@ namespace Planes.Utilities
 			return component != null ? component : go.AddComponent<T>();
 		}
 
-		public static Color SetAlpha(this Color color, float alpha)
-		{
-			color.a = alpha;
-			return color;
-		}
+		public static Color SetAlpha(this Color color, float alpha) => color.FromAlpha(alpha);
 
-		public static Vector3 SetX(this Vector3 v, float x)
-		{
-			v.x = x;
-			return v;
-		}
+		public static Vector3 SetX(this Vector3 v, float x) => v.Modify(x: x);
 
-		public static Vector3 SetY(this Vector3 v, float y)
-		{
-			v.y = y;
-			return v;
-		}
+		public static Vector3 SetY(this Vector3 v, float y) => v.Modify(y: y);
 
-		public static Vector3 SetZ(this Vector3 v, float z)
-		{
-			v.z = z;
-			return v;
-		}
+		public static Vector3 SetZ(this Vector3 v, float z) => v.Modify(z: z);
 
 		public static Vector3 Clamp(this Vector3 v, Vector3 min, Vector3 max)
 		{

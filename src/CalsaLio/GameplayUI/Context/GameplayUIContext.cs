@@ -1,6 +1,6 @@
 using CalsaLio.Challenges.ContextBinding;
 using CalsaLio.Core.Signals;
-using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Bonuses.Currency.Commands;
 using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.GameplayUI.Continue.Commands;
 using CalsaLio.GameplayUI.Leaderboards;
@@ -29,7 +29,6 @@ namespace CalsaLio.GameplayUI.Context
             mediationBinder.BindView<UIColor>().ToMediator<UIColorMediator>();
             mediationBinder.BindView<UIFont>().ToMediator<UIFontMediator>();
             // Bound here so the analytics command below can extend these bindings.
-            mediationBinder.BindView<CurrencyBonusButton>().ToMediator<CurrencyBonusMediator>();
             mediationBinder.BindView<LeaderboardButton>()
                 .ToMediator<LeaderboardButtonMediator>()
                 .ToMediator<HButtonSoundMediator>();
@@ -49,6 +48,7 @@ namespace CalsaLio.GameplayUI.Context
                 .To<BindRedirectLinksCommand>()
                 .To<BindLettersUICommand>()
                 .To<BindChallengesUICommand>()
+                .To<BindCurrencyBonusWindowCommand>()
                 .To<BindGameplayUIAnalyticsCommand>()
                 .InSequence();
         }
