@@ -1,4 +1,5 @@
 using System.Linq;
+using CalsaLio.Analytics.Extensions;
 using CalsaLio.API;
 using CalsaLio.Config;
 using CalsaLio.Economy;
@@ -48,15 +49,13 @@ namespace CalsaLio.LetterCollection.Implementation {
         }
 
         public Sprite GetCurrentIcon() {
-            return bonusData.ID == SoftCurrencyBonusData.CURRENCY_BONUS_ID
+            return bonusData.IsSoftCurrencyBonus()
                 ? assetsConfig.CurrencyIcon
                 : bonusData.GetIcon(economy);
         }
 
         public void Refresh() {
-            bonusData = (IBonusData) letterConfig.ItemsBonuses
-                            .FirstOrDefault(b => !economy.IsCustomizationItemUnlocked(b.customizationID))
-                        ?? letterConfig.SoftCurrencyBonus;
+            bonusData = ItemBonusData.Pick(letterConfig.ItemsBonuses, letterConfig.SoftCurrencyBonus, economy);
         }
     }
 }

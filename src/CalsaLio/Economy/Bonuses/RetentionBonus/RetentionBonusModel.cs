@@ -80,9 +80,7 @@ namespace CalsaLio.Economy.Bonuses.RetentionBonus
         public void Refresh(bool keepProgress = false)
         {
             var retentionConfig = Config;
-            bonusData = (IBonusData) retentionConfig.itemsBonuses
-                            .FirstOrDefault(b => !economy.IsCustomizationItemUnlocked(b.customizationID))
-                        ?? retentionConfig.softCurrencyBonus;
+            bonusData = ItemBonusData.Pick(retentionConfig.itemsBonuses, retentionConfig.softCurrencyBonus, economy);
             if (!keepProgress)
             {
                 waitStart.Value = DateTime.UtcNow.ToTimestamp();

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Economy.Bonuses.RetentionBonus.Strategies;
 using UnityEngine;
@@ -23,6 +25,14 @@ namespace CalsaLio.Economy.Bonuses.RetentionBonus.Data
         public Sprite GetIcon(IEconomyModel economy)
         {
             return economy.GetCustomizationIcon(customizationID);
+        }
+
+        /// <summary>
+        /// The first item bonus whose item is not yet owned, else the soft currency bonus.
+        /// </summary>
+        public static IBonusData Pick(IEnumerable<ItemBonusData> items, SoftCurrencyBonusData softCurrency, IEconomyModel economy)
+        {
+            return (IBonusData) items.FirstOrDefault(b => !economy.IsCustomizationItemUnlocked(b.customizationID)) ?? softCurrency;
         }
     }
 }
