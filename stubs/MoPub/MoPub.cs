@@ -216,16 +216,13 @@ public class MoPubAndroid : MoPubBase
 {
 	public static class PartnerApi
 	{
-		internal static bool consentGranted;
-
+		// Consent goes to the ad networks, which the stand-in has none of.
 		public static void GrantConsent()
 		{
-			consentGranted = true;
 		}
 
 		public static void RevokeConsent()
 		{
-			consentGranted = false;
 		}
 	}
 }

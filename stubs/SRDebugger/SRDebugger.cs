@@ -1,4 +1,4 @@
-// Stand-in for SRDebugger and its SRF service registry: the services keep options containers and system info; no panel is drawn.
+// Stand-in for SRDebugger and its SRF service registry: services are registered and found by type; no panel is drawn, so the system info it is given is not kept.
 using System;
 using System.Collections.Generic;
 using SRDebugger;
@@ -46,20 +46,9 @@ namespace SRDebugger
 {
 	public class InfoEntry
 	{
-		private Func<object> getter;
+		public static InfoEntry Create(string name, Func<object> getter) => new InfoEntry();
 
-		public string Title { get; private set; }
-		public object Value => getter();
-
-		public static InfoEntry Create(string name, Func<object> getter)
-		{
-			return new InfoEntry { Title = name, getter = getter };
-		}
-
-		public static InfoEntry Create(string name, object value)
-		{
-			return new InfoEntry { Title = name, getter = () => value };
-		}
+		public static InfoEntry Create(string name, object value) => new InfoEntry();
 	}
 }
 
@@ -87,42 +76,13 @@ public static class SRDebug
 		{
 			SRServiceManager.RegisterService<IDebugService>(new DebugService());
 		}
-		if (!SRServiceManager.HasService<IOptionsService>())
-		{
-			SRServiceManager.RegisterService<IOptionsService>(new OptionsService());
-		}
 	}
 
 	private class DebugService : IDebugService
 	{
-		private readonly Dictionary<string, List<InfoEntry>> systemInfo = new Dictionary<string, List<InfoEntry>>();
-
+		// The panel's system info is not drawn, so nothing keeps it.
 		public void AddSystemInfo(InfoEntry entry, string category = "Default")
 		{
-			if (!systemInfo.TryGetValue(category, out var entries))
-			{
-				systemInfo[category] = entries = new List<InfoEntry>();
-			}
-			entries.RemoveAll(e => e.Title == entry.Title);
-			entries.Add(entry);
-		}
-	}
-
-	private class OptionsService : IOptionsService
-	{
-		private readonly List<object> containers = new List<object>();
-
-		public void AddContainer(object obj)
-		{
-			if (!containers.Contains(obj))
-			{
-				containers.Add(obj);
-			}
-		}
-
-		public void RemoveContainer(object obj)
-		{
-			containers.Remove(obj);
 		}
 	}
 }
