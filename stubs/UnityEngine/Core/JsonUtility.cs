@@ -16,13 +16,7 @@ namespace UnityEngine
 		{
 			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
 			{
-				var members = new List<MemberInfo>();
-				for (Type t = objectType; t != null && t != typeof(object) && t != typeof(Object); t = t.BaseType)
-				{
-					members.InsertRange(0, t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-						.Where(ObjectCloner.IsSerialized));
-				}
-				return members;
+				return ObjectCloner.SerializedFields(objectType).Cast<MemberInfo>().ToList();
 			}
 
 			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)

@@ -18,23 +18,29 @@ namespace UnityEngine
 			return field.IsPublic || field.IsDefined(typeof(SerializeField), true);
 		}
 
+		/// <summary>The serialized fields of a type, its base classes' first (those of Object and
+		/// the engine's component bases are never serialized).</summary>
+		internal static IEnumerable<FieldInfo> SerializedFields(Type type)
+		{
+			var chain = new List<Type>();
+			for (Type t = type; t != null && t != typeof(object) && t != typeof(Object); t = t.BaseType) chain.Insert(0, t);
+			return chain.SelectMany(t => t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)).Where(IsSerialized);
+		}
+
 		/// <summary>Fills what Unity's serializer never leaves null in a new script: strings,
 		/// lists, arrays and [Serializable] classes.</summary>
 		internal static void FillSerializedDefaults(object target)
 		{
-			for (Type t = target.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+			foreach (FieldInfo field in SerializedFields(target.GetType()))
 			{
-				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (field.GetValue(target) != null) continue;
+				Type type = field.FieldType;
+				if (type == typeof(string)) field.SetValue(target, "");
+				else if (type.IsArray) field.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
+				else if (type.IsClass && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
+					&& !type.IsAbstract && (type.IsSerializable || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
 				{
-					if (!IsSerialized(field) || field.GetValue(target) != null) continue;
-					Type type = field.FieldType;
-					if (type == typeof(string)) field.SetValue(target, "");
-					else if (type.IsArray) field.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
-					else if (type.IsClass && !typeof(Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
-						&& !type.IsAbstract && (type.IsSerializable || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
-					{
-						field.SetValue(target, Activator.CreateInstance(type, true));
-					}
+					field.SetValue(target, Activator.CreateInstance(type, true));
 				}
 			}
 		}
@@ -104,13 +110,7 @@ namespace UnityEngine
 
 		private static void CopyFields(object from, object to, Dictionary<Object, Object> map)
 		{
-			for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
-			{
-				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (IsSerialized(field)) field.SetValue(to, Copy(field.GetValue(from), map));
-				}
-			}
+			foreach (FieldInfo field in SerializedFields(from.GetType())) field.SetValue(to, Copy(field.GetValue(from), map));
 		}
 
 		private static object Copy(object value, Dictionary<Object, Object> map)
