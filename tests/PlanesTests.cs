@@ -235,7 +235,9 @@ namespace Planes.Tests
 			Core.Game.MoveToNextLevel();
 
 			Assert.Equal(1, HApi.Gameplay.GetCustomSave<PlanesSave>().CurrentMapPinIndex);
-			EngineLoop.Run(16f);
+			// Until the new level starts (at most 16 s), so no later crash of its aircraft counts.
+			for (int i = 0; i < 960 && !(Core.Instance.IsInGameplay && Object.FindObjectsOfType<LandingStrip>().Length == 3); i++)
+				EngineLoop.Step();
 			Assert.Equal(EnvironmentType.Seaside, Core.Game.LevelController.LvlData.EnvironmentType);
 			Assert.Equal(3, Object.FindObjectsOfType<LandingStrip>().Length);
 			Assert.True(Core.Instance.IsInGameplay);
