@@ -62,6 +62,11 @@ namespace Planes.Tests
 			Assert.True(window.gameObject.activeInHierarchy);
 			Assert.Equal(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => c.ConfigID + " ▼"),
 				window.GetComponentsInChildren<ConfigButton>().Select(b => b.GetComponentInChildren<Text>().text));
+			// Each config expands its own texts.
+			foreach (ConfigButton button in window.GetComponentsInChildren<ConfigButton>())
+				button.GetComponent<Button>().onClick.Invoke();
+			Assert.Equal(string.Concat(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => JsonUtility.ToJson(c, true))),
+				string.Concat(window.GetComponentsInChildren<Text>().Where(t => t.name == "ConfigText(Clone)").Select(t => t.text)));
 			Assert.StartsWith("Last fetch: ", window.GetComponentsInChildren<Text>()[0].text);
 		}
 
@@ -71,7 +76,11 @@ namespace Planes.Tests
 			Run("Toggle fps counter");
 			var options = (TimeScaleOptions)Options.Containers[0];
 			options.TimeScale = 0;
+			Application.targetFrameRate = 30;
 			EngineLoop.Run(1f);
+			// A new reading while the time is stopped.
+			Assert.Equal("FPS: 30.00", Object.FindObjectOfType<FPSCounterText>().GetComponentInChildren<Text>().text);
+			Application.targetFrameRate = 60;
 			options.TimeScale = 1;
 			EngineLoop.Run(0.6f);
 

@@ -5,6 +5,7 @@ using CalsaLio.Ads.API.Signals;
 using CalsaLio.Core;
 using CalsaLio.Core.Models;
 using CalsaLio.Core.Signals;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
 using CalsaLio.GameplayUI.Config;
 using CalsaLio.GameplayUI.Context;
 using CalsaLio.GameplayUI.Continue;
@@ -64,6 +65,10 @@ namespace Planes.Tests
 
 			Dispatch<GameStartSignal>();
 			Assert.Equal(new[] { "PauseButton" }, Tappable(Menu));
+			// The retention bonus coming due in play leaves the hidden customization button hidden.
+			Get<RetentionBonusTimerUpdateSignal>().Dispatch(0);
+			EngineLoop.Run(1f);
+			Assert.Equal(new[] { "PauseButton" }, Tappable("PauseButton", "CustomizationButton"));
 
 			Tap("PauseButton");
 			Assert.Equal(new[] { "SettingsButton", "RestartButton", "QuitButton", "ResumeButton" }, Tappable(Menu));
@@ -165,15 +170,22 @@ namespace Planes.Tests
 		{
 			IContinueTimerModel timer = Get<IContinueTimerModel>();
 			int continued = 0;
+			float left = 0;
 			Get<GameContinueSignal>().AddListener(() => continued++);
+			timer.OnUpdate.AddListener(p => left = p.TimeLeft);
 			Dispatch<GameStartSignal>();
 			HContext.GetContext<CoreContext>().injectionBinder.GetInstance<IGameEndModel>().TryEndGame();
 			EngineLoop.Run(1f);
 
+			// The ad opens (the countdown stops) and fails: the countdown goes on.
+			timer.StopTimer();
+			float stopped = left;
 			var adComplete = Get<OnAdCompleteSignal>();
 			adComplete.Dispatch(new AdResultData(AdPlacement.Continue, AdResult.Failed, "test"));
 			adComplete.Dispatch(new AdResultData(AdPlacement.Restart, AdResult.Finished, "test"));
+			EngineLoop.Run(1f);
 			Assert.Equal(0, continued);
+			Assert.InRange(left, stopped - 1.1f, stopped - 0.9f);
 			Assert.True(timer.IsOn);
 
 			adComplete.Dispatch(new AdResultData(AdPlacement.Continue, AdResult.Finished, "test"));

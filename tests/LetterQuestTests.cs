@@ -14,7 +14,6 @@ using CalsaLio.LetterCollection.Implementation.Signals;
 using CalsaLio.LetterCollection.Implementation.View;
 using CalsaLio.LetterCollection.Implementation.View.Buttons;
 using CalsaLio.Strange;
-using CalsaLio.Utils;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -99,6 +98,17 @@ namespace Planes.Tests
 
 			AdFinished(AdPlacement.SpeedUpWordTimer);
 			Assert.InRange(quest.WordData.TimeUntil, 64790, 64800);
+			AdFinished(AdPlacement.SpeedUpWordTimer);
+			AdFinished(AdPlacement.SpeedUpWordTimer);
+
+			// A new start keeps the three speed-ups used: a fourth does nothing.
+			EngineLoop.Reset();
+			Host.Program.Boot();
+			quest = Get<ILetterQuestModel>();
+			AdFinished(AdPlacement.SpeedUpWordTimer);
+			Assert.Equal(3, quest.WordData.TimerBoostCount);
+			Assert.InRange(quest.WordData.TimeUntil, 21590, 21600);
+			OpenWindow();
 
 			bool next = false;
 			Get<OnNextWordAvailableSignal>().AddListener(() => next = true);
@@ -170,10 +180,21 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void PickingTheFirstWordLeavesTheSeededRandomAlone()
+		{
+			Host.Program.Boot();
+			float first = UnityEngine.Random.value;
+			PlayerPrefs.DeleteAll();
+			EngineLoop.Reset();
+			Host.Program.Boot();
+			Assert.Equal(first, UnityEngine.Random.value);
+		}
+
+		[Fact]
 		public void WhileTheFirstWordIsAwaitedTheWindowShowsTheTimer()
 		{
 			PlayerPrefs.SetString("CalsaLio.Development.Letters.WordData.nextWordTimestamp",
-				(DateTime.Now.ToTimestamp() + 100).ToString());
+				(DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 100).ToString());
 			Host.Program.Boot();
 
 			Assert.False(Get<ILetterQuestModel>().WordData.IsWordActive);

@@ -47,8 +47,6 @@ namespace Planes.Tests
 				SceneManager.UnloadSceneAsync(SceneName.GAMEPLAY);
 				EngineLoop.Step();
 			}
-			// The letter quest reseeded Random from the clock at the boot; spawns repeat from here.
-			Random.InitState(1);
 			SceneManager.LoadScene(SceneName.GAMEPLAY, LoadSceneMode.Additive);
 			EngineLoop.Run(0.5f);
 			Core.Score.Reset();

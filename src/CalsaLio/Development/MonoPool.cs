@@ -4,8 +4,9 @@ using UnityEngine;
 namespace CalsaLio.Development
 {
     /// <summary>
-    /// Reusable instances of one prefab under a container: GetInstance takes an inactive one or
-    /// makes a new one, and ReturnAllInstances deactivates them all.
+    /// Reusable instances of one prefab under a container: GetInstance takes one not handed out
+    /// since the last ReturnAllInstances or makes a new one, and ReturnAllInstances deactivates
+    /// them all.
     /// </summary>
     public class MonoPool<T> : MonoBehaviour where T : Component
     {
@@ -13,21 +14,24 @@ namespace CalsaLio.Development
         [SerializeField] private Transform container = null;
 
         private readonly List<T> instances = new List<T>();
+        private int used;
 
         public T GetInstance()
         {
-            T instance = instances.Find(i => !i.gameObject.activeSelf);
+            T instance = used < instances.Count ? instances[used] : null;
             if (instance == null)
             {
                 instance = Instantiate(prefab, container);
                 instances.Add(instance);
             }
+            used++;
             instance.gameObject.SetActive(true);
             return instance;
         }
 
         public void ReturnAllInstances()
         {
+            used = 0;
             foreach (T instance in instances)
             {
                 instance.gameObject.SetActive(false);

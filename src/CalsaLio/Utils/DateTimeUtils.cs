@@ -17,9 +17,8 @@ namespace CalsaLio.Utils
         public static long ToTimestamp(this DateTime dateTime) => dateTime.TotalSeconds();
 
         /// <summary>
-        /// Fractions are cut off toward zero; a Local-kind value is subtracted without first
-        /// converting it to UTC.
+        /// Fractions are cut off toward zero; a Local-kind value is converted to UTC first.
         /// </summary>
-        private static long TotalSeconds(this DateTime dateTime) => (long) (dateTime - Epoch).TotalSeconds;
+        private static long TotalSeconds(this DateTime dateTime) => (long) (dateTime.ToUniversalTime() - Epoch).TotalSeconds;
     }
 }

@@ -64,7 +64,7 @@ namespace CalsaLio.GameplayUI.BottomMenu
             animationSequence = DOTween.Sequence();
             animationSequence.Append(rectTransform.DOAnchorPosY(-rectTransform.rect.height, fadeAnimationTime).SetEase(Ease.InBack));
             animationSequence.Join(rectTransform.DOScale(Vector3.zero, fadeAnimationTime).SetEase(Ease.InBack));
-            animationSequence.SetUpdate(true).SetDelay(delay);
+            animationSequence.OnComplete(() => SetAnchorActive(false)).SetUpdate(true).SetDelay(delay);
             if (!shouldAnimate)
             {
                 // Completing jumps the tweens to their end pose before the anchor is turned off.

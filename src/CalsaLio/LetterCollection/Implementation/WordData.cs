@@ -57,11 +57,11 @@ namespace CalsaLio.LetterCollection.Implementation {
             !CollectedString.IsNullOrEmpty() &&
             !(CollectedString.Length < CurrentWord.Length);
 
-        public bool IsTimerBoostEnabled => wordTimerBoostCount < letterConfig.WordInfo.WordTimerBoostCountLimit;
+        public bool IsTimerBoostEnabled => wordTimerBoostCount.Value < letterConfig.WordInfo.WordTimerBoostCountLimit;
 
         public int TimerBoostCount {
-            get { return wordTimerBoostCount; }
-            set { wordTimerBoostCount = value; }
+            get { return wordTimerBoostCount.Value; }
+            set { wordTimerBoostCount.Value = value; }
         }
 
         public bool IsWordActive => !CurrentWord.IsNullOrEmpty();
@@ -70,11 +70,10 @@ namespace CalsaLio.LetterCollection.Implementation {
         private readonly LetterQuestConfig letterConfig;
         private readonly LetterQuestSharedConfig sharedConfig;
 
-        private int wordTimerBoostCount;
-
         private readonly StringPP currentWordPP = new StringPP(KEY_BASE + "currentWord", null);
         private readonly StringPP collectedStringPP = new StringPP(KEY_BASE + "collectedString", null);
         private readonly LongPP nextWordTimestamp = new LongPP(KEY_BASE + nameof(nextWordTimestamp), 0);
+        private readonly IntPP wordTimerBoostCount = new IntPP(KEY_BASE + nameof(wordTimerBoostCount), 0);
         private readonly StringArrayPP collectedWords = new StringArrayPP(KEY_BASE + "collectedWord", '\n');
 
         public WordData(LetterQuestConfig letterConfig, LetterQuestSharedConfig sharedConfig) {

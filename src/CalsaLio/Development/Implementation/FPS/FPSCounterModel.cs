@@ -1,7 +1,7 @@
 /*
  * Measures a smoothed frame rate in a coroutine that the constructor starts and that runs every
  * frame for the life of the app. Each frame adds an instant rate to a running sum, and FPS becomes
- * the average each time half a second of scaled time passes.
+ * the average each time half a second of unscaled time passes.
  */
 using System.Collections;
 using UnityEngine;
@@ -37,7 +37,7 @@ namespace CalsaLio.Development.Implementation.FPS
 		
 		private void CountFPS()
 		{
-			timeLeft -= Time.deltaTime;
+			timeLeft -= Time.unscaledDeltaTime;
 
 			// The unscaled deltaTime gives the real rate, also while the time scale is 0, capped at
 			// targetFrameRate when one is set. A deltaTime of 0.02 gives 50, or 30 with a target

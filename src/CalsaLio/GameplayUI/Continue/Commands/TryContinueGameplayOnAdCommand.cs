@@ -4,8 +4,8 @@ using CalsaLio.Strange;
 namespace CalsaLio.GameplayUI.Continue.Commands
 {
     /// <summary>
-    /// Acts only on results for the continue placement. Any other result, such as a failure, is
-    /// ignored.
+    /// Acts only on results for the continue placement. A failed ad restarts the countdown it
+    /// stopped.
     /// </summary>
     public class TryContinueGameplayOnAdCommand : HCommand
     {
@@ -23,6 +23,10 @@ namespace CalsaLio.GameplayUI.Continue.Commands
                 else if (resultData.result == AdResult.Skipped)
                 {
                     continueTimerModel.Skip();
+                }
+                else if (resultData.result == AdResult.Failed && continueTimerModel.IsOn)
+                {
+                    continueTimerModel.TryStartTimer();
                 }
             }
         }

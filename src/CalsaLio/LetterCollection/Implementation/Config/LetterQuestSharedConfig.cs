@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using CalsaLio.Config;
 using UnityEngine;
@@ -27,9 +26,6 @@ namespace CalsaLio.LetterCollection.Implementation.Config
             // If every word is skipped, it picks from the full pool instead.
             poolResult = poolResult.Length == 0 ? wordPool : poolResult;
             
-            // Reseeds Unity's shared random state from the clock's milliseconds, which affects
-            // every other user of UnityEngine.Random.
-            UnityEngine.Random.InitState(DateTime.Now.Millisecond);
             return poolResult[UnityEngine.Random.Range(0, poolResult.Length)];
         }
     }
