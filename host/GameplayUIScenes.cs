@@ -260,7 +260,7 @@ namespace Host
 				var buttons = content.GetComponent<ConfigButtonsPool>();
 				Set(buttons, "prefab", SceneManager.BuildAsset(() =>
 				{
-					var button = new GameObject("ConfigButton", typeof(RectTransform), typeof(ConfigButton));
+					var button = new GameObject("ConfigButton", typeof(RectTransform), typeof(ConfigButton), typeof(NamedAfterLabel));
 					Child(button, "Label", typeof(Text));
 					return button.GetComponent<ConfigButton>();
 				}));

@@ -54,7 +54,7 @@ namespace Planes.Tests
 		}
 
 		[Fact]
-		public void LogConfigsListsEveryConfigWithTheLastFetch()
+		public void LogConfigsListsEveryConfigWithTheLastFetchAndItsFields()
 		{
 			Run("Log configs");
 
@@ -63,6 +63,11 @@ namespace Planes.Tests
 			Assert.Equal(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => c.ConfigID + " ▼"),
 				window.GetComponentsInChildren<ConfigButton>().Select(b => b.GetComponentInChildren<Text>().text));
 			Assert.StartsWith("Last fetch: ", window.GetComponentsInChildren<Text>()[0].text);
+
+			Tap("RaterConfig ▼ ConfigButton");
+			string text = Assert.Single(Shown<Text>(), t => t.name == "ConfigText(Clone)").text;
+			Assert.StartsWith("{\n  \"configID\": \"RaterConfig\",\n  \"isRemote\": false,", text);
+			Assert.Contains("\"minOwnScorePercentReachedForNextShow\": 75", text);
 		}
 
 		[Fact]

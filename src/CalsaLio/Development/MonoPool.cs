@@ -4,8 +4,9 @@ using UnityEngine;
 namespace CalsaLio.Development
 {
     /// <summary>
-    /// Reusable instances of one prefab under a container: GetInstance takes an inactive one or
-    /// makes a new one, and ReturnAllInstances deactivates them all.
+    /// Reusable instances of one prefab under a container: GetInstance takes the next one not taken
+    /// since ReturnAllInstances (a taken one may be hidden) or makes a new one, and
+    /// ReturnAllInstances deactivates them all.
     /// </summary>
     public class MonoPool<T> : MonoBehaviour where T : Component
     {
@@ -13,21 +14,22 @@ namespace CalsaLio.Development
         [SerializeField] private Transform container = null;
 
         private readonly List<T> instances = new List<T>();
+        private int taken;
 
         public T GetInstance()
         {
-            T instance = instances.Find(i => !i.gameObject.activeSelf);
-            if (instance == null)
+            if (taken == instances.Count)
             {
-                instance = Instantiate(prefab, container);
-                instances.Add(instance);
+                instances.Add(Instantiate(prefab, container));
             }
+            T instance = instances[taken++];
             instance.gameObject.SetActive(true);
             return instance;
         }
 
         public void ReturnAllInstances()
         {
+            taken = 0;
             foreach (T instance in instances)
             {
                 instance.gameObject.SetActive(false);

@@ -53,7 +53,9 @@ namespace UnityEngine
 
 		public static string ToJson(object obj, bool prettyPrint)
 		{
-			return obj == null ? "" : JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, Settings);
+			// An engine object is written as its serialized fields; the converter writes only references to one as null.
+			object data = obj is Object ? ObjectCloner.SerializedFields(obj.GetType()).ToDictionary(f => f.Name, f => f.GetValue(obj)) : obj;
+			return obj == null ? "" : JsonConvert.SerializeObject(data, prettyPrint ? Formatting.Indented : Formatting.None, Settings);
 		}
 
 		public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
