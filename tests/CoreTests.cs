@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using CalsaLio.Auth;
 using CalsaLio.Config;
 using CalsaLio.Core.Models;
@@ -12,6 +13,7 @@ using CalsaLio.Leaderboards;
 using CalsaLio.Save;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
+using Firebase.RemoteConfig;
 using strange.extensions.injector.impl;
 using UnityEngine;
 using UnityEngine.Events;
@@ -43,6 +45,8 @@ namespace Planes.Tests
 
 		public new void Dispose()
 		{
+			if (FirebaseRemoteConfig.FilePath != null) File.Delete(FirebaseRemoteConfig.FilePath);
+			FirebaseRemoteConfig.FilePath = null;
 			SceneManager.UnloadSceneAsync(SCENE);
 			EngineLoop.Step();
 			base.Dispose();
@@ -59,30 +63,26 @@ namespace Planes.Tests
 		[Fact]
 		public void ConfigsComeByTypeOrIdWithRemoteValuesOverRemoteOnesOnly()
 		{
-			var remote = new RemoteSpy();
-			remote.Values["a"] = "{\"level\": 5}";
-			remote.Values["b"] = "{\"level\": 5}";
+			FirebaseRemoteConfig.FilePath = Path.GetTempFileName();
+			File.WriteAllText(FirebaseRemoteConfig.FilePath, "{\"a\": {\"level\": 5}, \"b\": {\"level\": 5}}");
 			PartsContext context = Start(c =>
 			{
-				BindRemoteSpyCommand.Remote = remote;
-				c.commandBinder.Bind<HMapContextBindingsSignal>().To<BindConfigCommand>().To<BindRemoteSpyCommand>().InSequence();
+				c.commandBinder.Bind<HMapContextBindingsSignal>().To<BindConfigCommand>();
 				c.commandBinder.Bind<HPostContextBindingsSignal>().To<InitConfigCommand>();
 			});
 			IConfigService configs = context.injectionBinder.GetInstance<IConfigService>();
-
+			int changes = 0;
+			configs.OnChanged.AddListener(() => changes++);
 			TestConfig a = configs.GetConfig<TestConfig>("a");
+			Assert.Equal(1, a.level);
+
+			EngineLoop.Run(2f);
 			Assert.Same(a, configs.GetConfig<TestConfig>());
 			Assert.Equal(5, a.level);
 			Assert.Equal(1, configs.GetConfig<TestConfig>("b").level);
 			Assert.Null(configs.GetConfig<TestConfig>("c"));
-
-			int changes = 0;
-			configs.OnChanged.AddListener(() => changes++);
-			remote.Values["a"] = "{\"level\": 7}";
-			remote.OnChanged();
-			EngineLoop.Run(2f);
-			Assert.Equal(7, a.level);
 			Assert.Equal(1, changes);
+			Assert.NotEmpty(context.injectionBinder.GetInstance<ILastConfigFetchTime>().Value);
 		}
 
 		[Fact]
@@ -213,17 +213,6 @@ namespace Planes.Tests
 		{
 		}
 
-		/// <summary>Puts the remote spy in place of the remote config service that BindConfigCommand bound.</summary>
-		public class BindRemoteSpyCommand : HBindCommand
-		{
-			public static IRemoteConfigService Remote;
-
-			public override void Execute()
-			{
-				injectionBinder.Bind<IRemoteConfigService>().ToValue(Remote);
-			}
-		}
-
 		public class TestConfig : AbstractConfig
 		{
 			public int level;
@@ -241,26 +230,6 @@ namespace Planes.Tests
 		{
 			public int level;
 			public List<string> names;
-		}
-
-		/// <summary>Remote values by config id, applied when asked, as the remote service applies fetched ones.</summary>
-		private class RemoteSpy : IRemoteConfigService
-		{
-			public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
-
-			public UnityAction OnChanged { get; set; }
-
-			public void Init()
-			{
-			}
-
-			public void TryApplyRemote(AbstractConfig config)
-			{
-				if (Values.TryGetValue(config.ConfigID, out string json))
-				{
-					config.ApplyJson(json);
-				}
-			}
 		}
 
 		/// <summary>Fails the first sign-in; Retry then signs in through the anonymous route.</summary>
