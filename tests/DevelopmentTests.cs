@@ -54,7 +54,7 @@ namespace Planes.Tests
 		}
 
 		[Fact]
-		public void LogConfigsListsEveryConfigWithTheLastFetch()
+		public void LogConfigsListsEveryConfigWithTheLastFetchAndItsFields()
 		{
 			Run("Log configs");
 
@@ -68,6 +68,11 @@ namespace Planes.Tests
 			Assert.Equal(string.Concat(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => JsonUtility.ToJson(c, true))),
 				string.Concat(window.GetComponentsInChildren<Text>().Where(t => t.name == "ConfigText(Clone)").Select(t => t.text)));
 			Assert.StartsWith("Last fetch: ", window.GetComponentsInChildren<Text>()[0].text);
+
+			Tap("RaterConfig ▼ ConfigButton");
+			string text = Assert.Single(Shown<Text>(), t => t.name == "ConfigText(Clone)").text;
+			Assert.StartsWith("{\n  \"configID\": \"RaterConfig\",\n  \"isRemote\": false,", text);
+			Assert.Contains("\"minOwnScorePercentReachedForNextShow\": 75", text);
 		}
 
 		[Fact]
