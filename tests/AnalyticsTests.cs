@@ -1,13 +1,19 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Analytics;
 using CalsaLio.API;
-using CalsaLio.Purchases.API;
+using CalsaLio.Core.Signals;
+using CalsaLio.Loader;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Purchases.Implementation.Signals;
+using CalsaLio.Purchases.Implementation.Signals.IOS;
 using CalsaLio.Score;
+using CalsaLio.Utils;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Planes.Tests
@@ -56,6 +62,9 @@ namespace Planes.Tests
 				HApi.Gameplay.LoseGame();
 				EngineLoop.Run(1f);
 				Tap("ContinueButton");
+				HApi.Gameplay.LoseGame();
+				EngineLoop.Run(1f);
+				Tap("SkipContinueButton");
 			});
 
 			Assert.Contains("[FirebaseAnalytics] game_paused st1=gameplay", log);
@@ -63,6 +72,30 @@ namespace Planes.Tests
 			Assert.Contains("[FirebaseAnalytics] AdImpression ad_type=rewarded_video", log);
 			Assert.Contains("[FirebaseAnalytics] video_started st1=monetization, st2=Continue", log);
 			Assert.Contains("[FirebaseAnalytics] video_finished st1=monetization, st2=Continue", log);
+			Assert.Contains("[FirebaseAnalytics] continue_button_shown st1=gameplay, st2=continue", log);
+			Assert.Contains("[FirebaseAnalytics] no_thanks_button_shown st1=gameplay, st2=continue", log);
+			Assert.Contains("[FirebaseAnalytics] game_continued st1=gameplay", log);
+			Assert.Contains("[FirebaseAnalytics] continue_time_end st1=gameplay, st2=continue", log);
+		}
+
+		[Fact]
+		public void RestartAndCurrencyBonusClicksLogTheValuesTheirButtonsShowed()
+		{
+			string log = Logged(() =>
+			{
+				Tap("StartGameButton");
+				HApi.Gameplay.SetCurrentScore(7);
+				Tap("PauseButton");
+				Tap("RestartButton");
+				for (var i = 0; i < 5; i++)
+				{
+					Get<GameEndSignal>().Dispatch();
+				}
+				Tap("CurrencyBonusButton");
+			});
+
+			Assert.Contains("[FirebaseAnalytics] game_exited st1=gameplay, value=7", log);
+			Assert.Contains("[FirebaseAnalytics] reward_clicked st1=gameplay, st2=result, value=25", log);
 		}
 
 		[Fact]
@@ -79,13 +112,19 @@ namespace Planes.Tests
 		}
 
 		[Fact]
-		public void RestoredRemoveAdsTurnsAdsOffAndLogsTheShopIdAsSt3()
+		public void RestoredRemoveAdsTurnsAdsOffAndBothStoresLogTheShopIdAndPrice()
 		{
-			var product = new ProductInfo { idType = ProductIdType.RemoveAds };
+			var product = new ProductInfo();
+			JsonUtility.FromJsonOverwrite("{\"idType\": 1, \"gpPriceCents\": 199}", product);
 
-			string log = Logged(() => Get<OnGPPurchaseRestoreSignal>().Dispatch(product));
+			string log = Logged(() =>
+			{
+				Get<OnGPPurchaseRestoreSignal>().Dispatch(product);
+				Get<OnIOSRestoreCompleteSignal>().Dispatch(product);
+			});
 
-			Assert.Contains("[FirebaseAnalytics] restore_gp_iap_completed st1=menu, st3=RemoveAds", log);
+			Assert.Contains("[FirebaseAnalytics] restore_gp_iap_completed st1=menu, st3=RemoveAds, value=199", log);
+			Assert.Contains("[FirebaseAnalytics] restore_ios_iap_completed st1=menu, st2=options, st3=RemoveAds, value=199", log);
 			Assert.Contains("[FirebaseAnalytics] ads_status st1=monetization, ads_status=False", log);
 			Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
 		}
@@ -99,6 +138,33 @@ namespace Planes.Tests
 			Assert.Equal(id, Get<IAnalyticsUserID>().UserId);
 			((IClearData)Get<IAnalyticsService>()).ClearData();
 			Assert.NotEqual(id, Get<IAnalyticsUserID>().UserId);
+		}
+
+		[Fact]
+		public void AfterClearDataABannerAndAPauseAreLoggedOnce()
+		{
+			Scene before = SceneManager.GetSceneByName(SceneName.CORE);
+			Tap("SettingsButton");
+			Tap("ClearDataButton(Clone)");
+			Tap("ConfirmClearDataButton");
+			// The erasure endpoint answers in real time.
+			for (int i = 0; i < 3000 && (SceneManager.GetSceneByName(SceneName.CORE) == before || !SceneManager.GetSceneByName(SceneName.CORE).isLoaded); i++)
+			{
+				Thread.Sleep(10);
+				EngineLoop.Step();
+			}
+			EngineLoop.Run(Host.Program.BOOT_SECONDS);
+
+			string log = Logged(() =>
+			{
+				Tap("Create Banner");
+				PauseManager.Instance.SendMessage("OnApplicationPause", true);
+				PauseManager.Instance.SendMessage("OnApplicationPause", false);
+			});
+
+			Assert.Single(Regex.Matches(log, @"\[FirebaseAnalytics\] ad_displayed st1=monetization, st2=banner"));
+			Assert.Single(Regex.Matches(log, @"\[FirebaseAnalytics\] focus_lost"));
+			Assert.Single(Regex.Matches(log, @"\[FirebaseAnalytics\] resume"));
 		}
 	}
 }

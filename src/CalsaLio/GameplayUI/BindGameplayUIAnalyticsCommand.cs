@@ -21,7 +21,6 @@ namespace CalsaLio.GameplayUI
         public override void Execute()
         {
             // Singletons so analytics mediators on different buttons share one model instance.
-            injectionBinder.Bind<ContinueAnalyticsModel>().ToSingleton();
             injectionBinder.Bind<RateButtonAnalyticsModel>().ToSingleton();
 
             // GetMediationBinding extends a view binding made elsewhere, adding analytics without

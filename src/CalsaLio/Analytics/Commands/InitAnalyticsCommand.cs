@@ -17,6 +17,7 @@ namespace CalsaLio.Analytics.Commands
         [Inject] private IOSRestoreAnalyticsModel iosRestore;
         [Inject] private LetterQuestAnalyticsModel letterQuest;
         [Inject] private AdsEnabledAnalyticsModel adsEnabled;
+        [Inject] private ContinueAnalyticsModel continueAnalytics;
 
         public override void Execute()
         {
@@ -29,6 +30,7 @@ namespace CalsaLio.Analytics.Commands
             iosRestore.Init();
             letterQuest.Init();
             adsEnabled.Init();
+            continueAnalytics.Init();
         }
     }
 }

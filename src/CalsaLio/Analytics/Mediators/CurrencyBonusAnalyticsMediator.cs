@@ -17,6 +17,8 @@ namespace CalsaLio.Analytics.Mediators
         [Inject]
         private ICurrencyBonusModel currencyBonusModel = null;
 
+        private int amountShown;
+
         public override void OnRegister()
         {
             base.OnRegister();
@@ -24,15 +26,16 @@ namespace CalsaLio.Analytics.Mediators
         }
 
         /// <summary>
-        /// The value is read from the model when the event fires, so it reflects the amount at that
-        /// moment.
+        /// The amount is kept when the button shows: the bonus is collected before a click reaches
+        /// this mediator.
         /// </summary>
         private void OnShowButton()
         {
+            amountShown = currencyBonusModel.AmountToCollect;
             analytics.LogEvent(factory.CreateEvent("reward_shown")
                 .ST1("gameplay")
                 .ST2("result")
-                .Value(currencyBonusModel.AmountToCollect));
+                .Value(amountShown));
         }
 
         protected override void OnClick()
@@ -40,7 +43,7 @@ namespace CalsaLio.Analytics.Mediators
             analytics.LogEvent(factory.CreateEvent("reward_clicked")
                 .ST1("gameplay")
                 .ST2("result")
-                .Value(currencyBonusModel.AmountToCollect));
+                .Value(amountShown));
         }
 
         public override void OnRemove()

@@ -5,7 +5,7 @@ using CalsaLio.Strange;
 namespace CalsaLio.Analytics.Mediators
 {
     /// <summary>
-    /// The restart button logs the game as exited, with the current score as the value.
+    /// The restart button logs the game as exited, with the score the game had as the value.
     /// </summary>
     public class RestartButtonAnalyticsMediator : HButtonMediator<RestartButton>
     {
@@ -18,11 +18,34 @@ namespace CalsaLio.Analytics.Mediators
         [Inject]
         private IScoreModel score = null;
 
+        private int gameScore;
+
+        public override void OnRegister()
+        {
+            base.OnRegister();
+            View.OnShow += OnShowButton;
+        }
+
+        /// <summary>
+        /// The button shows while the game is paused, so the score is kept then: the restart
+        /// resets it before a click reaches this mediator.
+        /// </summary>
+        private void OnShowButton()
+        {
+            gameScore = score.CurrentScore;
+        }
+
         protected override void OnClick()
         {
             analytics.LogEvent(factory.CreateEvent("game_exited")
                 .ST1("gameplay")
-                .Value(score.CurrentScore));
+                .Value(gameScore));
+        }
+
+        public override void OnRemove()
+        {
+            base.OnRemove();
+            View.OnShow -= OnShowButton;
         }
     }
 }

@@ -32,9 +32,6 @@ namespace CalsaLio.Analytics.Models
         /// </summary>
         private bool gameStarted = false;
 
-        /// <summary>
-        /// Nothing is logged until Init subscribes these listeners.
-        /// </summary>
         public void Init()
         {
             gameStart.AddListener(OnGameStart);

@@ -65,12 +65,9 @@ namespace CalsaLio.Analytics.Models
             OnIOSRestoreEvent("restore_ios_iap_failed");
         }
 
-        /// <summary>
-        /// The productInfo is not passed on, so completion events carry no ST3 or value.
-        /// </summary>
         private void OnIOSRestoreCompleted(ProductInfo productInfo)
         {
-            OnIOSRestoreEvent("restore_ios_iap_completed");
+            OnIOSRestoreEvent("restore_ios_iap_completed", productInfo);
             // Set after the event is logged; from then on, clicks dispatch the after-restore
             // signal.
             IsPurchaseRestored = true;

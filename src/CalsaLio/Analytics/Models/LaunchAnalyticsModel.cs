@@ -1,6 +1,7 @@
 using CalsaLio.Core.Signals;
 using CalsaLio.Utils;
 using JetBrains.Annotations;
+using UnityEngine.Events;
 
 namespace CalsaLio.Analytics.Models
 {
@@ -18,13 +19,19 @@ namespace CalsaLio.Analytics.Models
 
         [Inject]
         private GameRestartSignal gameRestart = null;
+
+        /// <summary>
+        /// The static pause event outlives the model, so the last model's handler is removed
+        /// before this one's is added.
+        /// </summary>
+        private static UnityAction<bool> onPause;
         
         public void Init()
         {
             gameRestart.AddListener(OnGameRestart);
-            // This static subscription is never removed here, so it lasts for the life of the
-            // process.
-            PauseManager.OnPause += OnApplicationPause;
+            PauseManager.OnPause -= onPause;
+            onPause = OnApplicationPause;
+            PauseManager.OnPause += onPause;
         }
 
         private void OnGameRestart()

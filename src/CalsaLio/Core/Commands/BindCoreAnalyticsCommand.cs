@@ -31,6 +31,7 @@ namespace CalsaLio.Core.Commands
             injectionBinder.Bind<IOSRestoreAnalyticsModel>().ToSingleton().CrossContext();
             injectionBinder.Bind<LetterQuestAnalyticsModel>().ToSingleton().CrossContext();
             injectionBinder.Bind<AdsEnabledAnalyticsModel>().ToSingleton().CrossContext();
+            injectionBinder.Bind<ContinueAnalyticsModel>().ToSingleton().CrossContext();
 
 
             // GetBinding adds to a binding made earlier, so these signals must already be bound by

@@ -18,6 +18,9 @@ namespace CalsaLio.Settings.ClearData
 
         [Inject]
         private IFullscreenAdsModel fullscreenAdsModel { get; set; }
+
+        [Inject]
+        private IBannerAdsModel bannerAdsModel { get; set; }
         
         public override void Execute()
         {
@@ -31,6 +34,7 @@ namespace CalsaLio.Settings.ClearData
             // Configs and ad callbacks are reset whether or not the analytics branch ran.
             configService.ResetConfigs();
             fullscreenAdsModel.ResetCallbacks();
+            bannerAdsModel.ResetCallbacks();
         }
     }
 }
