@@ -62,17 +62,16 @@ namespace Planes.Tests
 			Assert.True(window.gameObject.activeInHierarchy);
 			Assert.Equal(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => c.ConfigID + " ▼"),
 				window.GetComponentsInChildren<ConfigButton>().Select(b => b.GetComponentInChildren<Text>().text));
-			// Each config expands its own texts.
-			foreach (ConfigButton button in window.GetComponentsInChildren<ConfigButton>())
-				button.GetComponent<Button>().onClick.Invoke();
-			Assert.Equal(string.Concat(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => JsonUtility.ToJson(c, true))),
-				string.Concat(window.GetComponentsInChildren<Text>().Where(t => t.name == "ConfigText(Clone)").Select(t => t.text)));
-			Assert.StartsWith("Last fetch: ", window.GetComponentsInChildren<Text>()[0].text);
-
 			Tap("RaterConfig ▼ ConfigButton");
 			string text = Assert.Single(Shown<Text>(), t => t.name == "ConfigText(Clone)").text;
 			Assert.StartsWith("{\n  \"configID\": \"RaterConfig\",\n  \"isRemote\": false,", text);
 			Assert.Contains("\"minOwnScorePercentReachedForNextShow\": 75", text);
+			// Each config expands its own texts.
+			foreach (ConfigButton button in window.GetComponentsInChildren<ConfigButton>().Where(b => b.name != "RaterConfig ▼ ConfigButton"))
+				button.GetComponent<Button>().onClick.Invoke();
+			Assert.Equal(string.Concat(Resources.LoadAll<AbstractConfig>(string.Empty).Select(c => JsonUtility.ToJson(c, true))),
+				string.Concat(window.GetComponentsInChildren<Text>().Where(t => t.name == "ConfigText(Clone)").Select(t => t.text)));
+			Assert.StartsWith("Last fetch: ", window.GetComponentsInChildren<Text>()[0].text);
 		}
 
 		[Fact]

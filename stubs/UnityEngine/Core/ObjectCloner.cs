@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: what Object.Instantiate copies. A GameObject is cloned with its
-// components and children; serialized fields (public or [SerializeField], not [NonSerialized])
-// are copied deep, and references to objects inside the original point into the clone.
+// components and children; serialized fields (public or [SerializeField], not [NonSerialized], no
+// delegates) are copied deep, and references to objects inside the original point into the clone.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ namespace UnityEngine
 		internal static bool IsSerialized(FieldInfo field)
 		{
 			if (field.IsStatic || field.IsInitOnly || field.IsLiteral || field.IsNotSerialized) return false;
-			if (field.Name.Contains("k__BackingField")) return false;
+			if (field.Name.Contains("k__BackingField") || typeof(Delegate).IsAssignableFrom(field.FieldType)) return false;
 			return field.IsPublic || field.IsDefined(typeof(SerializeField), true);
 		}
 
