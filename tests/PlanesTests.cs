@@ -173,6 +173,14 @@ namespace Planes.Tests
 			Assert.Equal(1, ScoreController.LevelScore);
 			Assert.Equal("1/2", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
 			Assert.DoesNotContain(aircraft, Core.Game.ATC.AircraftsInAir);
+
+			// A restart reloads Gameplay; the fresh level starts from no landings.
+			Tap("PauseButton");
+			EngineLoop.Run(1f);
+			Tap("RestartButton");
+			EngineLoop.Run(3f);
+			Tap("StartGameButton");
+			Assert.Equal("0/2", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
 		}
 
 		[Fact]

@@ -14,7 +14,7 @@ namespace Planes.Game.Score
         public event Action<int> OnTotalScoreUpdate;
 
         /// <summary>
-        /// Static so it can be read without an instance; reset at each level start.
+        /// Static so it can be read without an instance; reset at each level start and Gameplay load.
         /// </summary>
         public static int LevelScore { get; private set; }
         private int overallScore;
@@ -65,6 +65,7 @@ namespace Planes.Game.Score
         public void LoadSave()
         {
             var save = HApi.Gameplay.GetCustomSave<PlanesSave>();
+            LevelScore = 0;
             overallScore = save.OverallScore;
             OnTotalScoreUpdate?.Invoke(overallScore);
         }
