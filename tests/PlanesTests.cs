@@ -319,6 +319,25 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void ExpiredCoinGoesBackToThePoolOnce()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			// One aircraft, held off screen, so no coin is picked up.
+			Core.Game.StopAllCoroutines();
+			Core.Game.ATC.AircraftsInAir[0].AutoPilot.StopMovement();
+			// Spawns wait 4-8 s of scaled time, a coin lives 6 s unscaled: at half speed the first
+			// coin expires before the next, at four times the next two overlap.
+			Time.timeScale = 0.5f;
+			EngineLoop.Run(22f);
+			Assert.Empty(Object.FindObjectsOfType<Collectible>());
+
+			Time.timeScale = 4f;
+			EngineLoop.Run(4f);
+			Assert.Equal(2, Object.FindObjectsOfType<Collectible>().Length);
+		}
+
+		[Fact]
 		public void ConsecutiveSpawnsNeverComeFromTheSameSide()
 		{
 			StartGameplay(1, true);

@@ -16,8 +16,8 @@ namespace Planes.Game.SoftCurrency
 	public class Collectible : MonoBehaviour, IPoolObject
 	{
 		/// <summary>
-		/// Despite the name, true means already collected; it blocks a second trigger from starting
-		/// another collection.
+		/// Despite the name, true means already collected or hiding; it blocks a second trigger or
+		/// Hide from ending this again.
 		/// </summary>
 		private bool canBeCollected;
 
@@ -105,9 +105,6 @@ namespace Planes.Game.SoftCurrency
 
 			if (timeLeftToHide <= 0)
 			{
-				// Runs every frame once time is up, so Hide can start repeatedly until the pool
-				// despawns this.
-				canBeCollected = false;
 				Hide();
 			}
 		}
@@ -142,6 +139,11 @@ namespace Planes.Game.SoftCurrency
 
 		private void Hide()
 		{
+			if (canBeCollected)
+			{
+				return;
+			}
+			canBeCollected = true;
 			DOTween.Sequence().Append(transform.DOScale(0, 0.3f)).SetUpdate(true)
 				.OnComplete(Despawn);
 		}
