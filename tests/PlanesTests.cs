@@ -285,6 +285,37 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void ContinuedCrashesAndTheDeclinedOneAreOneLostGameWithOneCoinLoop()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			var planes = Core.Game.ATC.AircraftsInAir;
+			var coins = new HashSet<(Collectible, Vector3)>();
+			var spawnTimes = new List<float>();
+			foreach (var (seconds, button) in new[] { (1, "ContinueButton"), (30, "ContinueButton"), (30, "SkipContinueButton") })
+			{
+				// Held still, so no coin is picked up, until they are made to crash.
+				foreach (var aircraft in planes)
+					aircraft.AutoPilot.StopMovement();
+				for (int i = 0; i < 60 * seconds; i++)
+				{
+					EngineLoop.Step();
+					foreach (var coin in Object.FindObjectsOfType<Collectible>())
+						if (coins.Add((coin, coin.transform.position)))
+							spawnTimes.Add(Time.time);
+				}
+				planes[1].transform.position = planes[0].transform.position;
+				EngineLoop.Run(1f);
+				Tap(button);
+			}
+
+			// One loop waits at least 4 s between coins, up to the level's cap.
+			Assert.Equal(Core.CustomConfig.MaxCurrencyPerLevel, spawnTimes.Count);
+			Assert.All(spawnTimes.Zip(spawnTimes.Skip(1)), pair => Assert.True(pair.Second - pair.First >= 4f));
+			Assert.Equal(1, GameMaster.GamesLostInrow);
+		}
+
+		[Fact]
 		public void TutorialShowsHintsAndItsCompletionIsSaved()
 		{
 			StartGameplay();

@@ -246,8 +246,6 @@ namespace Planes.Game
 
             PlanesSingleton<SoundController>.Instance.PlaySound(SoundType.Crash);
 
-            GamesLostInrow++;
-
             PlanesSingleton<Core>.Instance.LoseGame();
         }
 
@@ -275,6 +273,7 @@ namespace Planes.Game
 
         private void OnLevelFailed()
         {
+            GamesLostInrow++;
             onLevelFailed?.Invoke();
         }
 

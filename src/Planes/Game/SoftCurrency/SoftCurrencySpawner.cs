@@ -37,11 +37,14 @@ namespace Planes.Game.SoftCurrency
 		private void StopSpawning()
 		{
 			StopAllCoroutines();
+			// The count resets when a level ends, so the cap applies per level, continues included.
+			spawnedInLvlCount = 0;
 		}
 
 		private void StartSpawning()
 		{
 			isSpawning = true;
+			StopAllCoroutines();
 			StartCoroutine(SpawnOnRandomPosition());
 		}
 
@@ -53,8 +56,6 @@ namespace Planes.Game.SoftCurrency
 
 		private IEnumerator SpawnOnRandomPosition()
 		{
-			// The count resets on each level start, so the cap applies per level.
-			spawnedInLvlCount = 0;
 			var timeToSpawnNext = Core.CustomConfig.SoftCurrentSpawnInterval.Randomize();
 
 			while (true)
