@@ -514,11 +514,13 @@ namespace Planes.Tests
 			string folder = Directory.GetParent(Application.dataPath) + "/Screenshots";
 			var names = new[] { "iPhone", "iPad", "iPhoneX", "GP" }.Select(t => $"{folder}/Screen_{t}_01.png").ToArray();
 			foreach (var name in names) File.Delete(name);
+			float size = Camera.main.orthographicSize;
 
 			InputFeed.PressKey(KeyCode.K);
 			EngineLoop.Step();
 
 			Assert.All(names, name => Assert.True(File.Exists(name), name));
+			Assert.Equal(size, Camera.main.orthographicSize);
 			foreach (var name in names) File.Delete(name);
 		}
 	}

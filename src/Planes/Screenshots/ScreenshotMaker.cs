@@ -76,12 +76,14 @@ namespace Planes.Screenshots
         public void MakeScreenshots()
         {
             // Overlay canvases are not rendered by a camera, so the UI is moved onto the camera
-            // for capture and restored afterwards.
+            // for capture and restored afterwards, as is the camera's size.
             ChangeGUISpace(RenderMode.ScreenSpaceCamera);
+            float cameraSize = Camera.main.orthographicSize;
             foreach (var resolution in resolutions)
             {
                 CaptureScreenshot(resolution.Key, resolution.Value);
             }
+            Camera.main.orthographicSize = cameraSize;
             ChangeGUISpace(RenderMode.ScreenSpaceOverlay);
             index++;
         }
