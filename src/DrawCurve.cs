@@ -97,6 +97,7 @@ public class DrawCurve : MonoBehaviour
 
     void ResetLine()
     {
+        DOTween.Kill(this);
         controlLine.points3.Clear();
         controlLine.Draw3D();
         line.points3.Clear();
@@ -105,7 +106,7 @@ public class DrawCurve : MonoBehaviour
 
     void SetFinished()
     {
-        Sequence mySequence = DOTween.Sequence();
+        Sequence mySequence = DOTween.Sequence().SetId(this);
         // Fades alpha to 0 over 0.1 seconds, swaps in the finished texture and width 5 while the
         // line is invisible, then fades back up to 0.7.
         mySequence.Append(DOTween.ToAlpha(() => line.color, x => line.color = x, 0f,.1f).OnComplete(() =>

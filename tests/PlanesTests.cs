@@ -474,6 +474,12 @@ namespace Planes.Tests
 			Assert.Equal(4, control.points3.Count);
 			Assert.Equal(4 * drawer.segments + 1, line.points3.Count);
 			Assert.True(Vector3.Distance(Camera.main.ScreenToWorldPoint(new Vector3(800, 902, 10)), line.points3.Last()) < 1e-4f);
+
+			// A press right after the release: the old finish fade leaves the new stroke alone.
+			InputFeed.Mouse(screen[0], true);
+			EngineLoop.Run(0.5f);
+			Assert.Same(drawer.lineTexture, line.texture);
+			Assert.Equal(drawer.lineWidth, line.lineWidth);
 		}
 
 		[Fact]
