@@ -171,6 +171,14 @@ namespace Planes.Tests
 			Assert.Equal(1, ScoreController.LevelScore);
 			Assert.Equal("1/2", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
 			Assert.DoesNotContain(aircraft, Core.Game.ATC.AircraftsInAir);
+
+			// A restart reloads Gameplay; the fresh level starts from no landings.
+			Tap("PauseButton");
+			EngineLoop.Run(1f);
+			Tap("RestartButton");
+			EngineLoop.Run(3f);
+			Tap("StartGameButton");
+			Assert.Equal("0/2", GameObject.Find("Score").GetComponent<UnityEngine.UI.Text>().text);
 		}
 
 		[Fact]
@@ -275,6 +283,37 @@ namespace Planes.Tests
 		}
 
 		[Fact]
+		public void ContinuedCrashesAndTheDeclinedOneAreOneLostGameWithOneCoinLoop()
+		{
+			StartGameplay();
+			Tap("StartGameButton");
+			var planes = Core.Game.ATC.AircraftsInAir;
+			var coins = new HashSet<(Collectible, Vector3)>();
+			var spawnTimes = new List<float>();
+			foreach (var (seconds, button) in new[] { (1, "ContinueButton"), (30, "ContinueButton"), (30, "SkipContinueButton") })
+			{
+				// Held still, so no coin is picked up, until they are made to crash.
+				foreach (var aircraft in planes)
+					aircraft.AutoPilot.StopMovement();
+				for (int i = 0; i < 60 * seconds; i++)
+				{
+					EngineLoop.Step();
+					foreach (var coin in Object.FindObjectsOfType<Collectible>())
+						if (coins.Add((coin, coin.transform.position)))
+							spawnTimes.Add(Time.time);
+				}
+				planes[1].transform.position = planes[0].transform.position;
+				EngineLoop.Run(1f);
+				Tap(button);
+			}
+
+			// One loop waits at least 4 s between coins, up to the level's cap.
+			Assert.Equal(Core.CustomConfig.MaxCurrencyPerLevel, spawnTimes.Count);
+			Assert.All(spawnTimes.Zip(spawnTimes.Skip(1)), pair => Assert.True(pair.Second - pair.First >= 4f));
+			Assert.Equal(1, GameMaster.GamesLostInrow);
+		}
+
+		[Fact]
 		public void TutorialShowsHintsAndItsCompletionIsSaved()
 		{
 			StartGameplay();
@@ -306,6 +345,25 @@ namespace Planes.Tests
 
 			Assert.Equal(coins + 1, SoftCurrency);
 			Assert.Null(Object.FindObjectOfType<Collectible>());
+		}
+
+		[Fact]
+		public void ExpiredCoinGoesBackToThePoolOnce()
+		{
+			StartGameplay(1, true);
+			Tap("StartGameButton");
+			// One aircraft, held off screen, so no coin is picked up.
+			Core.Game.StopAllCoroutines();
+			Core.Game.ATC.AircraftsInAir[0].AutoPilot.StopMovement();
+			// Spawns wait 4-8 s of scaled time, a coin lives 6 s unscaled: at half speed the first
+			// coin expires before the next, at four times the next two overlap.
+			Time.timeScale = 0.5f;
+			EngineLoop.Run(22f);
+			Assert.Empty(Object.FindObjectsOfType<Collectible>());
+
+			Time.timeScale = 4f;
+			EngineLoop.Run(4f);
+			Assert.Equal(2, Object.FindObjectsOfType<Collectible>().Length);
 		}
 
 		[Fact]
@@ -414,6 +472,12 @@ namespace Planes.Tests
 			Assert.Equal(4, control.points3.Count);
 			Assert.Equal(4 * drawer.segments + 1, line.points3.Count);
 			Assert.True(Vector3.Distance(Camera.main.ScreenToWorldPoint(new Vector3(800, 902, 10)), line.points3.Last()) < 1e-4f);
+
+			// A press right after the release: the old finish fade leaves the new stroke alone.
+			InputFeed.Mouse(screen[0], true);
+			EngineLoop.Run(0.5f);
+			Assert.Same(drawer.lineTexture, line.texture);
+			Assert.Equal(drawer.lineWidth, line.lineWidth);
 		}
 
 		[Fact]
@@ -454,11 +518,13 @@ namespace Planes.Tests
 			string folder = Directory.GetParent(Application.dataPath) + "/Screenshots";
 			var names = new[] { "iPhone", "iPad", "iPhoneX", "GP" }.Select(t => $"{folder}/Screen_{t}_01.png").ToArray();
 			foreach (var name in names) File.Delete(name);
+			float size = Camera.main.orthographicSize;
 
 			InputFeed.PressKey(KeyCode.K);
 			EngineLoop.Step();
 
 			Assert.All(names, name => Assert.True(File.Exists(name), name));
+			Assert.Equal(size, Camera.main.orthographicSize);
 			foreach (var name in names) File.Delete(name);
 		}
 	}
