@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
 using CalsaLio.Core;
@@ -17,7 +16,6 @@ using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.Leaderboards;
 using CalsaLio.Profile;
 using CalsaLio.Purchases.API;
-using CalsaLio.Purchases.Implementation.Models;
 using CalsaLio.Purchases.Implementation.RemoveAds;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Score;
@@ -39,7 +37,6 @@ namespace Planes.Tests
 
 		public EconomyPurchasesProfileTests()
 		{
-			ResetStore();
 			Host.Program.Boot();
 		}
 
@@ -49,17 +46,7 @@ namespace Planes.Tests
 			DB.Root.Child("Leaderboards").Child(GameName.FromBundleID).SetValueAsync(null);
 			EngineLoop.Reset();
 			UnityPurchasing.PaidForTests = false;
-			ResetStore();
 			base.Dispose();
-		}
-
-		/// <summary>The store controller is kept in a static, so each test starts the store anew.</summary>
-		private static void ResetStore()
-		{
-			foreach (string field in new[] { "storeController", "storeExtensionProvider" })
-			{
-				typeof(PurchasesModel).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			}
 		}
 
 		private static T Get<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();

@@ -6,6 +6,8 @@ using CalsaLio.Audio.API;
 using CalsaLio.GDPR.API;
 using CalsaLio.GameplayUI.Context;
 using CalsaLio.Loader;
+using CalsaLio.Purchases.API;
+using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Settings;
 using CalsaLio.Settings.ClearData;
 using CalsaLio.Strange;
@@ -98,6 +100,10 @@ namespace Planes.Tests
 			Assert.True(SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
 			Assert.True(Get<IAudioSettingsModel>().SfxEnabled);
 			Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
+			string failure = null;
+			Get<OnPurchaseFailureSignal>().AddListener((product, message) => failure = message);
+			Get<IPurchasesModel>().BuyProduct(ProductIdType.RemoveAds);
+			Assert.Equal("PaymentDeclined", failure);
 		}
 
 		[Fact]

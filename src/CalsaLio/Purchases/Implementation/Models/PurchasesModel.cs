@@ -31,12 +31,8 @@ namespace CalsaLio.Purchases.Implementation.Models
         [Inject] private OnIOSRestoreCompleteSignal iosRestoreComplete;
         [Inject] private OnIOSRestoreFailureSignal iosRestoreFailure;
 
-        /// <summary>
-        /// Static, so the controller outlives any one model instance and a later Init sees it as
-        /// already initialized.
-        /// </summary>
-        private static IStoreController storeController;
-        private static IExtensionProvider storeExtensionProvider;
+        private IStoreController storeController;
+        private IExtensionProvider storeExtensionProvider;
         /// <summary>
         /// Holds the products bought in this session; ProcessPurchase uses it to tell a fresh
         /// purchase from a restore.
@@ -55,7 +51,7 @@ namespace CalsaLio.Purchases.Implementation.Models
 
         public void Init()
         {
-            // Initialization is guarded so the store is set up only once per process.
+            // Initialization is guarded so the store is set up only once per model.
             if (IsInitialized)
             {
                 return;
@@ -318,6 +314,7 @@ namespace CalsaLio.Purchases.Implementation.Models
         {
             Debug.LogFormat("[PurchasesModel] OnPurchaseFailed: {1}. Product Id: {0}", product.definition.id,
                 failureReason);
+            sessionProducts.Remove(product);
             // May be null if the id is not in the config; listeners then receive null.
             ProductInfo productInfo = GetProductInfo(product.definition.id);
             // A user cancel is reported separately from other failure reasons.
