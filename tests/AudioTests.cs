@@ -74,6 +74,7 @@ namespace Planes.Tests
 			var complete = new AdResultData(AdPlacement.Restart, AdResult.Finished, "test");
 
 			Get<OnAdShowSignal>().Dispatch(show);
+			Get<OnAdShowSignal>().Dispatch(show);
 			Assert.False(settings.MusicEnabled);
 			IAudioSettingsModel saved = new AudioSettingsModel();
 			saved.Init();

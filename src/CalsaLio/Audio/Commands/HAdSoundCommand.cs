@@ -20,8 +20,8 @@ namespace CalsaLio.Audio.Commands
 
         protected void DisableMusic()
         {
-            // Two mutes in a row would save the already-muted state.
-            lastMusicSetting = audioSettingsModel.MusicEnabled;
+            // A second mute in a row keeps the setting saved by the first.
+            lastMusicSetting ??= audioSettingsModel.MusicEnabled;
 
             SwitchMusic(false);
         }
