@@ -1,8 +1,8 @@
 /*
  * Holds the SDK state shared by the banner and full-screen services. The first service constructed
  * starts MoPub with its config's app ID and applies consent, and the static flags stop later
- * constructions from starting it again. Later instances keep the first config; their config and
- * consent arguments are not applied.
+ * constructions from starting it again. Later instances keep the first config but apply their
+ * consent.
  */
 using CalsaLio.Ads.Implementation.Configs;
 using UnityEngine;
@@ -32,8 +32,8 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
                 isInitializing = true;
                 config = newConfig;
                 MoPubAndroid.InitializeSdk(config.AppID);
-                SetConsent(consent);
             }
+            SetConsent(consent);
         }
 
         #endregion
