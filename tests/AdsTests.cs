@@ -109,7 +109,7 @@ namespace Planes.Tests
 			Get<IAdsEnabledModel>().EnableAds(false);
 			Scene before = SceneManager.GetSceneByName(SceneName.CORE);
 			Tap("SettingsButton");
-			Tap("ClearDataButton");
+			Tap("ClearDataButton(Clone)");
 
 			Tap("ConfirmClearDataButton");
 			// The erasure endpoint answers in real time.

@@ -79,6 +79,8 @@ namespace Planes.Tests
 			IAudioSettingsModel saved = new AudioSettingsModel();
 			saved.Init();
 			Assert.True(saved.MusicEnabled);
+			// Each start ends with its own result, as the loader's count expects.
+			Get<OnAdCompleteSignal>().Dispatch(complete);
 			Get<OnAdCompleteSignal>().Dispatch(complete);
 			Assert.True(settings.MusicEnabled);
 

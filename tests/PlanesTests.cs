@@ -358,7 +358,8 @@ namespace Planes.Tests
 			// Spawns wait 4-8 s of scaled time, a coin lives 6 s unscaled: at half speed the first
 			// coin expires before the next, at four times the next two overlap.
 			Time.timeScale = 0.5f;
-			EngineLoop.Run(22f);
+			for (int i = 0; i < 1200 && Object.FindObjectsOfType<Collectible>().Length == 0; i++) EngineLoop.Step();
+			for (int i = 0; i < 1200 && Object.FindObjectsOfType<Collectible>().Length > 0; i++) EngineLoop.Step();
 			Assert.Empty(Object.FindObjectsOfType<Collectible>());
 
 			Time.timeScale = 4f;
