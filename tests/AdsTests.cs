@@ -1,4 +1,3 @@
-using System.Threading;
 using CalsaLio.API;
 using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
@@ -10,10 +9,8 @@ using CalsaLio.Challenges.Implementation.View;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.GameplayUI.Continue;
-using CalsaLio.Loader;
 using CalsaLio.Statistics.API;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -107,18 +104,7 @@ namespace Planes.Tests
 		public void RemovedAdsStayRemovedAcrossClearDataAndTheRestartedAdsAnswerOnce()
 		{
 			Get<IAdsEnabledModel>().EnableAds(false);
-			Scene before = SceneManager.GetSceneByName(SceneName.CORE);
-			Tap("SettingsButton");
-			Tap("ClearDataButton(Clone)");
-
-			Tap("ConfirmClearDataButton");
-			// The erasure endpoint answers in real time.
-			for (int i = 0; i < 3000 && (SceneManager.GetSceneByName(SceneName.CORE) == before || !SceneManager.GetSceneByName(SceneName.CORE).isLoaded); i++)
-			{
-				Thread.Sleep(10);
-				EngineLoop.Step();
-			}
-			EngineLoop.Run(Host.Program.BOOT_SECONDS);
+			ClearData();
 
 			Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
 			Assert.False(new AdsEnabledModel().AreAdsEnabled);

@@ -1,19 +1,16 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
-using System.Threading;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Analytics;
 using CalsaLio.API;
 using CalsaLio.Core.Signals;
-using CalsaLio.Loader;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Purchases.Implementation.Signals.IOS;
 using CalsaLio.Score;
 using CalsaLio.Utils;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Planes.Tests
@@ -143,17 +140,7 @@ namespace Planes.Tests
 		[Fact]
 		public void AfterClearDataABannerAndAPauseAreLoggedOnce()
 		{
-			Scene before = SceneManager.GetSceneByName(SceneName.CORE);
-			Tap("SettingsButton");
-			Tap("ClearDataButton(Clone)");
-			Tap("ConfirmClearDataButton");
-			// The erasure endpoint answers in real time.
-			for (int i = 0; i < 3000 && (SceneManager.GetSceneByName(SceneName.CORE) == before || !SceneManager.GetSceneByName(SceneName.CORE).isLoaded); i++)
-			{
-				Thread.Sleep(10);
-				EngineLoop.Step();
-			}
-			EngineLoop.Run(Host.Program.BOOT_SECONDS);
+			ClearData();
 
 			string log = Logged(() =>
 			{

@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using CalsaLio.Core;
+using CalsaLio.Loader;
 using CalsaLio.Strange;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -46,6 +49,22 @@ namespace Planes.Tests
 		{
 			input.Tap(name);
 			UnityEngine.EngineLoop.Run(1f);
+		}
+
+		/// <summary>Clears the data from the settings window and runs until Core has booted again.</summary>
+		protected void ClearData()
+		{
+			Scene before = SceneManager.GetSceneByName(SceneName.CORE);
+			Tap("SettingsButton");
+			Tap("ClearDataButton(Clone)");
+			Tap("ConfirmClearDataButton");
+			// The erasure endpoint answers in real time.
+			for (int i = 0; i < 3000 && (SceneManager.GetSceneByName(SceneName.CORE) == before || !SceneManager.GetSceneByName(SceneName.CORE).isLoaded); i++)
+			{
+				Thread.Sleep(10);
+				UnityEngine.EngineLoop.Step();
+			}
+			UnityEngine.EngineLoop.Run(Host.Program.BOOT_SECONDS);
 		}
 	}
 }
