@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using System.Threading;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Audio.API;
 using CalsaLio.GDPR.API;
@@ -32,7 +30,6 @@ namespace Planes.Tests
 			Host.Program.Boot();
 		}
 
-
 		private static T Get<T>() => HContext.GetContext<GameplayUIContext>().injectionBinder.GetInstance<T>();
 
 		private static T Shown<T>() where T : Component => Object.FindObjectsOfType<T>().SingleOrDefault(c => c.gameObject.activeInHierarchy);
@@ -47,17 +44,6 @@ namespace Planes.Tests
 		{
 			input.Tap("SettingsButton");
 			EngineLoop.Run(1f);
-		}
-
-		/// <summary>Runs frames until the condition holds, the erasure endpoint answering in real time.</summary>
-		private static void RunUntil(Func<bool> done)
-		{
-			for (int i = 0; i < 3000 && !done(); i++)
-			{
-				Thread.Sleep(10);
-				EngineLoop.Step();
-			}
-			EngineLoop.Run(Host.Program.BOOT_SECONDS);
 		}
 
 		[Fact]

@@ -29,6 +29,17 @@ namespace Planes.Tests
 			UnityEngine.EngineLoop.Reset();
 			File.Delete(file);
 		}
+
+		/// <summary>Runs frames until the condition holds, the erasure endpoint answering in real time.</summary>
+		protected static void RunUntil(Func<bool> done)
+		{
+			for (int i = 0; i < 3000 && !done(); i++)
+			{
+				Thread.Sleep(10);
+				UnityEngine.EngineLoop.Step();
+			}
+			UnityEngine.EngineLoop.Run(Host.Program.BOOT_SECONDS);
+		}
 	}
 
 	/// <summary>Boots the whole program for each test, as the host starts it.</summary>
@@ -58,13 +69,7 @@ namespace Planes.Tests
 			Tap("SettingsButton");
 			Tap("ClearDataButton(Clone)");
 			Tap("ConfirmClearDataButton");
-			// The erasure endpoint answers in real time.
-			for (int i = 0; i < 3000 && (SceneManager.GetSceneByName(SceneName.CORE) == before || !SceneManager.GetSceneByName(SceneName.CORE).isLoaded); i++)
-			{
-				Thread.Sleep(10);
-				UnityEngine.EngineLoop.Step();
-			}
-			UnityEngine.EngineLoop.Run(Host.Program.BOOT_SECONDS);
+			RunUntil(() => SceneManager.GetSceneByName(SceneName.CORE) != before && SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
 		}
 	}
 }
