@@ -1,5 +1,6 @@
 using System.Collections;
 using Firebase.Auth;
+using Firebase.Extensions;
 using UnityEngine;
 using UnityEngine.Events;
 using CalsaLio.Utils.Extensions;
@@ -34,7 +35,7 @@ namespace CalsaLio.Auth
             }
             else
             {
-                Firebase.HFirebaseAuth.Instance.SignInAnonymouslyAsync().ContinueWith(OnAuth);
+                Firebase.HFirebaseAuth.Instance.SignInAnonymouslyAsync().ContinueWithOnMainThread(OnAuth);
             }
         }
 

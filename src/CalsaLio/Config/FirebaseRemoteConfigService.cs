@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using Firebase;
+using Firebase.Extensions;
 using Firebase.RemoteConfig;
 using CalsaLio.Utils;
 using CalsaLio.Utils.Extensions;
@@ -60,9 +61,9 @@ namespace CalsaLio.Config
             {
                 try
                 {
-                    // The continuation runs even when the fetch task fails, and it calls
-                    // ActivateFetched regardless.
-                    FirebaseRemoteConfig.FetchAsync().ContinueWith(task =>
+                    // The continuation runs on the main thread even when the fetch task fails, and
+                    // it calls ActivateFetched regardless.
+                    FirebaseRemoteConfig.FetchAsync().ContinueWithOnMainThread(task =>
                     {
                         Debug.Log("[Config] Remote configs fetched.");
 

@@ -45,6 +45,14 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>What the engine throws when its API is misused, e.g. called off the main thread.</summary>
+	public class UnityException : Exception
+	{
+		public UnityException(string message) : base(message)
+		{
+		}
+	}
+
 	public static class Debug
 	{
 		public static bool isDebugBuild { get; set; } = true;

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine.SceneManagement;
 
@@ -23,9 +24,20 @@ namespace UnityEngine
 		/// coroutines, LateUpdate, end of frame, then the destructions asked for.</summary>
 		public static void Step()
 		{
-			var frame = new Task(Frame);
-			frame.RunSynchronously(MainThread);
-			frame.GetAwaiter().GetResult();
+			mainThread = Thread.CurrentThread;
+			Frame();
+		}
+
+		/// <summary>The thread that runs the frames: Unity's API answers on it alone.</summary>
+		private static Thread mainThread;
+
+		/// <summary>Throws, as Unity does, when the API is called off the main thread.</summary>
+		internal static void CheckMainThread(string api)
+		{
+			if (mainThread != null && Thread.CurrentThread != mainThread)
+			{
+				throw new UnityException(api + " can only be called from the main thread.");
+			}
 		}
 
 		private static void Frame()
@@ -60,6 +72,7 @@ namespace UnityEngine
 		/// every kept object destroyed, pending work dropped, assets to be loaded again.</summary>
 		public static void Reset()
 		{
+			mainThread = Thread.CurrentThread;
 			Resetting?.Invoke();
 			SceneManager.Reset();
 			pendingDestroys.Clear();
@@ -76,9 +89,9 @@ namespace UnityEngine
 			for (int i = 0; i < frames && !Application.quitRequested; i++) Step();
 		}
 
-		/// <summary>Task continuations made during a frame run on the main thread at the start
-		/// of the next frame, as a single-threaded engine would run them.</summary>
-		private sealed class MainThreadScheduler : TaskScheduler
+		/// <summary>Runs the tasks queued on it on the main thread at the start of the next frame
+		/// (Firebase's ContinueWithOnMainThread); a plain ContinueWith runs on the thread pool, as in Unity.</summary>
+		internal sealed class MainThreadScheduler : TaskScheduler
 		{
 			private readonly List<Task> queued = new List<Task>();
 
@@ -106,7 +119,7 @@ namespace UnityEngine
 			}
 		}
 
-		private static readonly MainThreadScheduler MainThread = new MainThreadScheduler();
+		internal static readonly MainThreadScheduler MainThread = new MainThreadScheduler();
 
 		private static void Broadcast(string message)
 		{

@@ -28,6 +28,7 @@ namespace UnityEngine
 		{
 			get
 			{
+				EngineLoop.CheckMainThread("PlayerPrefs");
 				if (values == null)
 				{
 					values = (File.Exists(filePath)
