@@ -32,9 +32,15 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
         protected string[] loadedPlacementIDs;
         protected readonly AdsPlacementsStatus adsPlacementsStatus = new AdsPlacementsStatus();
 
+        /// <summary>
+        /// The service that loads the shared implementation takes it over: the listeners of the
+        /// services built before it are dropped.
+        /// </summary>
         public virtual void Load(AdsProviderConfig config)
         {
             this.config = config;
+            OnAdComplete = null;
+            OnAdClick = null;
         }
 
         public abstract void AttachCallbacks();

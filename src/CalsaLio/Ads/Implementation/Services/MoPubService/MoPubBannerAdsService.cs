@@ -30,6 +30,11 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
         /// </summary>
         private static bool isPluginInitialized;
 
+        /// <summary>
+        /// The instance whose handlers are on the SDK's static events; a newer one takes them over.
+        /// </summary>
+        private static MoPubBannerAdsService attachedService;
+
         #region Service region
 
         public MoPubBannerAdsService(AdsProviderConfig config, bool consent)
@@ -64,11 +69,22 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         private void OnInitComplete(string errorMsg)
         {
+            attachedService?.DetachCallbacks();
+            attachedService = this;
             MoPubManager.OnAdLoadedEvent   += OnAdLoadedEvent;
             MoPubManager.OnAdFailedEvent   += OnAdFailedEvent;
             MoPubManager.OnAdClickedEvent  += OnAdClickedEvent;
             MoPubManager.OnAdExpandedEvent += OnAdExpandedEvent;
             MoPubManager.OnAdCollapsedEvent += OnAdCollapsedEvent;
+        }
+
+        private void DetachCallbacks()
+        {
+            MoPubManager.OnAdLoadedEvent   -= OnAdLoadedEvent;
+            MoPubManager.OnAdFailedEvent   -= OnAdFailedEvent;
+            MoPubManager.OnAdClickedEvent  -= OnAdClickedEvent;
+            MoPubManager.OnAdExpandedEvent -= OnAdExpandedEvent;
+            MoPubManager.OnAdCollapsedEvent -= OnAdCollapsedEvent;
         }
 
         private void OnAdLoadedEvent(string adUnitId, float height)

@@ -31,11 +31,6 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         public MoPubFullScreenAdsService(AdsProviderConfig config, bool consent) : base(config, consent)
         {
-            if (isInitialised)
-                OnInitComplete(string.Empty);
-            else
-                MoPubManager.OnSdkInitalizedEvent += OnInitComplete;
-
             foreach (var implementation in fullscreenImplementations)
             {
                 implementation.Load(config);
@@ -43,6 +38,13 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
                 implementation.OnAdComplete += CompleteAd;
                 implementation.OnAdClick += ClickAd;
             }
+
+            // After the loads, so placements already initialised are requested from loaded
+            // implementations.
+            if (isInitialised)
+                OnInitComplete(string.Empty);
+            else
+                MoPubManager.OnSdkInitalizedEvent += OnInitComplete;
         }
 
         #endregion
