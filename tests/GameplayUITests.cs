@@ -4,7 +4,9 @@ using CalsaLio.Ads.API.Models;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.Core;
 using CalsaLio.Core.Models;
+using CalsaLio.Config;
 using CalsaLio.Core.Signals;
+using CalsaLio.Economy;
 using CalsaLio.Economy.Bonuses.RetentionBonus;
 using CalsaLio.GameplayUI.Config;
 using CalsaLio.GameplayUI.Context;
@@ -82,6 +84,22 @@ namespace Planes.Tests
 			// A game played lets the rater button in from the next state on.
 			Tap("ReplayButton");
 			Assert.Equal(new[] { "SettingsButton", "LeaderboardButton", "RaterButton" }, Tappable(Menu));
+		}
+
+		[Fact]
+		public void CustomizationButtonHidesWithoutItemsAndComesBackWithThem()
+		{
+			var economy = HContext.GetContext<CoreContext>().injectionBinder.GetInstance<IConfigService>().GetConfig<EconomyConfig>();
+			var categories = economy.itemCategories;
+			economy.ApplyJson("{\"itemCategories\": []}");
+			Dispatch<GameStartSignal>();
+			Dispatch<GameEndSignal>();
+			Assert.Empty(Tappable("CustomizationButton"));
+
+			economy.itemCategories = categories;
+			economy.ApplyJson("{}");
+			Tap("ReplayButton");
+			Assert.Equal(new[] { "CustomizationButton" }, Tappable("CustomizationButton"));
 		}
 
 		[Fact]

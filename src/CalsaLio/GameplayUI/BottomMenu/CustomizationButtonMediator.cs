@@ -46,6 +46,8 @@ namespace CalsaLio.GameplayUI.BottomMenu
                 View.IsButtonActive = false;
                 return;
             }
+            // Items came back: the menu shows the button again from its next state on.
+            View.IsButtonActive = true;
             // Without bonus data, a zero timer does not mean ready.
             bool isReadyGiveBonus = retentionModel.GetBonusData() != null && retentionModel.SecondsToCollect == 0;
             View.TrySetBonusToCollect(isReadyGiveBonus);
