@@ -15,6 +15,7 @@ using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
 using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.Leaderboards;
 using CalsaLio.Profile;
+using CalsaLio.Profile.Avatars;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.Implementation.RemoveAds;
 using CalsaLio.Purchases.Implementation.Signals;
@@ -22,6 +23,7 @@ using CalsaLio.Score;
 using CalsaLio.Statistics.API;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
+using CalsaLio.Windows;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -261,6 +263,21 @@ namespace Planes.Tests
 			LeaderboardNodeData mine = Get<ILeaderboardModel>().LeaderboardData.Single(n => n.IsMyNode);
 			Assert.Equal("Ace", mine.Nickname);
 			Assert.Equal(2, mine.Avatar);
+		}
+
+		[Fact]
+		public void AvatarsWindowShownAgainKeepsOneButtonAnAvatar()
+		{
+			input.Tap("LeaderboardButton");
+			EngineLoop.Run(0.5f);
+			input.Tap("AvatarsWindowButton");
+			EngineLoop.Run(1f);
+			var window = Object.FindObjectOfType<AvatarsWindow>();
+
+			Get<IWindowModel>().Show(window);
+			EngineLoop.Run(1f);
+
+			Assert.Equal(Enumerable.Range(0, window.AvatarsCount), window.GetComponentsInChildren<ChooseAvatarButton>().Select(b => b.AvatarId));
 		}
 
 		[Fact]

@@ -22,7 +22,8 @@ namespace CalsaLio.Profile.Avatars
 
 		private IEnumerator ProcessRefreshing()
 		{
-			for (var i = 0; i < AvatarsCount; ++i)
+			// Starts after the buttons an earlier show made, so each avatar has one button.
+			for (var i = buttonsContainer.childCount; i < AvatarsCount; ++i)
 			{
 				// One button is spawned per frame to spread the cost. Sibling order gives each
 				// button its avatar ID.
