@@ -148,10 +148,12 @@ namespace CalsaLio.Windows {
         /// Hide all windows.
         /// </summary>
         public void Hide() {
-            // Skips the CanvasGroup lockout done by Hide(Window); the list is cleared after the
-            // loop, not during it.
+            // Skips the CanvasGroup lockout done by Hide(Window) and the windows already destroyed
+            // with their scene; the list is cleared after the loop, not during it.
             foreach (Window window in windows) {
-                CoroutineManager.StartCoroutine(DestroyDelayed(window.gameObject, window.AnimateHide()));
+                if (window != null) {
+                    CoroutineManager.StartCoroutine(DestroyDelayed(window.gameObject, window.AnimateHide()));
+                }
             }
 
             windows.Clear();

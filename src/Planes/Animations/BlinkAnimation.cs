@@ -41,9 +41,9 @@ namespace Planes.Animations
 		{
 			if (seq != null)
 			{
-				// Completing the previous sequence first means its deactivate callback fires
-				// before the new run, not during it.
-				seq.Complete();
+				// Killed, not completed: a run cut short by a deactivation must not turn the
+				// object off again as it is enabled for the new run.
+				seq.Kill();
 			}
 
 			transform.localScale = Vector3.zero;
