@@ -152,6 +152,8 @@ namespace Planes.Map
 
         private void ShowTravelScreen()
         {
+            // A fade-out still running from the last flight would hide this one and unblock input.
+            CanvasGroup.DOKill();
             SetRaycastBlocking(true);
             CanvasGroup.DOFade(1, data.fadeInTime).OnComplete(CallLoadingStartedCallback);
         }

@@ -119,6 +119,7 @@ namespace Planes.Screenshots
             SaveScreenshot(GetScreenShotName(type), image);
 
             Clear(tempRenderTexture);
+            Destroy(image);
 
         }
 

@@ -96,11 +96,14 @@ namespace Planes.Game.Landing
         }
 
         /// <summary>
-        /// Stops the sweeps for this strip, but lights already on stay on.
+        /// Stops the sweeps for this strip and turns its lights off, so the next touch sweeps from
+        /// dark.
         /// </summary>
         private void StopLights()
         {
             StopAllCoroutines();
+            for (int i = 0; i < lights.Count; i++)
+                lights[i].TurnOff();
         }
 
         [ContextMenu("AddChildsToComponent")]

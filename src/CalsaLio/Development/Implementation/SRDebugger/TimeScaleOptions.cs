@@ -41,7 +41,7 @@ namespace CalsaLio.Development.Implementation.SRDebugger
 			while (PropertyChanged != null)
 			{
 				yield return new WaitForSecondsRealtime(UPDATE_FREQUENCY);
-				PropertyChanged.Invoke(this, propertyChangedArgs);
+				PropertyChanged?.Invoke(this, propertyChangedArgs);
 			}
 		}
 

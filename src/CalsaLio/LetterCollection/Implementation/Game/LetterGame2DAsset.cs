@@ -27,11 +27,19 @@ namespace CalsaLio.LetterCollection.Implementation.Game
             set => background.color = value;
         }
 
+        /// <summary>
+        /// Set by the first collect: the destroy waits for the frame's end, and a second contact
+        /// in the same physics step must not report the letter again.
+        /// </summary>
+        private bool isCollected;
+
         public override void Collect()
         {
+            if (isCollected)
+                return;
+            isCollected = true;
             base.Collect();
             
-            // Destroyed after it reports the letter, so it is collected only once.
             Destroy(gameObject);
         }
 

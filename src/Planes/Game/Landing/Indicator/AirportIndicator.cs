@@ -39,8 +39,14 @@ namespace Planes.Game.Landing.Indicator
                 ShowIndicator();
         }
 
+        /// <summary>
+        /// A hide still fading is finished first, so its reset runs before this show, not after it.
+        /// </summary>
         protected virtual void ShowIndicator()
-            => canvas.DOFade(1f, 0.2f);
+        {
+            canvas.DOKill(true);
+            canvas.DOFade(1f, 0.2f);
+        }
 
         /// <summary>
         /// Uses unscaled time so hiding still finishes while the game is paused; the reset runs
