@@ -39,11 +39,13 @@ namespace CalsaLio.LetterCollection.Implementation.View {
         /// UpdateText calls EnablePlaceholder(false).
         /// </summary>
         public void EnablePlaceholder(bool isEnabled) {
-            isPlaceholder = isEnabled;
-
-            if (isPlaceholder) {
+            if (isEnabled) {
                 SetLetter(' ');
             }
+
+            // Set after the blank letter, whose SetLetter clears it, then applied to the texts.
+            isPlaceholder = isEnabled;
+            OnEnable();
         }
 
         public void EnableShining(bool isEnabled) {
