@@ -39,8 +39,8 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
                 implementation.OnAdClick += ClickAd;
             }
 
-            // After the loads, so placements already initialised are requested from loaded
-            // implementations.
+            // After the loads, so that with the SDK already initialised the placements are
+            // requested from loaded implementations.
             if (isInitialised)
                 OnInitComplete(string.Empty);
             else
