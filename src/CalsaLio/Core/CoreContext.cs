@@ -45,14 +45,14 @@ namespace CalsaLio.Core {
         protected override void mapBindings()
         {
             Debug.Log("[CoreContext] mapBindings()");
-            var devCustomActionsModel = injectionBinder.Bind<IDevCustomActionsModel>()
+            var devCustomisationBinding = injectionBinder.Bind<IDevCustomActionsModel>()
                                              .Bind<IDevCustomOptionsModel>()
                                              .ToSingleton()
                                              .CrossContext();
             if (Debug.isDebugBuild)
-                devCustomActionsModel.To<DevCustomisationModel>();
+                devCustomisationBinding.To<DevCustomisationModel>();
             else
-                devCustomActionsModel.To<NullDevCustomisationModel>();
+                devCustomisationBinding.To<NullDevCustomisationModel>();
             injectionBinder.Bind<IProfileModel>().To<ProfileModel>().ToSingleton().CrossContext();
             injectionBinder.Bind<ICustomSaveModel>().To<CustomSaveModel>().ToSingleton().CrossContext();
             // Binds the scene's AvatarsFactory found at mapping time; it is null if none exists

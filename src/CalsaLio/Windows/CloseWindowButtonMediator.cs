@@ -4,14 +4,14 @@ using UnityEngine;
 namespace CalsaLio.Windows {
     public class CloseWindowButtonMediator : HButtonMediator<HButton> {
         [Inject]
-        private IWindowModel window;
+        private IWindowModel windowModel;
 
         protected override void OnClick() {
             Window parentWindow = GetParentWindow();
             if (parentWindow != null) {
                 // Closes through the model so the window list, backdrop and delayed destroy stay
                 // in step.
-                window.Hide(parentWindow);
+                windowModel.Hide(parentWindow);
             }
             else {
                 // Reached when the button sits outside any Window in the hierarchy; the click then

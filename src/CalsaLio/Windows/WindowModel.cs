@@ -112,8 +112,8 @@ namespace CalsaLio.Windows {
         public void Hide(Window window) {
             // Remove is false when the window is not listed, for example when it is hidden twice;
             // then nothing happens, so no second animation or destroy.
-            bool lastOne = windows.Remove(window);
-            if (lastOne) {
+            bool removed = windows.Remove(window);
+            if (removed) {
                 CanvasGroup canvasGroup = window.GetComponent<CanvasGroup>();
                 if (canvasGroup != null) {
                     // Input is shut off at once so the window can't be clicked during its hide

@@ -13,12 +13,12 @@ namespace CalsaLio.Development.Context
 {
     public class DevelopmentContext : HContext
     {
-        private readonly DevelopmentContextView devContext;
+        private readonly DevelopmentContextView devContextView;
 
         public DevelopmentContext(MonoBehaviour view) 
             : base(view) {
             // Null if the view is not a DevelopmentContextView; mapBindings would then throw.
-            devContext = view as DevelopmentContextView;
+            devContextView = view as DevelopmentContextView;
         }
 
         protected override void mapBindings()
@@ -26,9 +26,9 @@ namespace CalsaLio.Development.Context
             injectionBinder.Bind<IFPSCounterModel>().To<FPSCounterModel>().ToSingleton();
             mediationBinder.BindView<FPSCounterText>().ToMediator<FPSCounterTextMediator>();
             // Named binding lets the soft currency dev action get the amount set in the inspector.
-            injectionBinder.Bind<int>().ToValue(devContext.SoftCurrencyValue).ToName(DevKeys.SoftCurrencyValue);
-            injectionBinder.Bind<FPSCounterText>().ToValue(devContext.FPS);
-            injectionBinder.Bind<ConfigsWindow>().ToValue(devContext.ConfigsWindow);
+            injectionBinder.Bind<int>().ToValue(devContextView.SoftCurrencyValue).ToName(DevKeys.SoftCurrencyValue);
+            injectionBinder.Bind<FPSCounterText>().ToValue(devContextView.FPS);
+            injectionBinder.Bind<ConfigsWindow>().ToValue(devContextView.ConfigsWindow);
 
             injectionBinder.Bind<IHOptionsService>().To<HOptionsService>().ToSingleton().CrossContext();
 

@@ -38,11 +38,11 @@ namespace CalsaLio.Feedback.Implementation
             Application.OpenURL(url);
         }
 
-        private static string EscapeURL(string url)
+        private static string EscapeURL(string text)
         {
             // EscapeURL encodes spaces as "+", which mail clients show literally in mailto links;
             // "%20" is decoded as a space. Example: "Feedback to X" becomes "Feedback%20to%20X".
-            return WWW.EscapeURL(url).Replace("+", "%20");
+            return WWW.EscapeURL(text).Replace("+", "%20");
         }
     }
 }

@@ -32,7 +32,7 @@ namespace CalsaLio.GameplayUI.BottomMenu
         /// Set while the bonus look is shown, so repeated timer ticks do not restart the swap
         /// animation.
         /// </summary>
-        private bool isCollected;
+        private bool isBonusToCollect;
 
         private Image ButtonImage
         {
@@ -80,14 +80,14 @@ namespace CalsaLio.GameplayUI.BottomMenu
 
         public void TrySetBonusToCollect(bool isToCollect)
         {
-            if (isToCollect && !isCollected)
+            if (isToCollect && !isBonusToCollect)
             {
-                isCollected = true;
+                isBonusToCollect = true;
                 PlayChangingStateAnimation(retentionBonusColor, retentionBonusIcon);
             }
-            else if (!isToCollect && isCollected)
+            else if (!isToCollect && isBonusToCollect)
             {
-                isCollected = false;
+                isBonusToCollect = false;
                 PlayChangingStateAnimation(defaultColor, defaultIcon);
             }
         }

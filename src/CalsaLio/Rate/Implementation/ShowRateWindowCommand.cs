@@ -9,7 +9,6 @@ using CalsaLio.Utils;
 using CalsaLio.Utils.PlayerPrefs;
 using CalsaLio.Windows.Factory;
 using UnityEngine;
-using RaterWindow = CalsaLio.GameplayUI.Rater.Implementation.RateWindow;
 
 namespace CalsaLio.Rate.Implementation
 {
@@ -90,7 +89,7 @@ namespace CalsaLio.Rate.Implementation
         {
             if (ApplicationUtil.Platform == RuntimePlatform.Android)
             {
-                windowFactory.CreateWindow<RaterWindow>().Show();
+                windowFactory.CreateWindow<RateWindow>().Show();
                 return true;
             }
             if(ApplicationUtil.Platform == RuntimePlatform.IPhonePlayer)

@@ -6,12 +6,12 @@ namespace CalsaLio.Windows.Commands {
     /// </summary>
     public class InitWindowModelCommand : HCommand {
         [Inject]
-        private IWindowModel window;
+        private IWindowModel windowModel;
 
         public override void Execute() {
             // Runs after every context binding has been mapped, so the model looks up the scene
             // canvas and backdrop only once they exist.
-            window.Init();
+            windowModel.Init();
         }
     }
 }

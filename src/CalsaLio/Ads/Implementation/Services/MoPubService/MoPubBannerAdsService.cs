@@ -67,7 +67,7 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         #region Callbacks
 
-        private void OnInitComplete(string errorMsg)
+        private void OnInitComplete(string adUnitID)
         {
             attachedService?.DetachCallbacks();
             attachedService = this;

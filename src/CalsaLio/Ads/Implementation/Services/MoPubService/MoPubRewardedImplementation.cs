@@ -33,7 +33,7 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
             // units.
             if (loadedPlacementIDs == null || loadedPlacementIDs.Length <= 0)
             {
-                loadedPlacementIDs = GetPlacementsIDs(AdPlacement.Currency);
+                loadedPlacementIDs = GetPlacementsIDs(DEFAULT_REWARDED_PLACEMENT);
 
                 MoPubAndroid.LoadRewardedVideoPluginsForAdUnits(loadedPlacementIDs);
             }

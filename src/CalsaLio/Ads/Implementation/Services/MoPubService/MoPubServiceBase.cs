@@ -40,9 +40,9 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 
         #region Callbacks
 
-        private void OnInitComplete(string errorMsg)
+        private void OnInitComplete(string adUnitID)
         {
-            Debug.LogFormat("[MoPubServiceBase] MoPub init completed {0} - {1}", errorMsg, MoPub.SdkName);
+            Debug.LogFormat("[MoPubServiceBase] MoPub init completed {0} - {1}", adUnitID, MoPub.SdkName);
             isInitialised = true;
             isInitializing = false;
         }
