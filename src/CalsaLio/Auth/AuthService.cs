@@ -105,7 +105,7 @@ namespace CalsaLio.Auth
             if (uid != oldUID)
             {
                 Debug.LogFormat("[Auth] User authenticated. UID: {0}, providerID: {1}.", uid,
-                    IsAuthenticated ? Firebase.HFirebaseAuth.Instance.CurrentUser.ProviderId : "offline");
+                    IsAuthenticated ? Firebase.HFirebaseAuth.Instance.CurrentUser.ProviderId : AUTH_PROVIDER_OFFLINE);
                 OnAuthenticate.Dispatch(new AuthData(oldUID, uid, authProvider));
             }
         }

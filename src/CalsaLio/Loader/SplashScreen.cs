@@ -17,7 +17,7 @@ namespace CalsaLio.Loader
 
 		private void OnLoadScene(Scene scene, LoadSceneMode mode)
 		{
-			if (scene.name == "Gameplay")
+			if (scene.name == SceneName.GAMEPLAY)
 			{
 				TryHideSplashScreen();
 			}

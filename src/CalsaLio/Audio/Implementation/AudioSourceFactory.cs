@@ -1,3 +1,4 @@
+using CalsaLio.Loader;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
@@ -24,7 +25,7 @@ namespace CalsaLio.Audio.Implementation
                     var audio = new GameObject("Audio");
                     // Needs a loaded scene named "Core"; the parent lives there rather than in the
                     // scene that was active when it was made.
-                    SceneManager.MoveGameObjectToScene(audio, SceneManager.GetSceneByName("Core"));
+                    SceneManager.MoveGameObjectToScene(audio, SceneManager.GetSceneByName(SceneName.CORE));
                     audioParent = audio.transform;
                 }
 

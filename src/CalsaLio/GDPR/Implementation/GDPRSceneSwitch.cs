@@ -1,6 +1,7 @@
 /*
  * Leaves the consent scene by unloading it and starting an asynchronous load of the core scene.
  */
+using CalsaLio.Loader;
 using UnityEngine.SceneManagement;
 
 namespace CalsaLio.GDPR.Implementation
@@ -9,8 +10,8 @@ namespace CalsaLio.GDPR.Implementation
     {
         public static void LoadCoreScene()
         {
-            SceneManager.UnloadSceneAsync("GDPRScene");
-            SceneManager.LoadSceneAsync("Core");
+            SceneManager.UnloadSceneAsync(SceneName.GDPR_SCENE);
+            SceneManager.LoadSceneAsync(SceneName.CORE);
         }
     }
 }

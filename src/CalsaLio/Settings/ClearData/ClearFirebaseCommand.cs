@@ -4,8 +4,8 @@ using CalsaLio.Strange;
 namespace CalsaLio.Settings.ClearData
 {
     /// <summary>
-    /// Signs out, drops pending database writes, then resets auth, database and app singletons in
-    /// that order.
+    /// Signs out and resets auth, drops pending database writes and resets the database, then
+    /// resets the app singleton.
     /// </summary>
     public class ClearFirebaseCommand : HCommand
     {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
+using CalsaLio.Loader;
 using CalsaLio.Strange;
 using CalsaLio.Utils;
 using CalsaLio.Utils.Extensions;
@@ -78,7 +79,7 @@ namespace CalsaLio.Settings.ClearData
             else
             {
                 // Loading Splash restarts the game after the endpoint accepted the erasure.
-                SceneManager.LoadScene("Splash");
+                SceneManager.LoadScene(SceneName.SPLASH);
                 Release();
             }
         }
@@ -96,7 +97,7 @@ namespace CalsaLio.Settings.ClearData
             
             var endpointJson = new EndpointJson
             {
-                subject_request_type = "erasure",
+                subject_request_type = ClearDataConfig.ERASURE,
                 submitted_time = DateTime.Now.ToString("o"),
                 hbi_user_id = userID,
                 hbi_project = "hb",
@@ -107,11 +108,9 @@ namespace CalsaLio.Settings.ClearData
             string postContent = JsonUtility.ToJson(endpointJson);
             var endpointUrl = config.EndpointUrl;
             byte[] postContentBytes = System.Text.Encoding.UTF8.GetBytes (postContent);
-            WWW www;
             // The key header comes from ClearDataConfig. Passing body bytes makes WWW send a POST.
-            var headers = new Dictionary<string, string>{{"x-api-key", config.XApiKey}};
-            www = new WWW(endpointUrl, postContentBytes, headers);
-            return www;
+            var headers = new Dictionary<string, string>{{ClearDataConfig.X_API_KEY, config.XApiKey}};
+            return new WWW(endpointUrl, postContentBytes, headers);
         }
     }
 }
