@@ -30,14 +30,7 @@ namespace CalsaLio.Economy
             }
 
             // Only the first item with a matching id is used within the category.
-            var item = category.items.FirstOrDefault(q => q.id == identifier.itemID);
-
-            if (item == null)
-            {
-                return null;
-            }
-
-            return item;
+            return category.items.FirstOrDefault(q => q.id == identifier.itemID);
         }
 
         /// <summary>

@@ -17,10 +17,9 @@ namespace CalsaLio.LetterCollection.Implementation {
         /// </summary>
         public int TimeUntil {
             get {
-                var time = nextWordTimestamp.Value;
-                var timestamp = (int) (time - DateTime.Now.ToTimestamp());
+                var secondsLeft = (int) (nextWordTimestamp.Value - DateTime.Now.ToTimestamp());
 
-                return Mathf.Max(0, timestamp);
+                return Mathf.Max(0, secondsLeft);
             }
             set {
                 var time = DateTime.Now.AddSeconds(value);

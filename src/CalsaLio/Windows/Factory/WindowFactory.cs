@@ -77,8 +77,7 @@ namespace CalsaLio.Windows.Factory {
             }
 
             // Returned even when creation failed; Instance is then null and Show does nothing.
-            WindowFactoryData<T> windowFactoryData = new WindowFactoryData<T>(instance, windowModel);
-            return windowFactoryData;
+            return new WindowFactoryData<T>(instance, windowModel);
         }
     }
 }
