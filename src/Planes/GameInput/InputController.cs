@@ -111,8 +111,8 @@ namespace Planes.GameInput
             var raycastResult = Physics2D.RaycastAll(cursorPos, Vector2.zero, float.PositiveInfinity, LayerMask.GetMask("Touchable"));
             if (raycastResult.Length > 0)
             {
-                var go = GetClosest(raycastResult, cursorPos).transform.gameObject.GetComponent<Aircraft>();
-                if (go && !go.IsLanding) TouchedAircraft = go;
+                var aircraft = GetClosest(raycastResult, cursorPos).transform.gameObject.GetComponent<Aircraft>();
+                if (aircraft && !aircraft.IsLanding) TouchedAircraft = aircraft;
             }
         }
 

@@ -28,10 +28,10 @@ namespace Planes.Generators
             var generated = new List<Collider2D>();
             do
             {
-                var go = DrawRandomObject(avoids, rollbackList);
-                if (go == null) break;
-                generated.Add(go);
-                rollbackList.Add(go);
+                var drawn = DrawRandomObject(avoids, rollbackList);
+                if (drawn == null) break;
+                generated.Add(drawn);
+                rollbackList.Add(drawn);
             }
             while (generated.Count < objectCountRange.Max && generated.Count < objects.Count);
             return generated;
@@ -43,16 +43,16 @@ namespace Planes.Generators
         /// </summary>
         private Collider2D DrawRandomObject(params List<Collider2D>[] avoids)
         {
-            Collider2D r;
+            Collider2D candidate;
             do
             {
                 if (iters >= objects.Count) return null;
-                r = objects[iters];
+                candidate = objects[iters];
                 iters++;
             }
-            while (avoids.Any(x => x.Contains(r) || avoids.Any(y => y.Any(z => z.IsTouching(r)))));
+            while (avoids.Any(x => x.Contains(candidate) || avoids.Any(y => y.Any(z => z.IsTouching(candidate)))));
             if (iters >= objects.Count) Debug.LogError("max iters " + name);
-            return r;
+            return candidate;
         }
 
         /// <summary>

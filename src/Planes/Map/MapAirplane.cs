@@ -15,12 +15,12 @@ namespace Planes.Map
 
         private void Update()
         {
-            var intersectionPoint = Camera.main.ScreenToViewportPoint(transform.position);
-            if (intersectionPoint.x > 0.55f && targetObject.horizontalNormalizedPosition <= 1f)
+            var viewportPoint = Camera.main.ScreenToViewportPoint(transform.position);
+            if (viewportPoint.x > 0.55f && targetObject.horizontalNormalizedPosition <= 1f)
             {
                 targetPosition = GetScrollPosition(transform.position);
             }
-            else if (intersectionPoint.x < 0.45f && targetObject.horizontalNormalizedPosition >= 0f)
+            else if (viewportPoint.x < 0.45f && targetObject.horizontalNormalizedPosition >= 0f)
             {
                 targetPosition = GetScrollPosition(transform.position);
             }

@@ -91,13 +91,13 @@ namespace Planes.Sound
         /// SetUpdate(true) keeps fades running while the game is paused; the faded-out source is
         /// paused, so it resumes where it stopped.
         /// </summary>
-        private void TweenAudioSources(AudioSource startingSoruce, AudioSource targetSource, MusicData targetMusicData)
+        private void TweenAudioSources(AudioSource startingSource, AudioSource targetSource, MusicData targetMusicData)
         {
-            startingSoruce.DOKill();
+            startingSource.DOKill();
             targetSource.DOKill();
             targetSource.pitch = targetMusicData.RandomizedPitch;
             targetSource.Play();
-            startingSoruce.DOFade(0, targetMusicData.FadeTime).OnComplete(startingSoruce.Pause).SetUpdate(true);
+            startingSource.DOFade(0, targetMusicData.FadeTime).OnComplete(startingSource.Pause).SetUpdate(true);
             targetSource.DOFade(targetMusicData.Volume, targetMusicData.FadeTime).SetUpdate(true);
         }
 

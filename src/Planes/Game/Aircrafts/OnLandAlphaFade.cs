@@ -15,10 +15,10 @@ namespace Planes.Game.Aircrafts
         private void Awake()
         {
             spriteRenderer = GetComponent<SpriteRenderer>();
-            var _info = GetComponentInParent<Aircraft>();
+            var _aircraft = GetComponentInParent<Aircraft>();
             // Subscribed once in Awake and never removed, which matches a pooled object that keeps
             // its parent Aircraft.
-            _info.OnLand += FadeAlpha;
+            _aircraft.OnLand += FadeAlpha;
         }
 
         private void FadeAlpha()

@@ -14,12 +14,12 @@ namespace Planes.Game.Aircrafts
         private void Awake()
         {
             particles = GetComponent<ParticleSystem>();
-            var _info = GetComponentInParent<Aircraft>();
+            var _aircraft = GetComponentInParent<Aircraft>();
             // Subscribed once in Awake; Refresh restarts emission for the next use from the pool.
-            _info.OnLand += FadeAlpha;
+            _aircraft.OnLand += StopParticles;
         }
 
-        private void FadeAlpha()
+        private void StopParticles()
         {
             // Stop halts emission but lets particles already emitted finish their lifetime.
             particles.Stop();

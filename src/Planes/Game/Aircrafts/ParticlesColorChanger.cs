@@ -25,14 +25,14 @@ namespace Planes.Game.Aircrafts
             // The prefab's start colour is kept so Refresh and leaving the strip path can restore
             // it.
             defaultColor = particles.startColor;
-            var _info = GetComponentInParent<Aircraft>();
+            var _aircraft = GetComponentInParent<Aircraft>();
 
-            var _autoPilot = _info.AutoPilot;
-            _autoPilot.OnFlyingToStrip += SetDircetSkin;
+            var _autoPilot = _aircraft.AutoPilot;
+            _autoPilot.OnFlyingToStrip += SetDirectSkin;
             _autoPilot.OnFlyingOffStrip += SetIndirectSkin;
         }
 
-        private void SetDircetSkin()
+        private void SetDirectSkin()
         {
             // While flying straight to a strip, new particles use the gray gradient; particles
             // already emitted keep their colour.

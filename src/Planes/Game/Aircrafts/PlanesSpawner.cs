@@ -95,7 +95,7 @@ namespace Planes.Game.Aircrafts
             foreach (var _area in spawnAreas)
             {
                 Gizmos.color = _area.Color;
-                foreach (var _bound in _area.spawnBoudns)
+                foreach (var _bound in _area.spawnBounds)
                 {
                     Gizmos.DrawCube(_bound.Value.center, _bound.Value.size);   
                 }

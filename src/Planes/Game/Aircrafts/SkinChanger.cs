@@ -19,16 +19,16 @@ namespace Planes.Game.Aircrafts
         private void Awake()
         {
             spriteRenderer = GetComponent<SpriteRenderer>();
-            var _info = GetComponentInParent<Aircraft>();
+            var _aircraft = GetComponentInParent<Aircraft>();
 
-            var _autoPilot = _info.AutoPilot;
-            _autoPilot.OnFlyingToStrip += SetDircetSkin;
+            var _autoPilot = _aircraft.AutoPilot;
+            _autoPilot.OnFlyingToStrip += SetDirectSkin;
             // The skin switches on path events; Refresh restores the indirect skin for a plane
             // reused from the pool.
             _autoPilot.OnFlyingOffStrip += SetIndirectSkin;
         }
 
-        private void SetDircetSkin()
+        private void SetDirectSkin()
         {
             // Direct-path skin is shown while the autopilot flies to the strip.
             spriteRenderer.sprite = directPathSkin;

@@ -31,19 +31,19 @@ namespace Planes.Game.Aircrafts
         /// Dictionary.
         /// </summary>
         [HideInInspector]
-        public Dictionary<ScreenSide, Bounds> spawnBoudns = new Dictionary<ScreenSide, Bounds>();
+        public Dictionary<ScreenSide, Bounds> spawnBounds = new Dictionary<ScreenSide, Bounds>();
         
         public Vector2 GetRandomPointBySide(ScreenSide side)
         {
             // Throws KeyNotFoundException until Recalculate has filled all four sides.
-            return DevUtils.PointInside(spawnBoudns[side]);
+            return DevUtils.PointInside(spawnBounds[side]);
         }
 
         public void Recalculate()
         {
             // A fresh dictionary is needed because Add throws on a duplicate side key if called
             // again.
-            spawnBoudns = new Dictionary<ScreenSide, Bounds>();
+            spawnBounds = new Dictionary<ScreenSide, Bounds>();
             CreateRightSpawn();
             CreateLeftSpawn();
             CreateLowerBound();
@@ -59,7 +59,7 @@ namespace Planes.Game.Aircrafts
             // a 10 x 2 area.
             var _size = new Vector3(ScreenWorldPoints.ScreenSize.x, spawnSize);
             var _bounds = new Bounds(_midpoint, _size);
-            spawnBoudns.Add(ScreenSide.Upper, _bounds);
+            spawnBounds.Add(ScreenSide.Upper, _bounds);
         }
 
         private void CreateLowerBound()
@@ -68,7 +68,7 @@ namespace Planes.Game.Aircrafts
             _midpoint.y -= distanceFromScreen;
             var _size = new Vector3(ScreenWorldPoints.ScreenSize.x, spawnSize);
             var _bounds = new Bounds(_midpoint, _size);
-            spawnBoudns.Add(ScreenSide.Bottom, _bounds);
+            spawnBounds.Add(ScreenSide.Bottom, _bounds);
         }
 
         private void CreateLeftSpawn()
@@ -78,7 +78,7 @@ namespace Planes.Game.Aircrafts
             // Side strips swap the axes: spawnSize wide and as tall as the screen.
             var _size = new Vector3(spawnSize, ScreenWorldPoints.ScreenSize.y);
             var _bounds = new Bounds(_midpoint, _size);
-            spawnBoudns.Add(ScreenSide.Left, _bounds);
+            spawnBounds.Add(ScreenSide.Left, _bounds);
         }
 
         private void CreateRightSpawn()
@@ -87,7 +87,7 @@ namespace Planes.Game.Aircrafts
             _midpoint.x += distanceFromScreen;
             var _size = new Vector3(spawnSize, ScreenWorldPoints.ScreenSize.y);
             var _bounds = new Bounds(_midpoint, _size);
-            spawnBoudns.Add(ScreenSide.Right, _bounds);
+            spawnBounds.Add(ScreenSide.Right, _bounds);
         }
     }
 }

@@ -16,10 +16,10 @@ namespace Planes.Game.SoftCurrency
 	public class Collectible : MonoBehaviour, IPoolObject
 	{
 		/// <summary>
-		/// Despite the name, true means already collected or hiding; it blocks a second trigger or
-		/// Hide from ending this again.
+		/// True once collected or hiding; it blocks a second trigger or Hide from ending this
+		/// again.
 		/// </summary>
-		private bool canBeCollected;
+		private bool isEnding;
 
 		[SerializeField]
 		private float lifeTime;
@@ -51,7 +51,7 @@ namespace Planes.Game.SoftCurrency
 		{
 			timeLeftToHide = lifeTime;
 			anim.speed = 1;
-			canBeCollected = false;
+			isEnding = false;
 			Show();
 		}
 
@@ -76,7 +76,7 @@ namespace Planes.Game.SoftCurrency
 
 		private void OnTriggerEnter2D(Collider2D other)
 		{
-			if (!canBeCollected)
+			if (!isEnding)
 			{
 				CollectAndHide();
 			}
@@ -84,7 +84,7 @@ namespace Planes.Game.SoftCurrency
 
 		private void CollectAndHide()
 		{
-			canBeCollected = true;
+			isEnding = true;
 			AnimateCollection();
 			PlayCollectSound();
 		}
@@ -129,21 +129,21 @@ namespace Planes.Game.SoftCurrency
 		{
 			anim.speed = 5;
 			// Target sits 0.8 units in from the upper-right screen corner.
-			var p = ScreenBounds.RightUpper - Vector2.one * 0.8f;
+			var targetPoint = ScreenBounds.RightUpper - Vector2.one * 0.8f;
 
 			// Duration follows from distance and speed, so every coin flies at the same pace.
-			var length = DevUtils.GetTime(collectVelocity, Vector3.Distance(p, transform.position));
-			transform.DOMove(p, length).SetEase(Ease.Linear).SetUpdate(true)
+			var length = DevUtils.GetTime(collectVelocity, Vector3.Distance(targetPoint, transform.position));
+			transform.DOMove(targetPoint, length).SetEase(Ease.Linear).SetUpdate(true)
 				.OnComplete(AddCurrencyAndDespawn);
 		}
 
 		private void Hide()
 		{
-			if (canBeCollected)
+			if (isEnding)
 			{
 				return;
 			}
-			canBeCollected = true;
+			isEnding = true;
 			DOTween.Sequence().Append(transform.DOScale(0, 0.3f)).SetUpdate(true)
 				.OnComplete(Despawn);
 		}
