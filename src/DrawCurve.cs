@@ -73,10 +73,9 @@ public class DrawCurve : MonoBehaviour
             {
                 previousPosition = inputPosition;
                 AddPoint(inputPosition);
-                int chunkSize = line.points3.Count;
                 // This counts spline points, not samples. With segments 60, 83 samples give
                 // 83*60+1 = 4981 points and the 84th gives 5041, which ends the drawing.
-                if (chunkSize >= maxPoints)
+                if (line.points3.Count >= maxPoints)
                 {
                     canDraw = false;
                     SetFinished();

@@ -24,8 +24,7 @@ namespace Planes.Game
         private LevelData GetCurrentLevelData()
         {
             var currentLvlIdx = HApi.Gameplay.GetCustomSave<PlanesSave>().CurrentLevelIndex;
-            var data = Core.LevelDataAsset.GetDataByIdx(currentLvlIdx);
-            return data;
+            return Core.LevelDataAsset.GetDataByIdx(currentLvlIdx);
         }
         /// <summary>
         /// Index plus one, so on the last configured entry this returns the same settings with a
@@ -34,8 +33,7 @@ namespace Planes.Game
         private LevelData GetNextLevelData()
         {
             var nextLvlIdx = HApi.Gameplay.GetCustomSave<PlanesSave>().CurrentLevelIndex + 1;
-            var data = Core.LevelDataAsset.GetDataByIdx(nextLvlIdx);
-            return data;
+            return Core.LevelDataAsset.GetDataByIdx(nextLvlIdx);
         }
 
         /// <summary>
@@ -60,8 +58,7 @@ namespace Planes.Game
         {
             for (var index = Core.Game.ATC.AircraftsInAirCount - 1; index >= 0; index--)
             {
-                var airAircraft = Core.Game.ATC.AircraftsInAir[index];
-                airAircraft.Despawn();
+                Core.Game.ATC.AircraftsInAir[index].Despawn();
             }
         }
 

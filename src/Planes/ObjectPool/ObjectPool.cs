@@ -51,14 +51,13 @@ namespace Planes.ObjectPool
 
 		public void Despawn(GameObject target)
 		{
-			GameObject obj = target;
-			var key = obj.name;
+			var key = target.name;
 			if (!despawnedObjects.ContainsKey(key))
 			{
 				despawnedObjects.Add(key, new Queue<GameObject>());
 			}
-			despawnedObjects[key].Enqueue(obj);
-			obj.SetActive(false);
+			despawnedObjects[key].Enqueue(target);
+			target.SetActive(false);
 		}
 
 		private string GetPrefabKey(GameObject prefab)

@@ -115,9 +115,8 @@ namespace Planes.Trajectory {
 			Smooth();
 			AddPoint(newPoint);
 
-			var t1n = line.points3.Count;
 			// The point cap stops drawing and shows the finished style.
-			if (t1n >= Data.MaxPoints) {
+			if (line.points3.Count >= Data.MaxPoints) {
 				canDraw = false;
 				SetFinished();
 			}

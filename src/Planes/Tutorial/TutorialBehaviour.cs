@@ -27,8 +27,8 @@ namespace Planes.Tutorial {
 		}
 
 		private void ResetGraphicAlpha() {
-			// Alpha is added and clamped to 1 on assignment, which restores full opacity after an
-			// earlier fade out.
+			// Adds 1 to each graphic's alpha (not clamped; above 1 draws as 1), which restores full
+			// opacity after an earlier fade out.
 			foreach (var component in tutorialComponents)
 				component.color += new Color( 0, 0, 0, 1 );
 		}
@@ -90,9 +90,7 @@ namespace Planes.Tutorial {
 			// follows scaled time. Hide stops the loop through isActive.
 			while (animation.isPlaying && isActive) {
 				currentTime = Mathf.Min( clipLength, currentTime + Time.unscaledDeltaTime );
-				var step = currentTime / clipLength;
-
-				animationState.normalizedTime = step;
+				animationState.normalizedTime = currentTime / clipLength;
 				// Looping clips restart from zero; other clips stay clamped at their end.
 				if (currentTime >= clipLength && animationState.wrapMode == WrapMode.Loop) {
 					currentTime = 0f;

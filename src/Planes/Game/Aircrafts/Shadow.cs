@@ -26,8 +26,8 @@ namespace Planes.Game.Aircrafts
 
         private Vector3 GetOffsetByScale()
         {
-            // The scale is not clamped, so with the default 0.5 this maps scale 0 to -1.5 and
-            // scale 1 to 1; offset flips direction below scale 0.6.
+            // Mathf.Lerp clamps the scale to 0..1; with the default 0.5 this maps scale 0 to -1.5
+            // and scale 1 to 1, crossing 0 at scale 0.6.
             var _intensity = Mathf.Lerp(1 * (-1 - zeroOffsetScale), 1, target.localScale.x);
             // Vector3.Lerp clamps to 0..1, so the offset is zero at scale 0.6 or less and reaches
             // the full offset at scale 1.

@@ -16,17 +16,16 @@ namespace Planes.Game.Aircrafts
         private void Awake()
         {
             spriteRenderer = GetComponent<SpriteRenderer>();
-            var _info = GetComponentInParent<Aircraft>();
+            var _aircraft = GetComponentInParent<Aircraft>();
             // Each landing lowers the sortingOrder by one, so landed planes draw under flying
             // ones.
-            _info.OnLand += MoveOrderDown;
+            _aircraft.OnLand += MoveOrderDown;
         }
 
         private void MoveOrderDown()
         {
-            var _sprite = spriteRenderer;
             // Relative decrement: if OnLand fired twice without Refresh it would drop by two.
-            _sprite.sortingOrder = _sprite.sortingOrder - 1;
+            spriteRenderer.sortingOrder--;
         }
 
         public void Refresh()

@@ -52,9 +52,7 @@ namespace Planes.Game.Landing.Indicator
             // Unit vector from the pad centre to the graphic; a graphic placed exactly on the
             // centre gives a zero length here.
             Vector3 dirWithMagnitude = indicatorGraphic.transform.position - transform.position;
-            Vector3 direction = dirWithMagnitude / dirWithMagnitude.magnitude;
-
-            return direction;
+            return dirWithMagnitude / dirWithMagnitude.magnitude;
         }
 
         protected override void ResetIndicator()
