@@ -20,7 +20,7 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("AdClick").Parameter("ad_type", showData.placement.ToAdType()));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Advertisement.AD_CLICK).Parameter(AnalyticsCategory.Advertisement.AD_TYPE, showData.placement.ToAdType()));
         }
     }
 }

@@ -21,8 +21,8 @@ namespace CalsaLio.Analytics.Commands
         {
             if (!resultData.placement.IsRewarded() || resultData.result == AdResult.Failed)
                 return;
-            var eventName = resultData.result == AdResult.Finished ? "video_finished" : "video_skipped";
-            analytics.LogEvent(factory.CreateEvent(eventName).ST1("monetization").ST2(resultData.placement.ToString()));
+            var eventName = resultData.result == AdResult.Finished ? AnalyticsCategory.Monetization.VIDEO_FINISHED : AnalyticsCategory.Monetization.VIDEO_SKIPPED;
+            analytics.LogEvent(factory.CreateEvent(eventName).ST1(AnalyticsCategory.MONETIZATION).ST2(resultData.placement.ToString()));
         }
     }
 }

@@ -20,9 +20,9 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("AdImpression").Parameter("ad_type", showData.placement.ToAdType()));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Advertisement.AD_IMPRESSION).Parameter(AnalyticsCategory.Advertisement.AD_TYPE, showData.placement.ToAdType()));
             if (showData.placement.IsRewarded())
-                analytics.LogEvent(factory.CreateEvent("video_started").ST1("monetization").ST2(showData.placement.ToString()));
+                analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Monetization.VIDEO_STARTED).ST1(AnalyticsCategory.MONETIZATION).ST2(showData.placement.ToString()));
         }
     }
 }

@@ -18,11 +18,11 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("avatar_changed")
-                .ST1("menu")
-                .ST2("options")
-                .ST3("profile")
-                .Parameter("avatar_id", avatarId));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Options.Profile.AVATAR_CHANGED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS)
+                .ST3(AnalyticsCategory.Menu.Options.PROFILE)
+                .Parameter(AnalyticsParam.AVATAR_ID, avatarId));
         }
     }
 }

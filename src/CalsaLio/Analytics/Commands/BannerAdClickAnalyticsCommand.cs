@@ -15,7 +15,7 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("ad_clicked").ST1("monetization").ST2("banner"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Monetization.Banner.AD_CLICKED).ST1(AnalyticsCategory.MONETIZATION).ST2(AnalyticsCategory.Monetization.BANNER));
         }
     }
 }

@@ -18,9 +18,9 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("reward_collected")
-                .ST1("gameplay")
-                .ST2("result")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.Result.REWARD_COLLECTED)
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.RESULT)
                 .Value(amount));
         }
     }

@@ -19,7 +19,7 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("game_finished").ST1("gameplay").Value(score.CurrentScore));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.GAME_FINISHED).ST1(AnalyticsCategory.GAMEPLAY).Value(score.CurrentScore));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("death_" + gameEndModel.DeathsDuringGameplayCount).ST1("gameplay"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.DEATH_ + gameEndModel.DeathsDuringGameplayCount).ST1(AnalyticsCategory.GAMEPLAY));
         }
     }
 }

@@ -15,7 +15,7 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("game_resumed").ST1("gameplay"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.GAME_RESUMED).ST1(AnalyticsCategory.GAMEPLAY));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent(string.Format("played_{0}_times", lifetimeStatistics.GamesPlayed)).ST1("gameplay"));
+            analytics.LogEvent(factory.CreateEvent(string.Format(AnalyticsCategory.Gameplay.PLAYED_N_TIMES, lifetimeStatistics.GamesPlayed)).ST1(AnalyticsCategory.GAMEPLAY));
         }
     }
 }

@@ -18,11 +18,11 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("name_changed")
-                .ST1("menu")
-                .ST2("options")
-                .ST3("profile")
-                .Parameter("nickname", nickname));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Options.Profile.NAME_CHANGED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS)
+                .ST3(AnalyticsCategory.Menu.Options.PROFILE)
+                .Parameter(AnalyticsParam.NICKNAME, nickname));
         }
     }
 }

@@ -19,10 +19,10 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("launch_opened")
-                .ST1("launch")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Launch.LAUNCH_OPENED)
+                .ST1(AnalyticsCategory.LAUNCH)
                 .Value(1)
-                .Parameter("sessions", lifetimeStatistics.SessionsCount));
+                .Parameter(AnalyticsParam.SESSIONS, lifetimeStatistics.SessionsCount));
         }
     }
 }

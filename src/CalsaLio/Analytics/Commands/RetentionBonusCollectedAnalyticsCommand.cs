@@ -19,12 +19,12 @@ namespace CalsaLio.Analytics.Commands
 
         public override void Execute()
         {
-            analytics.LogEvent(factory.CreateEvent("gift_claimed")
-                .ST1("menu")
-                .ST2("custom")
-                .ST3("retention")
-                .Parameter("item_id", bonusData.ID)
-                .Parameter("item_value", bonusData.Amount));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Custom.Retention.GIFT_CLAIMED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.CUSTOM)
+                .ST3(AnalyticsCategory.Menu.Custom.RETENTION)
+                .Parameter(AnalyticsCategory.Menu.Custom.Retention.Params.ITEM_ID, bonusData.ID)
+                .Parameter(AnalyticsCategory.Menu.Custom.Retention.Params.ITEM_VALUE, bonusData.Amount));
         }
     }
 }

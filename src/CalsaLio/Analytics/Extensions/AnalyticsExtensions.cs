@@ -19,8 +19,8 @@ namespace CalsaLio.Analytics.Extensions
         public static string ToAdType(this AdPlacement placement)
         {
             if (placement == AdPlacement.Banner)
-                return "banner";
-            return placement.IsInterstitial() ? "interstitial" : "rewarded_video";
+                return AnalyticsCategory.Advertisement.AdType.BANNER;
+            return placement.IsInterstitial() ? AnalyticsCategory.Advertisement.AdType.INTERSTITIAL : AnalyticsCategory.Advertisement.AdType.REWARDED_VIDEO;
         }
     }
 }

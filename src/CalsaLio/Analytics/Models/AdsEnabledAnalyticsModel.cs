@@ -26,8 +26,8 @@ namespace CalsaLio.Analytics.Models
         private void OnAdsStatusChanged(bool areAdsEnabled)
         {
             analytics.LogEvent(factory.CreateEvent("ads_status")
-                .ST1("monetization")
-                .Parameter("ads_status", areAdsEnabled));
+                .ST1(AnalyticsCategory.MONETIZATION)
+                .Parameter(AnalyticsParam.ADS_STATUS, areAdsEnabled));
         }
     }
 }

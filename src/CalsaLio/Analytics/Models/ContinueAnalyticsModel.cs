@@ -46,15 +46,15 @@ namespace CalsaLio.Analytics.Models
 
         private void OnTimerComplete()
         {
-            analytics.LogEvent(factory.CreateEvent("continue_time_end")
-                .ST1("gameplay")
-                .ST2("continue"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.Continue.CONTINUE_TIME_END)
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.CONTINUE));
         }
 
         private void OnGameContinue()
         {
-            analytics.LogEvent(factory.CreateEvent("game_continued")
-                .ST1("gameplay"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.GAME_CONTINUED)
+                .ST1(AnalyticsCategory.GAMEPLAY));
         }
 
         public bool CanLogContinue

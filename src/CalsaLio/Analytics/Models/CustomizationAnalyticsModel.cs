@@ -45,16 +45,16 @@ namespace CalsaLio.Analytics.Models
         /// </summary>
         public void LogPresetUnlocked(CustomizationID customizationID, string st1, string st2)
         {
-            analytics.LogEvent(factory.CreateEvent("preset_unlocked")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Custom.PRESET_UNLOCKED)
                 .ST1(st1)
                 .ST2(st2)
                 .Value(config.GetConfig<EconomyConfig>().GetItemData(customizationID).price)
-                .Parameter("preset_id", customizationID.ToAnalytics()));
+                .Parameter(AnalyticsCategory.Menu.Custom.Params.PRESET_ID, customizationID.ToAnalytics()));
         }
 
         private void OnCustomizationUnlockedHandler(CustomizationID customizationID)
         {
-            LogPresetUnlocked(customizationID, "menu", "custom");
+            LogPresetUnlocked(customizationID, AnalyticsCategory.MENU, AnalyticsCategory.Menu.CUSTOM);
         }
 
         /// <summary>
@@ -62,11 +62,11 @@ namespace CalsaLio.Analytics.Models
         /// </summary>
         private void LogPresetChosen(CustomizationID customizationID)
         {
-            analytics.LogEvent(factory.CreateEvent("preset_chosen")
-                .ST1("menu")
-                .ST2("custom")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Custom.PRESET_CHOSEN)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.CUSTOM)
                 .Value(1)
-                .Parameter("preset_id", customizationID.ToAnalytics()));
+                .Parameter(AnalyticsCategory.Menu.Custom.Params.PRESET_ID, customizationID.ToAnalytics()));
         }
 
         /// <summary>
@@ -74,11 +74,11 @@ namespace CalsaLio.Analytics.Models
         /// </summary>
         private void LogPresetLocked(CustomizationID customizationID)
         {
-            analytics.LogEvent(factory.CreateEvent("preset_locked")
-                .ST1("menu")
-                .ST2("custom")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Custom.PRESET_LOCKED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.CUSTOM)
                 .Value(config.GetConfig<EconomyConfig>().GetItemData(customizationID).price)
-                .Parameter("preset_id", customizationID.ToAnalytics()));
+                .Parameter(AnalyticsCategory.Menu.Custom.Params.PRESET_ID, customizationID.ToAnalytics()));
         }
     }
 }

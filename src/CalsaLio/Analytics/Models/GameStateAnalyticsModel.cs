@@ -21,7 +21,7 @@ namespace CalsaLio.Analytics.Models
         /// <summary>
         /// Starts as "menu"; a restart returns it to "menu". No listener here sets a playing state.
         /// </summary>
-        private string state = "menu";
+        private string state = AnalyticsValue.GameState.MENU;
 
         public string State
         {
@@ -38,17 +38,17 @@ namespace CalsaLio.Analytics.Models
 
         private void OnGamePause()
         {
-            State = "pause";
+            State = AnalyticsValue.GameState.PAUSE;
         }
 
         private void OnGameEnd()
         {
-            State = "game_end";
+            State = AnalyticsValue.GameState.GAME_END;
         }
 
         private void OnGameRestart()
         {
-            State = "menu";
+            State = AnalyticsValue.GameState.MENU;
         }
     }
 }

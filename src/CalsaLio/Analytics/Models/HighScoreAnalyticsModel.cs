@@ -52,7 +52,7 @@ namespace CalsaLio.Analytics.Models
 
         private void LogHighScore(int value)
         {
-            analytics.LogEvent(factory.CreateEvent("hscore_" + value).ST1("gameplay"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.HSCORE_ + value).ST1(AnalyticsCategory.GAMEPLAY));
             // Stored after each event, so the next pass skips any milestone that has already been
             // logged.
             highestScoreLogged.Value = value;

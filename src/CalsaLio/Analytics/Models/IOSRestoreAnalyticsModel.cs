@@ -52,22 +52,22 @@ namespace CalsaLio.Analytics.Models
 
         private void OnIOSRestoreClickedAfterRestore()
         {
-            OnIOSRestoreEvent("restore_ios_iap_clicked_after_restore");
+            OnIOSRestoreEvent(AnalyticsCategory.Menu.Options.RESTORE_IOS_CLICKED_AFTER_RESTORE);
         }
 
         private void OnIOSRestoreClicked()
         {
-            OnIOSRestoreEvent("restore_ios_iap_clicked");
+            OnIOSRestoreEvent(AnalyticsCategory.Menu.Options.RESTORE_IOS_CLICKED);
         }
 
         private void OnIOSRestoreFailed()
         {
-            OnIOSRestoreEvent("restore_ios_iap_failed");
+            OnIOSRestoreEvent(AnalyticsCategory.IApPurchase.RESTORE_IOS_FAILED);
         }
 
         private void OnIOSRestoreCompleted(ProductInfo productInfo)
         {
-            OnIOSRestoreEvent("restore_ios_iap_completed", productInfo);
+            OnIOSRestoreEvent(AnalyticsCategory.IApPurchase.RESTORE_IOS_COMPLETED, productInfo);
             // Set after the event is logged; from then on, clicks dispatch the after-restore
             // signal.
             IsPurchaseRestored = true;
@@ -78,7 +78,7 @@ namespace CalsaLio.Analytics.Models
         /// </summary>
         private void OnIOSRestoreEvent(string eventName, ProductInfo productInfo = null)
         {
-            LogAnalytics(eventName, "menu", "options",
+            LogAnalytics(eventName, AnalyticsCategory.MENU, AnalyticsCategory.Menu.OPTIONS,
                 productInfo == null ? null : productInfo.ShopId,
                 productInfo == null ? (int?) null : productInfo.PriceCents);
         }

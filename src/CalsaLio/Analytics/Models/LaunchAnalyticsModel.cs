@@ -36,7 +36,7 @@ namespace CalsaLio.Analytics.Models
 
         private void OnGameRestart()
         {
-            analytics.LogEvent(factory.CreateEvent("back_opened").ST1("launch").Value(1));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Launch.BACK_OPENED).ST1(AnalyticsCategory.LAUNCH).Value(1));
         }
 
         /// <summary>
@@ -47,11 +47,11 @@ namespace CalsaLio.Analytics.Models
         {
             if (pauseStatus)
             {
-                analytics.LogEvent(factory.CreateEvent("focus_lost").ST1("gameplay"));
+                analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.FOCUS_LOST).ST1(AnalyticsCategory.GAMEPLAY));
             }
             else
             {
-                analytics.LogEvent(factory.CreateEvent("resume").ST1("launch").Value(1));
+                analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Launch.RESUME).ST1(AnalyticsCategory.LAUNCH).Value(1));
             }
         }
     }

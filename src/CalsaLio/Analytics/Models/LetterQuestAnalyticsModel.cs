@@ -72,21 +72,21 @@ namespace CalsaLio.Analytics.Models
             var analyticsEvent =
                 factory
                     .CreateEvent(name)
-                    .ST1("bonus");
+                    .ST1(AnalyticsCategory.BONUS);
             if (st2 != null) analyticsEvent.ST2(st2);
             if (st3 != null) analyticsEvent.ST3(st3);
             
             if (lettersModel.WordData.IsWordActive)
             {
                 analyticsEvent
-                    .Parameter("letters_collected", lettersModel.WordData.CollectedString.Length)
-                    .Parameter("word_length", lettersModel.WordData.CurrentWord.Length);
+                    .Parameter(AnalyticsCategory.Bonus.LettersGame.Params.LETTERS_COLLECTED, lettersModel.WordData.CollectedString.Length)
+                    .Parameter(AnalyticsCategory.Bonus.LettersGame.Params.WORD_LENGHT, lettersModel.WordData.CurrentWord.Length);
             }
             else
             {
                 analyticsEvent
-                    .Parameter("speedup_steps_completed", lettersModel.WordData.TimerBoostCount)
-                    .Parameter("speedup_steps_to_complete", SpeedUpStepsToComplete);
+                    .Parameter(AnalyticsCategory.Bonus.LettersGame.Params.SPEEDUP_STEPS_COMPLETED, lettersModel.WordData.TimerBoostCount)
+                    .Parameter(AnalyticsCategory.Bonus.LettersGame.Params.SPEEDUP_STEPS_TO_COMPLETE, SpeedUpStepsToComplete);
             }
 
             analytics.LogEvent(analyticsEvent);
@@ -98,21 +98,21 @@ namespace CalsaLio.Analytics.Models
             // state and the new cache then name the screen beneath the timer, never
             // "letters_timer" itself. For example, from "main_menu" two shows in a row both log
             // "main_menu".
-            if (State == "letters_timer")
+            if (State == AnalyticsValue.LetterGameState.LETTERS_TIMER)
                 State = preTimerStateCache;
 
-            LogWindowAnalytics("letter_timer_show", State);
+            LogWindowAnalytics(AnalyticsCategory.Bonus.LettersGame.LETTERS_TIMER_SHOW, State);
 
             // Cache first, then overwrite, so the click handler can restore the earlier screen.
             preTimerStateCache = State;
-            State = "letters_timer";
+            State = AnalyticsValue.LetterGameState.LETTERS_TIMER;
         }
 
         private void OnLetterButtonClickHandler()
         {
             // Leaving the timer through the letters button restores the earlier state without
             // logging anything.
-            if (State == "letters_timer")
+            if (State == AnalyticsValue.LetterGameState.LETTERS_TIMER)
                 State = preTimerStateCache;
         }
 
@@ -120,17 +120,17 @@ namespace CalsaLio.Analytics.Models
         {
             // Logs the current State as ST3, which may still be "letters_timer" if the timer was
             // never dismissed.
-            LogWindowAnalytics("letters_screen_show", State);
+            LogWindowAnalytics(AnalyticsCategory.Bonus.LettersGame.LETTERS_SCREEN_SHOW, State);
         }
 
         private void LogLettersSpeedUpFinished()
         {
-            LogAnalytics("letters_speedup_finished", null, null);
+            LogAnalytics(AnalyticsCategory.Bonus.LettersGame.LETTERS_SPEEDUP_FINISHED, null, null);
         }
 
         private void LogFreeLetterFinished()
         {
-            LogAnalytics("free_letter_finished", null, null);
+            LogAnalytics(AnalyticsCategory.Bonus.LettersGame.FREE_LETTER_FINISHED, null, null);
         }
 
         private void LogWindowAnalytics(string name, string state)
@@ -143,7 +143,7 @@ namespace CalsaLio.Analytics.Models
         {
             // Only item bonuses carry a customization ID; any other bonus type is ignored.
             if (bonusData is ItemBonusData itemBonusData)
-                customizationAnalytics.LogPresetUnlocked(itemBonusData.customizationID, "bonus", "letters_game");
+                customizationAnalytics.LogPresetUnlocked(itemBonusData.customizationID, AnalyticsCategory.BONUS, AnalyticsCategory.Bonus.LETTERS_GAME);
         }
     }
 }

@@ -34,12 +34,12 @@ namespace CalsaLio.Analytics.Models
 
         void OnPurchaseInitiated(ProductInfo productInfo)
         {
-            LogPurchaseEvent(productInfo, "attempt");
+            LogPurchaseEvent(productInfo, AnalyticsCategory.IApPurchase.ATTEMPT);
         }
 
         void OnPurchaseSuccess(ProductInfo productInfo)
         {
-            LogPurchaseEvent(productInfo, "completed");
+            LogPurchaseEvent(productInfo, AnalyticsCategory.IApPurchase.COMPLETED);
             // Built with AnalyticsEvent.Create rather than the factory; it carries the dollar
             // price and a fixed "USD" currency.
             LogAppsFlyerEvent(productInfo.PriceDollars);
@@ -47,35 +47,35 @@ namespace CalsaLio.Analytics.Models
 
         void OnPurchaseFailure(ProductInfo productInfo, string message)
         {
-            LogPurchaseEvent(productInfo, "failed");
+            LogPurchaseEvent(productInfo, AnalyticsCategory.IApPurchase.FAILED);
         }
 
         void OnPurchaseCancel(ProductInfo productInfo)
         {
-            LogPurchaseEvent(productInfo, "cancelled");
+            LogPurchaseEvent(productInfo, AnalyticsCategory.IApPurchase.CANCELLED);
         }
 
         private void OnPurchaseRestored(ProductInfo productInfo)
         {
             // Passes the shop ID in the third string slot with no second one, and has no null
             // check on productInfo.
-            LogAnalytics("restore_gp_iap_completed", "menu", null, productInfo.ShopId, productInfo.PriceCents);
+            LogAnalytics(AnalyticsCategory.IApPurchase.RESTORE_GP, AnalyticsCategory.MENU, null, productInfo.ShopId, productInfo.PriceCents);
         }
 
         private void LogPurchaseEvent(ProductInfo productInfo, string eventName)
         {
             // A null product drops the event without logging.
             if (productInfo == null) return;
-            LogAnalytics(eventName, "iap_purchase", productInfo.ShopId, null, productInfo.PriceCents);
+            LogAnalytics(eventName, AnalyticsCategory.IAP_PURCHASE, productInfo.ShopId, null, productInfo.PriceCents);
         }
 
         void LogAppsFlyerEvent(double localizedPriceDollars)
         {
             analytics.LogEvent(
                 AnalyticsEvent
-                    .Create("af_purchase")
-                    .Parameter("af_revenue", localizedPriceDollars)
-                    .Parameter("af_currency", "USD"));
+                    .Create(AnalyticsCategory.IApPurchase.APPS_FLYER_PURCHASE)
+                    .Parameter(AnalyticsCategory.IApPurchase.Params.APPS_FLYER_REVENUE, localizedPriceDollars)
+                    .Parameter(AnalyticsCategory.IApPurchase.Params.APPS_FLYER_CURRENCY, "USD"));
         }
 
         /// <summary>
