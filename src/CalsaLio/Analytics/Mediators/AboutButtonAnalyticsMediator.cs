@@ -10,9 +10,9 @@ namespace CalsaLio.Analytics.Mediators
     {
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("about_clicked")
-                .ST1("menu")
-                .ST2("options"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Options.ABOUT_CLICKED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS));
         }
     }
 }

@@ -16,9 +16,9 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void LogCloseEvent()
         {
-            analytics.LogEvent(factory.CreateEvent("about_closed")
-                .ST1("menu")
-                .ST2("options"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Options.ABOUT_CLOSED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS));
         }
     }
 }

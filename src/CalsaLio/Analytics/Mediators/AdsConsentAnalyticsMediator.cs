@@ -16,9 +16,9 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick(bool value)
         {
-            analytics.LogEvent(factory.CreateEvent(value ? "personalized_ads_turned_on" : "personalized_ads_turned_off")
-                .ST1("menu")
-                .ST2("options"));
+            analytics.LogEvent(factory.CreateEvent(value ? AnalyticsCategory.Menu.Options.PERSONALIZED_ADS_TURNED_ON : AnalyticsCategory.Menu.Options.PERSONALIZED_ADS_TURNED_OFF)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS));
         }
     }
 }

@@ -10,9 +10,9 @@ namespace CalsaLio.Analytics.Mediators
     {
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("game_exit_yes")
-                .ST1("menu")
-                .ST2("exit"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Exit.GAME_EXIT_YES)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.EXIT));
         }
     }
 }

@@ -27,19 +27,19 @@ namespace CalsaLio.Analytics.Mediators
         private void OnButtonShown()
         {
             if (continueAnalytics.CanLogContinue)
-                LogEvent("continue_button_shown");
+                LogEvent(AnalyticsCategory.Gameplay.Continue.CONTINUE_BUTTON_SHOWN);
         }
 
         protected override void OnClick()
         {
-            LogEvent("continue_button_click");
+            LogEvent(AnalyticsCategory.Gameplay.Continue.CONTINUE_BUTTON_CLICK);
         }
 
         private void LogEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("gameplay")
-                .ST2("continue"));
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.CONTINUE));
         }
     }
 }

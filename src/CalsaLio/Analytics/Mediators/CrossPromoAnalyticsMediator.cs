@@ -31,12 +31,12 @@ namespace CalsaLio.Analytics.Mediators
 
         private void OnGameShow()
         {
-            SendEvent("cross_promo_shown", View.PromotedGameName);
+            SendEvent(AnalyticsCategory.Menu.Button.CrossPromo.CROSS_PROMO_SHOWN, View.PromotedGameName);
         }
 
         private void OnGameClick()
         {
-            SendEvent("cross_promo_click", View.PromotedGameName);
+            SendEvent(AnalyticsCategory.Menu.Button.CrossPromo.CROSS_PROMO_CLICK, View.PromotedGameName);
         }
 
         /// <summary>
@@ -46,11 +46,11 @@ namespace CalsaLio.Analytics.Mediators
         private void SendEvent(string eventName, string gameName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("menu")
-                .ST2("button")
-                .ST3("cross_promo")
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.BUTTON)
+                .ST3(AnalyticsCategory.Menu.Button.CROSS_PROMO)
                 .Value(1)
-                .Parameter("game_name", gameName));
+                .Parameter(AnalyticsCategory.Menu.Button.CrossPromo.Params.GAME_NAME, gameName));
         }
     }
 }

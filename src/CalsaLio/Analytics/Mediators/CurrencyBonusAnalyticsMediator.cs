@@ -32,17 +32,17 @@ namespace CalsaLio.Analytics.Mediators
         private void OnShowButton()
         {
             amountShown = currencyBonusModel.AmountToCollect;
-            analytics.LogEvent(factory.CreateEvent("reward_shown")
-                .ST1("gameplay")
-                .ST2("result")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.Result.REWARD_SHOWN)
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.RESULT)
                 .Value(amountShown));
         }
 
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("reward_clicked")
-                .ST1("gameplay")
-                .ST2("result")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.Result.REWARD_CLICKED)
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.RESULT)
                 .Value(amountShown));
         }
 

@@ -20,9 +20,9 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("rank_clicked")
-                .ST1("menu")
-                .ST2("button")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Button.RANK_CLICKED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.BUTTON)
                 .ST3(gameStateAnalytics.State));
         }
     }

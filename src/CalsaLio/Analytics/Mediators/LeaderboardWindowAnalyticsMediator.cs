@@ -22,9 +22,9 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void LogCloseEvent()
         {
-            analytics.LogEvent(factory.CreateEvent("rank_closed")
-                .ST1("menu")
-                .ST2("button")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Button.RANK_CLOSED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.BUTTON)
                 .ST3(gameStateAnalytics.State));
         }
     }

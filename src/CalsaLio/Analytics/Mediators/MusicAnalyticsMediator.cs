@@ -16,14 +16,14 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick(bool value)
         {
-            LogEvent(value ? "music_turned_on" : "music_turned_off");
+            LogEvent(value ? AnalyticsCategory.Menu.Options.MUSIC_TURNED_ON : AnalyticsCategory.Menu.Options.MUSIC_TURNED_OFF);
         }
 
         private void LogEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("menu")
-                .ST2("options"));
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS));
         }
     }
 }

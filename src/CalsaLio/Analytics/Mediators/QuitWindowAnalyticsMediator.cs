@@ -25,9 +25,9 @@ namespace CalsaLio.Analytics.Mediators
         /// </summary>
         public override void OnRegister()
         {
-            analytics.LogEvent(factory.CreateEvent("game_exit_displayed")
-                .ST1("menu")
-                .ST2("exit"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Exit.GAME_EXIT_DISPLAYED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.EXIT));
         }
 
         /// <summary>
@@ -37,9 +37,9 @@ namespace CalsaLio.Analytics.Mediators
         {
             if (!isQuitting)
             {
-                analytics.LogEvent(factory.CreateEvent("game_exit_no")
-                    .ST1("menu")
-                    .ST2("exit"));
+                analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Exit.GAME_EXIT_NO)
+                    .ST1(AnalyticsCategory.MENU)
+                    .ST2(AnalyticsCategory.Menu.EXIT));
             }
         }
 

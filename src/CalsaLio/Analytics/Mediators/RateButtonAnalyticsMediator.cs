@@ -29,7 +29,7 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick()
         {
-            SendEvent("rate_clicked");
+            SendEvent(AnalyticsCategory.Menu.Button.RATE_CLICKED);
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace CalsaLio.Analytics.Mediators
         {
             if (!rateButtonAnalyticsModel.WasRateShownEventAlreadySent)
             {
-                SendEvent("rate_shown");
+                SendEvent(AnalyticsCategory.Menu.Button.RATE_SHOWN);
                 rateButtonAnalyticsModel.WasRateShownEventAlreadySent = true;
             }
         }
@@ -48,8 +48,8 @@ namespace CalsaLio.Analytics.Mediators
         private void SendEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("menu")
-                .ST2("button")
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.BUTTON)
                 .ST3(gameStateAnalytics.State));
         }
 

@@ -22,19 +22,19 @@ namespace CalsaLio.Analytics.Mediators
 
         private void OnShowButton()
         {
-            SendEvent("redirect_button_shown");
+            SendEvent(AnalyticsCategory.Gameplay.Result.REDIRECT_BUTTON_SHOWN);
         }
 
         protected override void OnClick()
         {
-            SendEvent("redirect_button_clicked");
+            SendEvent(AnalyticsCategory.Gameplay.Result.REDIRECT_BUTTON_CLICKED);
         }
 
         private void SendEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("gameplay")
-                .ST2("result")
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.RESULT)
                 .ST3(GetButtonAnalyticsType()));
         }
 
@@ -46,9 +46,9 @@ namespace CalsaLio.Analytics.Mediators
             switch (View.Type)
             {
                 case RedirectLinkType.FacebookEvbeTia:
-                    return "facebook_ttg";
+                    return AnalyticsValue.RedirectLinkType.FACEBOOK_TTG;
                 case RedirectLinkType.MoreEvbeTia:
-                    return "more_ttg";
+                    return AnalyticsValue.RedirectLinkType.MORE_TTG;
                 default:
                     return string.Empty;
             }

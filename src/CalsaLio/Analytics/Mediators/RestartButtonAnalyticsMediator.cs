@@ -37,8 +37,8 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("game_exited")
-                .ST1("gameplay")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.GAME_EXITED)
+                .ST1(AnalyticsCategory.GAMEPLAY)
                 .Value(gameScore));
         }
 

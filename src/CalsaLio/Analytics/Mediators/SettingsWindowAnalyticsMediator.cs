@@ -21,8 +21,8 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void LogCloseEvent()
         {
-            analytics.LogEvent(factory.CreateEvent("options_closed")
-                .ST1("menu")
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.OPTIONS_CLOSED)
+                .ST1(AnalyticsCategory.MENU)
                 .ST2(gameStateAnalytics.State));
         }
     }

@@ -17,14 +17,14 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick(bool value)
         {
-            LogEvent(value ? "sound_turned_on" : "sound_turned_off");
+            LogEvent(value ? AnalyticsCategory.Menu.Options.SOUND_TURNED_ON : AnalyticsCategory.Menu.Options.SOUND_TURNED_OFF);
         }
 
         private void LogEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("menu")
-                .ST2("options"));
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS));
         }
     }
 }

@@ -20,9 +20,9 @@ namespace CalsaLio.Analytics.Mediators
 
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("no_thanks_button_click")
-                .ST1("gameplay")
-                .ST2("continue"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.Continue.NO_THANKS_BUTTON_CLICK)
+                .ST1(AnalyticsCategory.GAMEPLAY)
+                .ST2(AnalyticsCategory.Gameplay.CONTINUE));
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace CalsaLio.Analytics.Mediators
         {
             if (continueAnalytics.CanLogContinue)
             {
-                analytics.LogEvent(factory.CreateEvent("no_thanks_button_shown")
-                    .ST1("gameplay")
-                    .ST2("continue"));
+                analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Gameplay.Continue.NO_THANKS_BUTTON_SHOWN)
+                    .ST1(AnalyticsCategory.GAMEPLAY)
+                    .ST2(AnalyticsCategory.Gameplay.CONTINUE));
             }
         }
     }

@@ -20,9 +20,9 @@ namespace CalsaLio.Analytics.Mediators
         /// </summary>
         private void Start()
         {
-            analytics.LogEvent(factory.CreateEvent("gdpr_displayed")
-                .ST1("menu")
-                .ST2("options"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Menu.Options.GDPR_DISPLAYED)
+                .ST1(AnalyticsCategory.MENU)
+                .ST2(AnalyticsCategory.Menu.OPTIONS));
         }
     }
 }

@@ -10,9 +10,9 @@ namespace CalsaLio.Analytics.Mediators.Challenges
     {
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("challenge_clicked")
-                .ST1("bonus")
-                .Parameter("challenge_id", View.ChallengeId));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_CLICKED)
+                .ST1(AnalyticsCategory.BONUS)
+                .Parameter(AnalyticsParam.CHALLENGE_ID, View.ChallengeId));
         }
     }
 }

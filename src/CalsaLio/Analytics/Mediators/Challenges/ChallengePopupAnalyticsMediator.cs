@@ -31,16 +31,16 @@ namespace CalsaLio.Analytics.Mediators.Challenges
             switch (View.ActiveState)
             {
                 case ChallengePopupState.Start:
-                    LogEvent("challenge_show");
+                    LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_SHOW);
                     break;
                 case ChallengePopupState.Fail:
-                    LogEvent("challenge_fail_show");
+                    LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_FAIL_SHOW);
                     break;
                 case ChallengePopupState.Pause:
-                    LogEvent("challenge_restart_window_show");
+                    LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_RESTART_WINDOW_SHOW);
                     break;
                 case ChallengePopupState.Complete:
-                    LogEvent("challenge_success_show");
+                    LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_SUCCESS_SHOW);
                     break;
             }
         }
@@ -48,14 +48,14 @@ namespace CalsaLio.Analytics.Mediators.Challenges
         protected override void LogCloseEvent()
         {
             if (View.ActiveState == ChallengePopupState.Start)
-                LogEvent("challenge_closed");
+                LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_CLOSED);
         }
 
         private void LogEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("bonus")
-                .Parameter("challenge_id", View.ChallengeId));
+                .ST1(AnalyticsCategory.BONUS)
+                .Parameter(AnalyticsParam.CHALLENGE_ID, View.ChallengeId));
         }
     }
 }

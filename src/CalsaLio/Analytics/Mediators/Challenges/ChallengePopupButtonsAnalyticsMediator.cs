@@ -16,8 +16,8 @@ namespace CalsaLio.Analytics.Mediators.Challenges
         protected override void OnClick()
         {
             analytics.LogEvent(factory.CreateEvent(GetEventName())
-                .ST1("bonus")
-                .Parameter("challenge_id", View.ChallengeId));
+                .ST1(AnalyticsCategory.BONUS)
+                .Parameter(AnalyticsParam.CHALLENGE_ID, View.ChallengeId));
         }
 
         private string GetEventName()
@@ -25,17 +25,17 @@ namespace CalsaLio.Analytics.Mediators.Challenges
             switch (View)
             {
                 case ChallengeStartButton _:
-                    return "challenge_start";
+                    return AnalyticsCategory.Bonus.Challenges.CHALLENGE_START;
                 case ChallengePauseRetryButton _:
-                    return "challenge_restart_window_ok";
+                    return AnalyticsCategory.Bonus.Challenges.CHALLENGE_RESTART_WINDOW_OK;
                 case ChallengePauseCancelButton _:
-                    return "challenge_restart_window_leave";
+                    return AnalyticsCategory.Bonus.Challenges.CHALLENGE_RESTART_WINDOW_LEAVE;
                 case ChallengeFailRetryButton _:
-                    return "challenge_fail_try_again";
+                    return AnalyticsCategory.Bonus.Challenges.CHALLENGE_FAIL_TRY_AGAIN;
                 case ChallengeFailOkButton _:
-                    return "challenge_fail_ok";
+                    return AnalyticsCategory.Bonus.Challenges.CHALLENGE_FAIL_OK;
                 default:
-                    return "challenge_success_ok";
+                    return AnalyticsCategory.Bonus.Challenges.CHALLENGE_SUCCESS_OK;
             }
         }
     }

@@ -22,12 +22,12 @@ namespace CalsaLio.Analytics.Mediators.Challenges
 
         private void OnButtonShown()
         {
-            analytics.LogEvent(factory.CreateEvent("challenge_button_show").ST1("bonus"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_BUTTON_SHOW).ST1(AnalyticsCategory.BONUS));
         }
 
         protected override void OnClick()
         {
-            analytics.LogEvent(factory.CreateEvent("challenge_button_clicked").ST1("bonus"));
+            analytics.LogEvent(factory.CreateEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_BUTTON_CLICKED).ST1(AnalyticsCategory.BONUS));
         }
     }
 }

@@ -21,19 +21,19 @@ namespace CalsaLio.Analytics.Mediators.Challenges
         public override void OnRegister()
         {
             base.OnRegister();
-            LogEvent("challenge_screen_show");
+            LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_SCREEN_SHOW);
         }
 
         protected override void LogCloseEvent()
         {
-            LogEvent("challenge_screen_closed");
+            LogEvent(AnalyticsCategory.Bonus.Challenges.CHALLENGE_SCREEN_CLOSED);
         }
 
         private void LogEvent(string eventName)
         {
             analytics.LogEvent(factory.CreateEvent(eventName)
-                .ST1("bonus")
-                .Parameter("successful_challenges", challengesModel.CompletedChallengesCount));
+                .ST1(AnalyticsCategory.BONUS)
+                .Parameter(AnalyticsCategory.Bonus.Challenges.Params.SUCCESSFUL_CHALLENGES, challengesModel.CompletedChallengesCount));
         }
     }
 }

@@ -9,7 +9,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
     {
         protected override string OnClickEventName
         {
-            get { return "free_letter_clicked"; }
+            get { return AnalyticsCategory.Bonus.LettersGame.FREE_LETTER_CLICKED; }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
 
         protected override string OnClickEventName
         {
-            get { return "letters_button_clicked"; }
+            get { return AnalyticsCategory.Bonus.LettersGame.LETTERS_BUTTON_CLICKED; }
         }
 
         protected override string St3
@@ -38,7 +38,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
         /// </summary>
         private void OnButtonShown()
         {
-            lettersAnalytics.LogAnalytics("letters_button_show", null, gameStateAnalytics.State);
+            lettersAnalytics.LogAnalytics(AnalyticsCategory.Bonus.LettersGame.LETTERS_BUTTON_SHOW, null, gameStateAnalytics.State);
         }
     }
 }

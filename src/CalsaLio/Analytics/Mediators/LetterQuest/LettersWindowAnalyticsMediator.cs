@@ -17,8 +17,8 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
         protected override void LogCloseEvent()
         {
             var eventName = View.State == LettersWindowState.Letters
-                ? "letters_screen_closed"
-                : "letters_timer_closed";
+                ? AnalyticsCategory.Bonus.LettersGame.LETTERS_SCREEN_CLOSED
+                : AnalyticsCategory.Bonus.LettersGame.LETTERS_TIMER_CLOSED;
             lettersAnalyticsModel.LogAnalytics(eventName);
         }
     }

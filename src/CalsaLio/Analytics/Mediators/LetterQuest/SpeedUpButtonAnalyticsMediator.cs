@@ -9,7 +9,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
     {
         protected override string OnClickEventName
         {
-            get { return "letters_speedup_clicked"; }
+            get { return AnalyticsCategory.Bonus.LettersGame.LETTERS_SPEEDUP_CLICKED; }
         }
     }
 }
