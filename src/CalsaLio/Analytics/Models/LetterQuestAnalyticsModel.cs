@@ -96,8 +96,8 @@ namespace CalsaLio.Analytics.Models
         {
             // If the timer was already showing, the cached state is put back first. The logged
             // state and the new cache then name the screen beneath the timer, never
-            // "letters_timer" itself. For example, from "main_menu" two shows in a row both log
-            // "main_menu".
+            // "letters_timer" itself. For example, from "menu" two shows in a row both log
+            // "menu".
             if (State == AnalyticsValue.LetterGameState.LETTERS_TIMER)
                 State = preTimerStateCache;
 

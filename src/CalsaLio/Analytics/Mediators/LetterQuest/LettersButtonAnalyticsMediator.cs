@@ -34,7 +34,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
         }
 
         /// <summary>
-        /// Unlike clicks, show events are logged on every show, with no dedupe.
+        /// Show events are logged on every show, with no dedupe.
         /// </summary>
         private void OnButtonShown()
         {
