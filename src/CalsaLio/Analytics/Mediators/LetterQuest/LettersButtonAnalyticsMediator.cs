@@ -13,7 +13,7 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
 
         protected override string OnClickEventName
         {
-            get { return "letters_button_clicked"; }
+            get { return AnalyticsCategory.Bonus.LettersGame.LETTERS_BUTTON_CLICKED; }
         }
 
         protected override string St3
@@ -34,11 +34,11 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
         }
 
         /// <summary>
-        /// Unlike clicks, show events are logged on every show, with no dedupe.
+        /// Show events are logged on every show, with no dedupe.
         /// </summary>
         private void OnButtonShown()
         {
-            lettersAnalytics.LogAnalytics("letters_button_show", null, gameStateAnalytics.State);
+            lettersAnalytics.LogAnalytics(AnalyticsCategory.Bonus.LettersGame.LETTERS_BUTTON_SHOW, null, gameStateAnalytics.State);
         }
     }
 }
